@@ -1,0 +1,10 @@
+namespace cyraRo
+{
+    public class PribeZaReturnResult
+    {
+        public string code;
+        public string msg;
+        public string data;
+    }
+
+}

@@ -1,0 +1,61 @@
+using cyraRo.BO.Pub;
+using cyraRo.Helper;
+using cyraRo.Intf;
+using cyraRo.Intf.Web;
+using cyraRo.Log;
+using cyraRo.Res;
+using System;
+using System.Collections.Specialized;
+
+namespace cyraRo.common
+{
+    public static class WebLog
+    {
+        /// <summary>
+        /// 写web表
+        /// </summary>
+        /// <param name="logEntity"></param>
+        public static void Info(LogEntity logEntity)
+        {
+            // User identity and token are read from App.Instance at send time, not from the entry.
+            // log_time is the local send time.
+            var logItem = new WebLogItem
+            {
+                log_host = App.Instance.User.User_Host,
+                log_user_name = App.Instance.User.User_Name,
+                log_mac = App.Instance.User.User_Mac,
+                log_ipv4 = App.Instance.User.User_Ipv4,
+                log_ipv6 = App.Instance.User.User_Ipv6,
+
+                log_time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                access_token = App.Instance.Access_Token,
+                log_msg = logEntity.Msg,
+                rows_count = logEntity.RowsCount,
+                data_size = logEntity.DataSize,
+                run_code = logEntity.CodeNo,
+                jk_id = logEntity.IntfId
+            };
+
+            var post_json = logItem.SerializeObject();
+            // The token is sent twice, inside the JSON and as its own form field.
+            var postData = new NameValueCollection
+            {
+                {"json", post_json},
+                {StrRes.csf_access_token, App.Instance.Access_Token}
+            };
+
+            var baseUrl = StrRes.cs_cyraro_base_url;
+            var gateWayUrl = StrRes.csc_Api_Log_Add;
+            var apiUrl = baseUrl + gateWayUrl;
+
+            var result = AxWeb.DoWebPost(apiUrl, postData);
+
+            // The reply is read as JSON with a code field, where "0" means success.
+            var code = result.GetJsonItemValue("code");
+            if (code != "0")
+            {
+                var msg = result.GetJsonItemValue("msg");
+            }
+        }
+    }
+}

@@ -1,0 +1,539 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Net;
+using System.Text;
+using cyraRo.Misc;
+using cyraRo.Helper;
+using cyraRo.Res;
+using cyraRo.BO.Web;
+
+using cyraRo.Log;
+namespace cyraRo.Intf.Web
+{
+    /// <summary>
+    /// cyraRo与Web端交互
+    /// </summary>
+    public static class AxWeb
+    {
+        /// <summary>
+        /// Never throws for network or HTTP errors. Failures come back as JSON
+        /// {"code":"1","msg":...}, so callers parse a failure the same way as a service response.
+        /// </summary>
+        public static string DoWebPost(string strUrl, NameValueCollection parameters)
+        {
+            try
+            {
+                using (WebClient webClient = new WebClient())
+                {
+                    // UploadValues posts the collection form-urlencoded; the response bytes are
+                    // decoded as UTF-8.
+                    byte[] responsebytes = webClient.UploadValues(strUrl, parameters);
+                    string reqHtml = Encoding.UTF8.GetString(responsebytes);
+                    return reqHtml;
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLog.Info(new LogEntity() { LogLevel = "error", Msg = "提交出错。" + ex.Message });
+                var res = new Dictionary<string, string>() {
+                    { "code", "1" },
+                    { "msg" , ex.Message }
+                };
+                return JsonHelper.SerializeObject(res);
+            }
+
+        }
+
+        /// <summary>
+        /// 获取用户所设置接口的任务信息
+        /// </summary>
+        public static WebTaskListEntity GetApiInterfaceMyList()
+        {
+            try
+            {
+                // page and limit are sent empty, and the value of an empty field is left to the
+                // service.
+                NameValueCollection parameters = new NameValueCollection()
+                {
+                    {"page",""},
+                    {"limit",""},
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+                var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_interface_mylist;
+                string reqHtml = DoWebPost(url, parameters);
+                var webEntity = JsonHelper.
+                    DeserializeJsonToObject<WebTaskListEntity>(reqHtml);
+                webEntity.ReturnJson = reqHtml;
+                return webEntity;
+            }
+            catch (Exception ex)
+            {
+                // Also catches deserialization failures, for example a null result when the
+                // response JSON is empty.
+                return new WebTaskListEntity() { code = "1", Exception = ex };
+            }
+        }
+
+        public static TaskRunInfoResult GetInterfaceRunInfo(string strIntfId)
+        {
+            NameValueCollection parameters = new NameValueCollection()
+                {
+                    {"jk_id",strIntfId},
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+            var url = StrRes.cs_cyraro_base_url + StrRes.cs_Api_Log_TongJi;
+            string reqHtml = DoWebPost(url, parameters);
+
+            // A "1" code, including the one DoWebPost builds on failure, yields an empty data
+            // object instead of deserializing.
+            var code = JsonHelper.GetJsonItemValue(reqHtml, "code");
+            TaskRunInfoResult runResult;
+            if (code == "1")
+            {
+                runResult = new TaskRunInfoResult()
+                {
+                    data = new TaskRunInfoResultData()
+                };
+            }
+            else
+            {
+                runResult = JsonHelper.DeserializeJsonToObject<TaskRunInfoResult>(reqHtml);
+            }
+            runResult.ReturnJson = reqHtml;
+            return runResult;
+        }
+
+        /// <summary>
+        /// 删除当前用户下的无效接口
+        /// </summary>
+        /// <param name="strInterfaceId">接口ID</param>
+        /// <returns>返回操作结果</returns>
+        public static WebReturnResult DelInvalidInterfaceById(string strInterfaceId)
+        {
+            var parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_id,strInterfaceId },
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+
+            var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_interface_del;
+            string reqHtml = DoWebPost(url, parameters);
+
+            // Not wrapped in try, so a response that does not deserialize surfaces to the caller
+            // as an exception.
+            var res = JsonHelper.
+                    DeserializeJsonToObject<WebReturnResult>(reqHtml);
+            res.ReturnJson = reqHtml;
+            return res;
+        }
+
+        /// <summary>
+        /// 根据接口ID获取接口详情信息
+        /// </summary>
+        /// <param name="strId">接口ID</param>
+        public static WebTaskDataEntity GetUserInterfaceById(string strId)
+        {
+            var parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_id, strId},
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+
+            //构造请求地址、以及post参数 
+            var url = StrRes.cs_cyraro_base_url + StrRes.cs_Api_Interface_Get;
+            //获取相应的响应数据
+            try
+            {
+                string reqHtml = DoWebPost(url, parameters);
+
+                string code = JsonHelper.GetJsonItemValue(reqHtml, "code");
+                // Any code other than "0", including the "1" from DoWebPost, returns null.
+                if (code != "0")
+                    return null;
+                string datas = JsonHelper.GetJsonItemValue(reqHtml, "data");
+                var interfaceEntity = JsonHelper.
+                    DeserializeJsonToObject<WebTaskDataEntity>(datas);
+                return interfaceEntity;
+            }
+            catch (Exception ex)
+            {
+                AppLog.Info(new LogEntity() { Msg = "获取接口" + strId + "失败:" + ex.Message });
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 获取用户的云端公司账套明细列表
+        /// </summary>
+        public static WebCorpListEntity LoadApiSystemCsList()
+        {
+            try
+            {
+                NameValueCollection parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+                var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_cslist;
+                string reqHtml = DoWebPost(url, parameters);
+                //将公司列表信息转换为实体 
+                var workEntity = JsonHelper.
+                    DeserializeJsonToObject<WebCorpListEntity>(reqHtml);
+                workEntity.ReturnJson = reqHtml;
+                return workEntity;
+            }
+            catch (Exception ex)
+            {
+                // Uses StrRes.s_error here, while sibling methods use the literal "1" for their
+                // failure code.
+                return new WebCorpListEntity()
+                {
+                    code = StrRes.s_error,
+                    msg = ex.Message,
+                    Exception = ex
+                };
+            }
+
+        }
+        public static WebSystemListEntity GetWebSystemList()
+        {
+            try
+            {
+                NameValueCollection parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+                var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_xzlist;
+                string reqHtml = DoWebPost(url, parameters);
+                var sysListEntity = JsonHelper.
+                    DeserializeJsonToObject<WebSystemListEntity>(reqHtml);
+                sysListEntity.ReturnJson = reqHtml;
+                return sysListEntity;
+            }
+            catch (Exception ex)
+            {
+                return new WebSystemListEntity()
+                {
+                    code = "1",
+                    Exception = ex
+                };
+            }
+        }
+        /// <summary>
+        /// Posts to the same list endpoint as GetWebSystemList. The sysIds argument is not sent, so
+        /// every system in the list is returned.
+        /// </summary>
+        public static List<WebSystemDataEntity> GetApiSystemXzListByIds(string sysIds)
+        {
+            NameValueCollection parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+            var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_xzlist;
+            string reqHtml = DoWebPost(url, parameters);
+            // The full response body is written to the log on every call.
+            AppLog.Info(new LogEntity() { Msg = reqHtml });
+            var sysEntityList = JsonHelper.
+                DeserializeJsonToList<WebSystemDataEntity>(reqHtml);
+            return sysEntityList;
+        }
+
+        /// <summary>
+        /// 加载系统列表信息 表单编辑界面也用到
+        /// </summary>
+        public static WebReturnResult LoadApiSystemXzList()
+        {
+            try
+            {
+                NameValueCollection parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+                var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_xzlist;
+                string reqHtml = DoWebPost(url, parameters);
+                // Replaces the shared cache. If deserialization throws, the previous list stays in
+                // place and its code and msg are reported with the exception text.
+                App.WebSystemList = JsonHelper.
+                    DeserializeJsonToObject<WebSystemListEntity>(reqHtml);
+                App.WebSystemList.ReturnJson = reqHtml;
+                return new WebReturnResult
+                {
+                    code = App.WebSystemList.code,
+                    msg = App.WebSystemList.msg,
+                    ReturnJson = App.WebSystemList.ReturnJson
+                };
+            }
+            catch (Exception ex)
+            {
+                return new WebReturnResult
+                {
+                    code = App.WebSystemList.code,
+                    msg = App.WebSystemList.msg + "\n" + ex.Message,
+                    ReturnJson = App.WebSystemList.ReturnJson
+                };
+            }
+        }
+
+        public static WebSystemDataEntity GetSystemXzDataEntityById(string strSystemId)
+        {
+            var parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_id,strSystemId},
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+            var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_xt;
+            string reqHtml = DoWebPost(url, parameters);
+            // A missing or empty "data" item is treated as "not found" and returns null.
+            var data = JsonHelper.GetJsonItemValue(reqHtml, "data");
+            if (string.IsNullOrEmpty(data))
+                return null;
+            else
+            {
+                var sysEntity = JsonHelper.
+                DeserializeJsonToObject<WebSystemDataEntity>(data);
+                sysEntity.ReturnJson = reqHtml;
+                return sysEntity;
+            }
+        }
+
+
+        public static WebNameListEntity GetWebNameListEntityByUrl(string strUrl)
+        {
+            NameValueCollection parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+            var url = StrRes.cs_cyraro_base_url + strUrl;
+            string reqHtml = DoWebPost(url, parameters);
+            // Only "data" is checked, but the whole response is deserialized into the entity.
+            var data = JsonHelper.GetJsonItemValue(reqHtml, "data");
+            if (string.IsNullOrEmpty(data))
+                return null;
+            else
+            {
+                var nameEntity = JsonHelper.
+                DeserializeJsonToObject<WebNameListEntity>(reqHtml);
+                nameEntity.ReturnJson = reqHtml;
+                return nameEntity;
+            }
+        }
+
+        public static WebReturnResult DelUserSystemById(string strFormId)
+        {
+            var parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_id,strFormId },
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+            var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_delwoxt;
+            string reqHtml = DoWebPost(url, parameters);
+            var res = JsonHelper.
+                    DeserializeJsonToObject<WebReturnResult>(reqHtml);
+            res.ReturnJson = reqHtml;
+            return res;
+        }
+
+        /// <summary>
+        /// 加载表单列表信息 formDataList页面也用到
+        /// </summary>
+        public static WebReturnResult LoadApiFormXzList()
+        {
+            try
+            {
+                NameValueCollection parameters = new NameValueCollection()
+                {
+                    {"changshang", ""},
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+                var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_xzlist;
+                string reqHtml = DoWebPost(url, parameters);
+                // Replaces the shared form cache that GetFormById searches.
+                App.WebFormList = JsonHelper.
+                    DeserializeJsonToObject<WebFormListEntity>(reqHtml);
+                App.WebFormList.ReturnJson = reqHtml;
+                return new WebReturnResult
+                {
+                    code = App.WebFormList.code,
+                    msg = App.WebFormList.msg,
+                    ReturnJson = App.WebFormList.ReturnJson
+                };
+            }
+            catch (Exception ex)
+            {
+                return new WebReturnResult
+                {
+                    code = App.WebFormList.code,
+                    msg = App.WebFormList.msg + "\n" + ex.Message,
+                    ReturnJson = App.WebFormList.ReturnJson
+                };
+            }
+        }
+
+        /// <summary>
+        /// 根据系统ID获取相应的表单列表信息
+        /// </summary>
+        /// <param name="sysId">系统ID</param>
+        public static WebReturnResult GetFormListBySystemId(string sysId, ref WebFormListEntity formEntity)
+        {
+            try
+            {
+                NameValueCollection parameters = new NameValueCollection()
+                {
+                    {"xt_id" ,sysId},
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+                var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_xzlist;
+                string reqHtml = DoWebPost(url, parameters);
+                // formEntity is passed by ref, so the caller's variable is overwritten on success.
+                // The catch reads the caller's entity, which throws if the caller passed null.
+                formEntity = JsonHelper.
+                    DeserializeJsonToObject<WebFormListEntity>(reqHtml);
+                formEntity.ReturnJson = reqHtml;
+                return new WebReturnResult
+                {
+                    code = formEntity.code,
+                    msg = formEntity.msg,
+                    ReturnJson = formEntity.ReturnJson
+                };
+            }
+            catch (Exception ex)
+            {
+                return new WebReturnResult
+                {
+                    code = formEntity.code,
+                    msg = "GetFormListBySystemId\n" + formEntity.msg + "\n" + ex.Message,
+                    ReturnJson = formEntity.ReturnJson
+                };
+            }
+        }
+        public static WebFormDataEntity GetFormDataEntityById(string strFormId)
+        {
+            var parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_id,strFormId},
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+            var url = StrRes.cs_cyraro_base_url + StrRes.cs_Api_Form_Get;
+            string reqHtml = DoWebPost(url, parameters);
+            var data = JsonHelper.GetJsonItemValue(reqHtml, "data");
+            // No code check here, so a failed request leaves data empty and the result or its
+            // ReturnJson assignment can throw.
+            var formEntity = JsonHelper.
+                DeserializeJsonToObject<WebFormDataEntity>(data);
+            formEntity.ReturnJson = reqHtml;
+            return formEntity;
+        }
+
+        /// <summary>
+        /// 批量获取当前表单
+        /// </summary>
+        public static List<WebFormDataEntity> GetFormListByIds(string sysIds)
+        {
+            NameValueCollection parameters = new NameValueCollection()
+                {
+                    {"bd_ids",sysIds},
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+            var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_xzlist;
+            string reqHtml = DoWebPost(url, parameters);
+            var code = JsonHelper.GetJsonItemValue(reqHtml, "code");
+            // Any code other than StrRes.s_ok is logged with the raw response, and the method
+            // returns null.
+            if (StrRes.s_ok != code)
+            {
+                AppLog.Info(new LogEntity() { CodeNo = code, Msg = reqHtml });
+                return null;
+            }
+            var data = JsonHelper.GetJsonItemValue(reqHtml, "data");
+            var formEntityList = JsonHelper.
+                DeserializeJsonToList<WebFormDataEntity>(data);
+            return formEntityList;
+        }
+
+
+
+
+        public static WebReturnResult DelUserFormById(string strFormId)
+        {
+            var parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_id,strFormId },
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+            var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_wodel;
+            string reqHtml = DoWebPost(url, parameters);
+            var res = JsonHelper.
+                    DeserializeJsonToObject<WebReturnResult>(reqHtml);
+            res.ReturnJson = reqHtml;
+            return res;
+        }
+
+        /// <summary>
+        /// 获取云端我的数据源列表信息
+        /// </summary>
+        public static WebDsListEntity GetWebDataSourceList()
+        {
+            try
+            {
+                NameValueCollection parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+                var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_shujuyuan_list;
+                string reqHtml = DoWebPost(url, parameters);
+                var dataSourceEntity = JsonHelper.
+                    DeserializeJsonToObject<WebDsListEntity>(reqHtml);
+                dataSourceEntity.ReturnJson = reqHtml;
+                return dataSourceEntity;
+            }
+            catch (Exception ex)
+            {
+                return new WebDsListEntity()
+                {
+                    code = "1",
+                    Exception = ex
+                };
+            }
+        }
+        /// <summary>
+        /// 删除指定的数据源
+        /// </summary>
+        public static WebReturnResult DeleteWebDataSourceList(string strId)
+        {
+            try
+            {
+                NameValueCollection parameters = new NameValueCollection() {
+                    {StrRes.csf_id, strId},
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+                var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_shujuyuan_del;
+                string reqHtml = DoWebPost(url, parameters);
+                var dataEntity = JsonHelper.
+                       DeserializeJsonToObject<WebReturnResult>(reqHtml);
+                dataEntity.ReturnJson = reqHtml;
+                return dataEntity;
+            }
+            catch (Exception ex)
+            {
+                return new WebReturnResult()
+                {
+                    code = "1",
+                    Exception = ex
+                };
+            }
+        }
+
+
+        public static string GetVersionJson()
+        {
+            NameValueCollection parameters = new NameValueCollection()
+                {
+                    {StrRes.csf_access_token, App.Instance.Access_Token}
+                };
+            var url = StrRes.cs_cyraro_base_url + StrRes.cs_version_url;
+            string reqHtml = DoWebPost(url, parameters);
+            return reqHtml;
+        }
+
+    }
+}
