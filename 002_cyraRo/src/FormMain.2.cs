@@ -350,19 +350,19 @@ namespace cyraRo
             // Run and stop are offered only for enabled, runnable tasks, and only the one that
             // fits the current run state.
             sbtn_intf_run_one.Enabled = webUserIntf.IsEnabled && webUserIntf.CanRun && webUserIntf.RunTaskType == RunTaskTypeEnum.NoRun;
-            sbtn_intf_stop_one.Enabled = webUserIntf.IsEnabled && webUserIntf.CanRun && webUserIntf.RunTaskType == RunTaskTypeEnum.Running;
+            sbtn_intf_stop_one.Enabled = webUserIntf.IsEnabled && webUserIntf.CanRun && webUserIntf.RunTaskType == RunTaskTypeEnum.Run;
         }
         public void WebUserInterfaceRunTask(object sender, WebUserInterfaceEventArgs e)
         {
             if (!(sender is WebTaskDataEntity))
                 return;
             WebTaskDataEntity userIntf = sender as WebTaskDataEntity;
-            bool bRun= userIntf.RunTaskType == RunTaskTypeEnum.Running;
+            bool bRun= userIntf.RunTaskType == RunTaskTypeEnum.Run;
             sbtn_intf_run_one.Enabled = !bRun;
             sbtn_intf_stop_one.Enabled = bRun;
             // Run-all and stop-all depend on whether any task in the list is running, not just
             // this one.
-            var r = App.WebTaskList.data.Any(r1 => r1.RunTaskType == RunTaskTypeEnum.Running);
+            var r = App.WebTaskList.data.Any(r1 => r1.RunTaskType == RunTaskTypeEnum.Run);
             sbtn_intf_run_all.Enabled = !r;
             sbtn_intf_stop_all.Enabled = r;
             if (!userIntf.CanRun)
@@ -443,7 +443,7 @@ namespace cyraRo
                     // The loop runs once per second while the task stays Running; switching
                     // RunTaskType to anything else stops it after the current tick, including
                     // after a worker run that is still being awaited.
-                    while (userIntf.RunTaskType == RunTaskTypeEnum.Running)
+                    while (userIntf.RunTaskType == RunTaskTypeEnum.Run)
                     {
                         // SecondLeft counts down by one per tick and never goes below zero here;
                         // zero is the trigger to either skip the day or run the worker.

@@ -270,7 +270,7 @@ namespace cyraRo
                 sjfl = "m",
             };
 
-            using (UserTask.FormIntf formTmp = new UserTask.FormIntf(DataActionEnum.NEW, userTask))
+            using (UserTask.FormIntf formTmp = new UserTask.FormIntf(DataActionEnum.Add, userTask))
             {
                 if (formTmp.ShowDialog() == DialogResult.OK)
                 {
@@ -327,7 +327,7 @@ namespace cyraRo
             string strOldNetPort = Intf.App.Instance.NetPort;
             string strOldNetIp = Intf.App.Instance.NetIp;
 
-            using (UserTask.FormIntf formTmp = new UserTask.FormIntf(DataActionEnum.EDIT, userIntf))
+            using (UserTask.FormIntf formTmp = new UserTask.FormIntf(DataActionEnum.Edit, userIntf))
             {
                 if (formTmp.ShowDialog() == DialogResult.OK)
                 {
@@ -473,7 +473,7 @@ namespace cyraRo
             if (!await LoadDataSourceListAsync(true))
                 return;
 
-            using (UserTask.FormIntf formTmp = new UserTask.FormIntf(DataActionEnum.COPY, userIntf))
+            using (UserTask.FormIntf formTmp = new UserTask.FormIntf(DataActionEnum.CopyAs, userIntf))
             {
                 if (formTmp.ShowDialog() == DialogResult.OK)
                 {
@@ -512,7 +512,7 @@ namespace cyraRo
 
             DataRow drUserIntf = (grid_task.CurrentRow.DataBoundItem as DataRowView).Row;
             string strId = Convert.ToString(drUserIntf[StrRes.csf_id]);
-            RunOneTask(strId, RunTaskTypeEnum.NONE);
+            RunOneTask(strId, RunTaskTypeEnum.Run);
             SaveTaskStatu();
         }
 
@@ -583,7 +583,7 @@ namespace cyraRo
 
             // 停止或暂停状态时不可设定为运行状态
             if (!isValidRunTaskType)
-                userIntf.RunTaskType = RunTaskTypeEnum.STOP;
+                userIntf.RunTaskType = RunTaskTypeEnum.Stop;
             else
             {
                 // start_time is set only while it is still DateTime.MinValue, so it records the
@@ -625,7 +625,7 @@ namespace cyraRo
 
             // Unsubscribed before switching to STOP, so the stop does not trigger the run handler.
             userIntf.OnRunTaskTypeChange -= WebUserInterfaceRunTask;
-            userIntf.RunTaskType = RunTaskTypeEnum.STOP;
+            userIntf.RunTaskType = RunTaskTypeEnum.Stop;
 
             // The worker is killed after the status is set, so it sees STOP.
             hbManager.TryKillOne(userIntf.TaskId, true);
@@ -648,7 +648,7 @@ namespace cyraRo
             foreach (DataRow userTask in TaskTable.Rows)
             {
                 string strId = Convert.ToString(userTask[StrRes.csf_id]);
-                RunOneTask(strId, RunTaskTypeEnum.NONE);
+                RunOneTask(strId, RunTaskTypeEnum.Run);
             }
             SaveTaskStatu();
         }
@@ -669,7 +669,7 @@ namespace cyraRo
 
                 // Status is set for every job before the workers are killed below.
                 userIntf.OnRunTaskTypeChange -= WebUserInterfaceRunTask;
-                userIntf.RunTaskType = RunTaskTypeEnum.STOP;
+                userIntf.RunTaskType = RunTaskTypeEnum.Stop;
             }
 
             // 要先设置运行状态，再从字典删除，因为线程结构导致其依赖顺序是这样的，否则R字典总是比 Intf.App.WebTaskList.data 快一步，每次停止只停在上一个的状态
@@ -723,7 +723,7 @@ namespace cyraRo
             if (!LoadWebDataSourceClassList(false))
                 return;
 
-            using (Sys.FormDataSource formTmp = new Sys.FormDataSource(DataActionEnum.NEW, dsNew))
+            using (Sys.FormDataSource formTmp = new Sys.FormDataSource(DataActionEnum.Add, dsNew))
             {
                 // The dialog fills dsNew in place. A cancel leaves the lists untouched.
                 if (formTmp.ShowDialog() != DialogResult.OK)

@@ -150,12 +150,12 @@ namespace cyraRo
                 strMsg = "未找到接口 " + strId;
                 return false;
             }
-            if (newTask.RunTaskType == RunTaskTypeEnum.Running)
+            if (newTask.RunTaskType == RunTaskTypeEnum.Run)
             {
                 strMsg = "接口" + strId + "正在运行";
                 return true;
             }
-            RunOneTask(strId, RunTaskTypeEnum.Running, "web");
+            RunOneTask(strId, RunTaskTypeEnum.Run, "web");
             SaveTaskStatu();
             if (!dictTaskReq.ContainsKey(strId)) dictTaskReq.Add(strId, DateTime.Now);
             return true;
@@ -259,7 +259,7 @@ namespace cyraRo
                                 double iSecond = DateTime.Now.Subtract(dtOld).TotalSeconds;
                                 if (!bHasOld || iSecond > 5)
                                 {
-                                    RunOneTask(cmdEntity._id, RunTaskTypeEnum.Running, "mqtt");
+                                    RunOneTask(cmdEntity._id, RunTaskTypeEnum.Run, "mqtt");
                                     SaveTaskStatu();
                                 }
                             }
@@ -613,8 +613,8 @@ namespace cyraRo
                     case (int)RunTaskTypeEnum.NoStart:
                         RunOneTask(taskId, RunTaskTypeEnum.NoStart, "");
                         break;
-                    case (int)RunTaskTypeEnum.Running:
-                        RunOneTask(taskId, RunTaskTypeEnum.Running, "");
+                    case (int)RunTaskTypeEnum.Run:
+                        RunOneTask(taskId, RunTaskTypeEnum.Run, "");
                         break;
                     case (int)RunTaskTypeEnum.Stopping:
                         RunOneTask(taskId, RunTaskTypeEnum.Stopping, "");

@@ -474,7 +474,7 @@ namespace cyraRo.InstW
             // keep the error text otherwise.
             string strFlag = string.IsNullOrEmpty(strRemark) ? StrRes.s_ok : StrRes.s_error;
             StringBuilder sbPkId = new StringBuilder();
-            List<HisEntity> listHisEntities = (localHisData.listHisData.Where(r => r.sql_action == SqlAction.Insert)).ToList();
+            List<HisEntity> listHisEntities = (localHisData.listHisData.Where(r => r.sql_action == SqlAction.Add)).ToList();
             foreach (HisEntity hisEntity in listHisEntities)
             {
                 DataRow dr = dtTmp.NewRow();
@@ -1217,7 +1217,7 @@ namespace cyraRo.InstW
                 }
                 if (hisEntity == null)
                 {
-                    localHisData.listHisData.Add(new HisEntity() { pk_id = strPkId, upd_time = strUpdTime, crt_time = strNewTime, is_successed = strFlag, is_logged = StrRes.s_error, remark = strRemark, sql_action = SqlAction.Insert });
+                    localHisData.listHisData.Add(new HisEntity() { pk_id = strPkId, upd_time = strUpdTime, crt_time = strNewTime, is_successed = strFlag, is_logged = StrRes.s_error, remark = strRemark, sql_action = SqlAction.Add });
                 }
                 else
                 {
@@ -1413,7 +1413,7 @@ namespace cyraRo.InstW
             string pkId = drTmp[PkField].ToString();
             string crtTime = DateTime.Now.ToString(StrRes.s_time_format);
             string updTimeStr = updTime.ToString(StrRes.s_time_format);
-            HisEntity hisEntity = new HisEntity() { crt_time = crtTime, is_logged = StrRes.s_error, is_successed = logEntity.IsSuccessful ? StrRes.s_ok : StrRes.s_error, pk_id = pkId, remark = strRemark, sql_action = SqlAction.Insert, upd_time = updTimeStr };
+            HisEntity hisEntity = new HisEntity() { crt_time = crtTime, is_logged = StrRes.s_error, is_successed = logEntity.IsSuccessful ? StrRes.s_ok : StrRes.s_error, pk_id = pkId, remark = strRemark, sql_action = SqlAction.Add, upd_time = updTimeStr };
             if(logEntity.IsSuccessful && IsAlleTra)
             {
                 // On success the cloud-assigned id and number from the first success entity are

@@ -22,7 +22,7 @@ namespace cyraRo.Sys
 
         private bool bFoundDataSource;
 
-        private bool IsNew { get { return DataAction == Res.DataActionEnum.Create; } }
+        private bool IsNew { get { return DataAction == Res.DataActionEnum.Add; } }
 
         /// <summary>
         /// The entity is kept by reference, so the bindings and saves below change the caller's
@@ -46,7 +46,7 @@ namespace cyraRo.Sys
 
             LoadDataSourceClass();
 
-            if (DataAction == Res.DataActionEnum.Create)
+            if (DataAction == Res.DataActionEnum.Add)
             {
                 Text = "新增数据源";
                 // Set after LoadDataSourceClass so the text can match one of the loaded items.
@@ -54,7 +54,7 @@ namespace cyraRo.Sys
             }
             else
             {
-                if (DataAction == Res.DataActionEnum.Modify) Text = "修改数据源";
+                if (DataAction == Res.DataActionEnum.Edit) Text = "修改数据源";
                 string strDsClass = curDataSource.ds_class;
                 cbb_ds_class.Text = strDsClass;
 
@@ -295,12 +295,12 @@ namespace cyraRo.Sys
             };
 
             string strURL = Res.StrRes.cs_cyraro_base_url;
-            if (DataAction == Res.DataActionEnum.Modify)
+            if (DataAction == Res.DataActionEnum.Edit)
             {
                 nvc.Add(Res.StrRes.csf_id, curDataSource.ds_id);
                 strURL += Res.StrRes.cs_api_shujuyuan_update;
             }
-            else if (DataAction == Res.DataActionEnum.Create)
+            else if (DataAction == Res.DataActionEnum.Add)
             {
                 strURL += Res.StrRes.cs_api_shujuyuan_add;
             }
@@ -316,7 +316,7 @@ namespace cyraRo.Sys
             }
             else
             {
-                if (DataAction == Res.DataActionEnum.Create) curDataSource._id = webReturn.data._id;
+                if (DataAction == Res.DataActionEnum.Add) curDataSource._id = webReturn.data._id;
 
                 curDataSource.ds_name = txt_ds_name.Text;
                 curDataSource.sys_host = txt_sys_host.Text;
@@ -349,7 +349,7 @@ namespace cyraRo.Sys
 
             // Only a Create adds a missing row; in Modify a row that is not found is left unsaved
             // here and is added by DoSavePswd afterwards.
-            if(DataAction==Res.DataActionEnum.Create) dt.Rows.Add(dr);
+            if(DataAction==Res.DataActionEnum.Add) dt.Rows.Add(dr);
             dbCfg.Update(dt);
         }
 
@@ -470,13 +470,13 @@ namespace cyraRo.Sys
                 DBTypeEnum dbType = BO.Pub.DbTypeMgr.GetDbType(dsClass);
                 switch (dbType)
                 {
-                    case DBTypeEnum.SQLServer:
+                    case DBTypeEnum.MS_Sql_Server:
                     case DBTypeEnum.Oracle:
-                    case DBTypeEnum.MySql:
+                    case DBTypeEnum.MySQL:
                     case DBTypeEnum.PostgreSQL:
                         btn_test_connection.Enabled = true;
                         break;
-                    case DBTypeEnum.WebService:
+                    case DBTypeEnum.Web_Service:
                     case DBTypeEnum.eR2KingDee:
                         btn_test_connection.Enabled = false;
                         break;

@@ -324,7 +324,7 @@ namespace cyraRo.Sys
 
         private void btn_new_system_Click(object sender, EventArgs e)
         {
-            using (FormNewSystem frmNewSystem = new FormNewSystem(null, DataActionEnum.Insert))
+            using (FormNewSystem frmNewSystem = new FormNewSystem(null, DataActionEnum.Add))
             {
                 if (frmNewSystem.ShowDialog() != DialogResult.OK)
                     return;
@@ -426,7 +426,7 @@ namespace cyraRo.Sys
             var selectedNode = tree_main.SelectedNode;
             string curCategory = selectedNode == null ? string.Empty : selectedNode.Text;
 
-            using (FormNewSystem frmNewSystem = new FormNewSystem(existsSystemData, DataActionEnum.Update))
+            using (FormNewSystem frmNewSystem = new FormNewSystem(existsSystemData, DataActionEnum.Edit))
             {
                 if (frmNewSystem.ShowDialog() != DialogResult.OK)
                     return;

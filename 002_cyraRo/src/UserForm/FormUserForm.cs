@@ -172,7 +172,7 @@ namespace cyraRo.UserForm
             {
                 Url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_woadd;
             }
-            else if (DataAction == DataActionEnum.Update)
+            else if (DataAction == DataActionEnum.Edit)
             {
                 Url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_woupdate;
                 // Only an update sends the form id, so the service knows which form to change.
@@ -279,7 +279,7 @@ namespace cyraRo.UserForm
             {
                 Text = "新增自定义表单";
             }
-            else if (DataAction == DataActionEnum.Update)
+            else if (DataAction == DataActionEnum.Edit)
             {
                 Text = "修改自定义表单";
 

@@ -56,7 +56,7 @@ namespace cyraRo.UserTask
 
             // COPY works on a fresh entity, so the caller's task is never edited. ADD and MODIFY
             // edit argTask itself, and bound fields write back into the caller's object.
-            if (this.DataAction == DataActionEnum.COPY)
+            if (this.DataAction == DataActionEnum.CopyAs)
             {
                 curTask = new WebTaskDataEntity();
                 curTask.CopyFrom(argTask);
@@ -65,14 +65,14 @@ namespace cyraRo.UserTask
                     fromSystemList.Add(new KeyValuePair<string, string>(ds.ds_id, ds.ds_full_name));
 
             }
-            else if (this.DataAction == DataActionEnum.ADD)
+            else if (this.DataAction == DataActionEnum.Add)
             {
                 foreach (WebDsDataEntity ds in App.WebDataSourceList.data)
                     fromSystemList.Add(new KeyValuePair<string, string>(ds.ds_id, ds.ds_full_name));
                 curTask = argTask;
 
             }
-            else if (this.DataAction == DataActionEnum.MODIFY)
+            else if (this.DataAction == DataActionEnum.Edit)
             {
 
                 foreach (WebDsDataEntity ds in App.WebDataSourceList.data)
@@ -142,7 +142,7 @@ namespace cyraRo.UserTask
             this.txt_net_port.Text = App.Instance.NetPort;
             this.txt_net_ip.Text = App.Instance.NetIp;
 
-            if (this.DataAction == DataActionEnum.ADD)
+            if (this.DataAction == DataActionEnum.Add)
             {
                 this.Text = "新增接口";
                 if (this.cbb_from_sys_no.Items.Count > 0) this.cbb_from_sys_no.SelectedIndex = 0;
@@ -160,9 +160,9 @@ namespace cyraRo.UserTask
             }
             else
             {
-                if (this.DataAction == DataActionEnum.MODIFY)
+                if (this.DataAction == DataActionEnum.Edit)
                     this.Text = "修改接口";
-                else if (this.DataAction == DataActionEnum.COPY)
+                else if (this.DataAction == DataActionEnum.CopyAs)
                     this.Text = "复制接口";
 
 
@@ -272,12 +272,12 @@ namespace cyraRo.UserTask
             if (this.curTask == null)
                 return false;
 
-            if (DataAction== DataActionEnum.MODIFY && this.curTask.IsValidZtCode)
+            if (DataAction== DataActionEnum.Edit && this.curTask.IsValidZtCode)
                 return false;
 
             
 
-            if( this.DataAction==DataActionEnum.COPY)
+            if( this.DataAction==DataActionEnum.CopyAs)
             {
                 return true;
             }
@@ -302,7 +302,7 @@ namespace cyraRo.UserTask
         {
             DataTable dtTmp = this.ds_main.Tables["t_intf_stat"];
             WebTaskDataEntity tmpEntity = null;
-            if (DataAction == DataActionEnum.ADD)
+            if (DataAction == DataActionEnum.Add)
                 tmpEntity = new WebTaskDataEntity();
             else
                 tmpEntity=this.curTask;
@@ -341,7 +341,7 @@ namespace cyraRo.UserTask
             // Re-adding "ActiveDate" would otherwise throw a ConstraintException when the tab is
             // revisited.
             dtStat.Rows.Clear();
-            if (DataAction == DataActionEnum.ADD)
+            if (DataAction == DataActionEnum.Add)
                 return;
 
             DataRow drTmp = dtStat.NewRow();
@@ -550,7 +550,7 @@ namespace cyraRo.UserTask
                 string strApi = StrRes.cs_cyraro_base_url;
                 // COPY posts to the add endpoint like ADD and gets a new id. Only MODIFY sends the
                 // existing id, to the update endpoint.
-                if (DataAction == DataActionEnum.ADD || DataAction == DataActionEnum.COPY)
+                if (DataAction == DataActionEnum.Add || DataAction == DataActionEnum.CopyAs)
                 {
                     strApi += StrRes.cs_api_interface_add;
                 }
@@ -570,7 +570,7 @@ namespace cyraRo.UserTask
                 // dialog open.
                 if (strCode == StrRes.num_0)
                 {
-                    if (DataAction == DataActionEnum.ADD || DataAction == DataActionEnum.COPY)
+                    if (DataAction == DataActionEnum.Add || DataAction == DataActionEnum.CopyAs)
                     {
                         string strData = JsonHelper.GetJsonItemValue(strRet, StrRes.csf_data);
                         string strId = JsonHelper.GetJsonItemValue(strData, StrRes.csf_id);
@@ -620,7 +620,7 @@ namespace cyraRo.UserTask
         {
 
             WebDsDataEntity tmpDsEntity = new WebDsDataEntity();
-            using (FormDataSource frm = new FormDataSource(DataActionEnum.ADD, tmpDsEntity))
+            using (FormDataSource frm = new FormDataSource(DataActionEnum.Add, tmpDsEntity))
             {
                 frm.Text = "添加系统";
                 frm.ShowDialog();
@@ -848,7 +848,7 @@ namespace cyraRo.UserTask
 
             // A new task has no server id yet, so it is saved first. The purchase dialog only
             // opens if that save succeeds.
-            if(this.DataAction==DataActionEnum.ADD)
+            if(this.DataAction==DataActionEnum.Add)
                 if (!this.DoSave())
                     return;
             
@@ -984,7 +984,7 @@ namespace cyraRo.UserTask
             }
             else
             {
-                if (this.DataAction == DataActionEnum.ADD)
+                if (this.DataAction == DataActionEnum.Add)
                     this.curTask.ztcode = StrRes.csf_ztcode_invalid;
                 else
                     this.curTask.ztcode = StrRes.csf_ztcode_notenabled;

@@ -5,6 +5,6 @@ namespace cyraRo.Log
         /// <summary>
         /// Values have no explicit numbers, so inserting a member shifts the ones after it.
         /// </summary>
-        LogRunTime, LogResult, LogTextOnly
+        LogRunTime, LogResult, LogTextOnly, Success, Task
     }
 }

@@ -33,6 +33,7 @@ namespace cyraRo.Res
         RESTful_API,
         Sqlite,
         Sybase_ASE,
-        Web_Service
+        Web_Service,
+        eR2KingDee
     }
 }

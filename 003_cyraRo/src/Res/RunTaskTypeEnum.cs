@@ -18,6 +18,21 @@ namespace cyraRo.Res
         /// <summary>
         /// 返回 退出 退出循环
         /// </summary>
-        Stop
+        Stop,
+
+        /// <summary>
+        /// 未运行
+        /// </summary>
+        NoRun,
+
+        /// <summary>
+        /// 未开始
+        /// </summary>
+        NoStart,
+
+        /// <summary>
+        /// 停止中
+        /// </summary>
+        Stopping
     }
 }

@@ -36,6 +36,7 @@ namespace cyraRo.BO.Pub
         /// </summary>
         static public List<DbTypeItem> DbTypeItemList = new List<DbTypeItem>() {
             new DbTypeItem(){ DbTypeNo="0016", DbTypeName = "Microsoft Sql Server",DbType = DBTypeEnum.MS_Sql_Server},
+            new DbTypeItem(){DbTypeNo="0017", DbTypeName = "MySQL",DbType = DBTypeEnum.MySQL},
             new DbTypeItem(){DbTypeNo="0019", DbTypeName = "Oracle",DbType = DBTypeEnum.Oracle},
             new DbTypeItem(){DbTypeNo="0020", DbTypeName = "PostgreSQL",DbType = DBTypeEnum.PostgreSQL },
             new DbTypeItem(){DbTypeNo="0021", DbTypeName = "Sqlite",DbType = DBTypeEnum.Sqlite},

@@ -1,0 +1,133 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using cyraRo.BO.Web;
+using cyraRo.DB;
+using cyraRo.Helper;
+using cyraRo.Res;
+using MySql.Data.MySqlClient;
+using Npgsql;
+
+namespace cyraRo.Tests
+{
+    /// <summary>
+    /// What the tests share: the MariaDB and PostgreSQL test databases that .ci/run prepares, the
+    /// config database xs.db in bin/, and a run of the worker from bin/ as the program starts it.
+    /// </summary>
+    public static class TestEnv
+    {
+        public static string BinDir => AppDomain.CurrentDomain.BaseDirectory;
+
+        public static WebDsDataEntity MySqlDs() => new WebDsDataEntity
+        {
+            _id = "ds_mysql", ds_name = "maria", ds_class = "MySQL", sys_full_name = "MariaDB",
+            sys_host = "127.0.0.1", sys_port = "3306", sys_user_no = "cyraro", sys_user_pswd = "cyraro", sys_db_name = "cyraro"
+        };
+
+        public static WebDsDataEntity PgDs() => new WebDsDataEntity
+        {
+            _id = "ds_pg", ds_name = "pg", ds_class = "PostgreSQL", sys_full_name = "PostgreSQL",
+            sys_host = "127.0.0.1", sys_port = "5432", sys_user_no = "cyraro", sys_user_pswd = "cyraro", sys_db_name = "cyraro"
+        };
+
+        public static void ExecMySql(string sql)
+        {
+            using (var conn = new MySqlConnection(MySqlDs().ConnectionString))
+            {
+                conn.Open();
+                new MySqlCommand(sql, conn).ExecuteNonQuery();
+            }
+        }
+
+        public static void ExecPg(string sql)
+        {
+            using (var conn = new NpgsqlConnection(PgDs().ConnectionString))
+            {
+                conn.Open();
+                new NpgsqlCommand(sql, conn).ExecuteNonQuery();
+            }
+        }
+
+        public static DataTable QueryPg(string sql)
+        {
+            using (var conn = new NpgsqlConnection(PgDs().ConnectionString))
+            {
+                var dt = new DataTable();
+                new NpgsqlDataAdapter(sql, conn).Fill(dt);
+                return dt;
+            }
+        }
+
+        public static DataTable QueryMySql(string sql)
+        {
+            using (var conn = new MySqlConnection(MySqlDs().ConnectionString))
+            {
+                var dt = new DataTable();
+                new MySqlDataAdapter(sql, conn).Fill(dt);
+                return dt;
+            }
+        }
+
+        /// <summary>The config database in bin/, with its tables.</summary>
+        public static SQLiteHelper ConfigDb()
+        {
+            var db = new SQLiteHelper(Path.Combine(BinDir, StrRes.cs_db_config));
+            db.InitConfigDb();
+            return db;
+        }
+
+        /// <summary>
+        /// Writes a task's settings into t_task the way the program leaves them for the worker,
+        /// and clears the task's earlier results and run database.
+        /// </summary>
+        public static void PrepareTask(WebTaskDataEntity task, WebDsDataEntity cds, WebFormDataEntity cform,
+            WebDsDataEntity xds, WebFormDataEntity xform, WebDsDataEntity logds = null)
+        {
+            using (var db = ConfigDb())
+            {
+                db.ExecuteNonQuery("delete from t_task where task_id='" + task._id + "'");
+                db.ExecuteNonQuery("delete from t_run_result where intf_id='" + task._id + "'");
+                DataTable dt = db.GetTableData("select * from t_task where 1=0");
+                DataRow dr = dt.NewRow();
+                dr["task_id"] = task._id;
+                dr["task_json"] = Escape(task.SerializeObject());
+                dr["cds_json"] = Escape(cds.SerializeObject());
+                dr["cform_json"] = Escape(cform.SerializeObject());
+                dr["xds_json"] = Escape(xds.SerializeObject());
+                dr["xform_json"] = Escape(xform.SerializeObject());
+                dr["logds_json"] = logds == null ? "" : Escape(logds.SerializeObject());
+                dt.Rows.Add(dr);
+                db.Update(dt);
+            }
+            string runDir = Path.Combine(BinDir, StrRes.s_run_path, task._id);
+            if (Directory.Exists(runDir)) Directory.Delete(runDir, true);
+        }
+
+        private static string Escape(string json) => json.Replace("\"", "\\\"");
+
+        /// <summary>
+        /// Runs cyraRo.InstW.exe for the task from bin/, as the program does, and returns the task's
+        /// rows of t_run_result, newest last.
+        /// </summary>
+        public static DataTable RunWorker(string taskId)
+        {
+            var psi = new ProcessStartInfo("mono", "cyraRo.InstW.exe user1 " + taskId)
+            {
+                WorkingDirectory = BinDir,
+                UseShellExecute = false
+            };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var p = Process.Start(psi))
+            {
+                if (!p.WaitForExit(120000))
+                {
+                    p.Kill();
+                    throw new TimeoutException("worker did not end");
+                }
+            }
+            using (var db = ConfigDb())
+                return db.GetTableData("select * from t_run_result where intf_id='" + taskId + "' order by crt_time");
+        }
+    }
+}
