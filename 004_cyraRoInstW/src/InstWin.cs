@@ -299,8 +299,8 @@ namespace cyraRo.InstW
         }
 
         /// <summary>
-        /// Drops rows whose key is already in history as successfully sent. Failed keys stay, so
-        /// they are retried. The loop walks backwards so RemoveAt does not shift rows that have not
+        /// Drops rows whose key is already in history as successfully sent with the same update
+        /// time. Failed keys and changed rows stay, so they are sent again. The loop walks backwards so RemoveAt does not shift rows that have not
         /// been visited yet.
         /// </summary>
         private void RemoveDupData(TranReadEntity tranReadData)
@@ -314,7 +314,10 @@ namespace cyraRo.InstW
             {
                 DataRow dr = dtTmp.Rows[i];
                 string strPkId = dr[PkField].ToString();
-                if (HisData.listHisData.Any(r => r.pk_id == strPkId && r.is_successed == StrRes.s_ok))
+                string strUpdTime = null;
+                if (!string.IsNullOrEmpty(UpdField))
+                    strUpdTime = string.IsNullOrEmpty(dr[UpdField].ToString()) ? DateTime.MinValue.ToString(StrRes.s_time_format) : Convert.ToDateTime(dr[UpdField]).ToString(StrRes.s_time_format);
+                if (HisData.listHisData.Any(r => r.pk_id == strPkId && r.is_successed == StrRes.s_ok && (strUpdTime == null || r.upd_time == strUpdTime)))
                 {
                   dtTmp.Rows.RemoveAt(i);
                 }
@@ -1261,14 +1264,14 @@ namespace cyraRo.InstW
             // stored is then replaced rather than duplicated.
             if (IsAlleTra)//金蝶云先全部删除，再插入
                 listHisData = partHisData.listHisData.ToList();
-            if (!listHisData.Any()) return;
             foreach (HisEntity hisEntity in listHisData)
             {
                 sb.Append("delete from " + StrRes.cst_save_all + " where " + StrRes.csf_pk_id + "='" + SqlText(hisEntity.pk_id) + "';");
             }
             try
             {
-                dbRun.ExecuteNonQuery(sb.ToString());
+                if (sb.Length > 0)
+                    dbRun.ExecuteNonQuery(sb.ToString());
                 // The list is re-filtered, because under the cloud branch it held all entries.
                 // Inserts must be added here too.
                 listHisData = partHisData.listHisData.Where(r => r.sql_action != SqlAction.None).ToList();

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Net.Sockets;
+using System.Threading;
 using cyraRo.BO.Web;
 using cyraRo.DB;
 using cyraRo.Helper;
@@ -105,6 +108,42 @@ namespace cyraRo.Tests
         }
 
         private static string Escape(string json) => json.Replace("\"", "\\\"");
+
+        private static readonly Dictionary<string, Process> standIns = new Dictionary<string, Process>();
+
+        /// <summary>
+        /// Starts a stand-in server from bin/ (unless something already listens on its port) and
+        /// waits until it accepts connections; it is stopped when the test run ends.
+        /// </summary>
+        public static void StartStandIn(string exeName, int port)
+        {
+            lock (standIns)
+            {
+                if (standIns.ContainsKey(exeName) || IsListening(port)) return;
+                var psi = new ProcessStartInfo("mono", exeName) { WorkingDirectory = BinDir, UseShellExecute = false };
+                Process p = Process.Start(psi);
+                standIns.Add(exeName, p);
+                AppDomain.CurrentDomain.DomainUnload += (s, e) => { if (!p.HasExited) p.Kill(); };
+                for (int i = 0; i < 100 && !IsListening(port); i++)
+                    Thread.Sleep(200);
+            }
+        }
+
+        private static bool IsListening(int port)
+        {
+            using (var client = new TcpClient())
+            {
+                try
+                {
+                    client.Connect("127.0.0.1", port);
+                    return true;
+                }
+                catch (SocketException)
+                {
+                    return false;
+                }
+            }
+        }
 
         /// <summary>
         /// Runs cyraRo.InstW.exe for the task from bin/, as the program does, and returns the task's

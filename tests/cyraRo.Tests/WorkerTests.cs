@@ -8,25 +8,53 @@ namespace cyraRo.Tests
 {
     public class WorkerTests
     {
-        private static WebTaskDataEntity Task(string id) => new WebTaskDataEntity
+        private static WebTaskDataEntity Task(string id, string saveResult) => new WebTaskDataEntity
         {
             _id = id, cxtmc = "MariaDB", cbdmc = "orders", xxtmc = "PostgreSQL", xbdmc = "orders_copy",
-            per_read = 100, per_save = 2, is_save_result = StrRes.s_un_enabled
+            per_read = 100, per_save = 2, is_save_result = saveResult
         };
 
+        private static string LastCode(DataTable result) => result.Rows[result.Rows.Count - 1][StrRes.csf_code].ToString();
+
         [Fact]
-        public void SqlRunCopiesRowsAndSkipsWhatWasSent()
+        public void SqlRunSendsNewAndChangedRowsOnceAndWritesBackResults()
         {
             TestEnv.ExecMySql("drop table if exists w_orders; create table w_orders(id int primary key, name varchar(20), upd datetime)");
             TestEnv.ExecMySql("insert into w_orders values (1,'a','2026-01-01 10:00:00'),(2,'b','2026-01-01 10:00:01'),(3,'c','2026-01-01 10:00:02')");
             TestEnv.ExecPg("drop table if exists w_orders_copy; create table w_orders_copy(id int, name text, upd timestamp)");
+            TestEnv.ExecPg("drop table if exists cyraro_data_log_t_sql; create table cyraro_data_log_t_sql(pk_id text primary key, is_successed text, remark01 text, remark02 text, remark03 text, crt_time timestamp)");
             var cform = new WebFormDataEntity { _id = "f_src", bdmc = "orders", duqusql = "select id, name, upd from w_orders", pk_field = "id", update_field = "upd" };
             var xform = new WebFormDataEntity { _id = "f_dst", bdmc = "orders_copy", xietable = "w_orders_copy" };
-            TestEnv.PrepareTask(Task("t_sql"), TestEnv.MySqlDs(), cform, TestEnv.PgDs(), xform);
+            TestEnv.PrepareTask(Task("t_sql", StrRes.s_is_enabled), TestEnv.MySqlDs(), cform, TestEnv.PgDs(), xform, TestEnv.PgDs());
 
             DataTable result = TestEnv.RunWorker("t_sql");
-            Assert.Equal(StrRes.s_ok, result.Rows[result.Rows.Count - 1]["code"].ToString());
+            Assert.Equal(StrRes.s_ok, LastCode(result));
+            Assert.Contains("第1次 写入1条", result.Rows[0][StrRes.csf_msg].ToString());
             Assert.Equal(3L, TestEnv.QueryPg("select count(*) from w_orders_copy").Rows[0][0]);
+            Assert.Equal(3L, TestEnv.QueryPg("select count(*) from cyraro_data_log_t_sql where is_successed='0'").Rows[0][0]);
+
+            // The next run finishes the rows at the last update time, all of them sent already.
+            TestEnv.ExecMySql("update w_orders set name='a2', upd='2026-01-02 09:00:00' where id=1; insert into w_orders values (4,'d','2026-01-02 09:00:01')");
+            TestEnv.RunWorker("t_sql");
+            Assert.Equal(3L, TestEnv.QueryPg("select count(*) from w_orders_copy").Rows[0][0]);
+
+            result = TestEnv.RunWorker("t_sql");
+            Assert.Equal(StrRes.s_ok, LastCode(result));
+            DataTable copied = TestEnv.QueryPg("select id, name from w_orders_copy where upd >= '2026-01-02' order by id");
+            Assert.Equal(new[] { "1 a2", "4 d" }, copied.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]));
+            Assert.Equal(4L, TestEnv.QueryPg("select count(*) from cyraro_data_log_t_sql").Rows[0][0]);
+        }
+
+        [Fact]
+        public void FailingReadEndsRunWithItsMessage()
+        {
+            var cform = new WebFormDataEntity { _id = "f_bad", bdmc = "bad", duqusql = "select * from no_such_table", pk_field = "id" };
+            var xform = new WebFormDataEntity { _id = "f_dst", bdmc = "orders_copy", xietable = "w_orders_copy" };
+            TestEnv.PrepareTask(Task("t_bad", StrRes.s_un_enabled), TestEnv.MySqlDs(), cform, TestEnv.PgDs(), xform);
+
+            DataTable result = TestEnv.RunWorker("t_bad");
+            Assert.Equal(StrRes.s_error, LastCode(result));
+            Assert.Contains("no_such_table", result.Rows[result.Rows.Count - 1][StrRes.csf_msg].ToString());
         }
     }
 }

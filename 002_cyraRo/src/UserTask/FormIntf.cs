@@ -1,4 +1,3 @@
-using cyraRo.Forms;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -920,7 +919,7 @@ namespace cyraRo.UserTask
             // change here changes what they create.
             string strSql = "create table {0}(\r\n" +
 	        "\tpk_id\ttext\tprimary key,\r\n" +
-	        "\tis_sucessed\ttext,\r\n" +
+	        "\tis_successed\ttext,\r\n" +
 	        "\tremark01\ttext,\r\n" +
 	        "\tremark02\ttext,\r\n" +
 	        "\tremark03\ttext,\r\n" +

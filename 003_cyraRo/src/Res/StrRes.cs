@@ -38,6 +38,7 @@ namespace cyraRo.Res
         public const string cs_api_system_woupdate = "api/system/woupdate";
         public const string cs_api_system_xt = "api/system/xt";
         public const string cs_api_system_xzlist = "api/system/xzlist";
+        public const string cs_api_user_login = "api/user/login";
         public const string cs_db_config = "xs.db";
         public const string cs_default_dsclass = "MySQL";
         public const string cs_pay_url = "pay";

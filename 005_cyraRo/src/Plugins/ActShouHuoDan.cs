@@ -43,14 +43,14 @@ namespace cyraRo.Plugins
             AppLog.Info(new  LogEntity{ Msg= (formEntity.FormId + ":" + jsonData) });
             // Cheap text check for an empty result, made before deserializing. It only matches
             // this exact spacing, so other empty forms fall through to the Count check below.
-            if (jsonData.Contains("\"data\":[]}")) return new TranReadEntity(StrRes.s_ok, "成功:没有读取到数据") { Exception = null, IsSynced = true, JsonData = jsonData }; //没读取到 
+            if (jsonData.Contains("\"data\":[]}")) return new TranReadEntity(StrRes.s_ok, "成功:没有读取到数据", new DataTable()) { Exception = null, IsSynced = true, JsonData = jsonData }; //没读取到 
             
             ShouHuoDanResp orgResp = JsonHelper.DeserializeJsonToObject<ShouHuoDanResp>(jsonData);
 
             // A failing service code returns failure with IsSynced true, so nothing is passed on
             // for import.
-            if (Convert.ToInt32(StrRes.s_ok) != orgResp.data.code) return new TranReadEntity(StrRes.s_failure, String.Format("失败:{0} {1}",orgResp.data.code,orgResp.data.msg)) { Exception = null, IsSynced = true, JsonData = JsonHelper.SerializeObject(orgResp) }; //检查reponse返回的code是否成功
-            if(orgResp.data.data.Count == 0) return new TranReadEntity(StrRes.s_ok, "成功:没有读取到数据") { Exception = null, IsSynced = true, JsonData = JsonHelper.SerializeObject(orgResp) }; //没读取到 
+            if (Convert.ToInt32(StrRes.s_ok) != orgResp.data.code) return new TranReadEntity(StrRes.s_failure, String.Format("失败:{0} {1}",orgResp.data.code,orgResp.data.msg), null) { Exception = null, IsSynced = true, JsonData = JsonHelper.SerializeObject(orgResp) }; //检查reponse返回的code是否成功
+            if(orgResp.data.data.Count == 0) return new TranReadEntity(StrRes.s_ok, "成功:没有读取到数据", new DataTable()) { Exception = null, IsSynced = true, JsonData = JsonHelper.SerializeObject(orgResp) }; //没读取到 
 
             // All columns are strings; values go in unconverted and the ERP side parses them.
             DataTable td = new DataTable();
