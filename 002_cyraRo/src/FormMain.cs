@@ -1,20 +1,14 @@
 using cyraRo;
 using cyraRo.BO.Web;
-using cyraRo.Common;
 using cyraRo.common;
 using cyraRo.DB;
-using cyraRo.Help;
 using cyraRo.Helper;
 using cyraRo.Intf;
 using cyraRo.Log;
 using cyraRo.Res;
 using cyraRo.Up;
 using cyraRo.UI;
-using cyraRo.UI.ToolGridView;
-using cyraRo.UI.ToolTree;
-using Kingdee.BOS.Orm.DataEntity;
 using Apache.NMS;
-using Apache.NMS.Util;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -585,6 +579,7 @@ namespace cyraRo
                 Intf.App.Instance.NetPort = StrRes.s_net_port;
                 Intf.App.Instance.NetIp = Intf.App.Instance.User.Local_Ip;
             }
+            StartWebServer(Intf.App.Instance.NetIp, Intf.App.Instance.NetPort);
         }
 
         private static string SqlText(object value)

@@ -1,7 +1,6 @@
 using cyraRo.common;
 using cyraRo.Intf;
 using cyraRo.Log;
-using cyraRo.model;
 using System;
 using System.Security.Principal;
 using System.Threading;

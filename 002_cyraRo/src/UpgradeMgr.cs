@@ -1,4 +1,3 @@
-using cyraRo.Http;
 using cyraRo.Intf.Web;
 using cyraRo.Log;
 using cyraRo.Res;

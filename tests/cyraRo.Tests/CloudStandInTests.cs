@@ -17,20 +17,9 @@ namespace cyraRo.Tests
     /// </summary>
     public class CloudStandInTests
     {
-        private static string Post(string path, NameValueCollection fields)
-        {
-            fields.Add(StrRes.csf_access_token, App.Instance.Access_Token);
-            return AxWeb.DoWebPost(StrRes.cs_cyraro_base_url + path, fields);
-        }
+        private static string Post(string path, NameValueCollection fields) => TestEnv.Post(path, fields);
 
-        private static void SignIn()
-        {
-            TestEnv.StartStandIn("CloudStandIn.exe", 8701);
-            string reply = AxWeb.DoWebPost(StrRes.cs_user_base_url + "api/user/login",
-                new NameValueCollection { { "user_no", "cloud_test" }, { "user_pswd", "cloud_test" } });
-            Assert.Equal(StrRes.s_ok, reply.GetJsonItemValue("code"));
-            App.Instance.Access_Token = reply.GetJsonItemValue("data").GetJsonItemValue(StrRes.csf_access_token);
-        }
+        private static void SignIn() => TestEnv.SignIn("cloud_test");
 
         /// <summary>Posts an interface as FormIntf.DoSave does (add, or update when id is given).</summary>
         private static string SaveInterface(string id, string interval)

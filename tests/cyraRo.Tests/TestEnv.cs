@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
@@ -8,6 +9,8 @@ using System.Threading;
 using cyraRo.BO.Web;
 using cyraRo.DB;
 using cyraRo.Helper;
+using cyraRo.Intf;
+using cyraRo.Intf.Web;
 using cyraRo.Res;
 using MySql.Data.MySqlClient;
 using Npgsql;
@@ -108,6 +111,27 @@ namespace cyraRo.Tests
         }
 
         private static string Escape(string json) => json.Replace("\"", "\\\"");
+
+        /// <summary>
+        /// Signs in to the cloud stand-in as the sign-in dialog does; the session goes to
+        /// App.Instance.
+        /// </summary>
+        public static void SignIn(string user)
+        {
+            StartStandIn("CloudStandIn.exe", 8701);
+            string reply = AxWeb.DoWebPost(StrRes.cs_cyraro_base_url + StrRes.cs_api_user_login,
+                new NameValueCollection { { "user_no", user }, { "user_pswd", user } });
+            string data = reply.GetJsonItemValue(StrRes.csf_data);
+            App.Instance.Access_Token = data.GetJsonItemValue(StrRes.csf_access_token);
+            App.Instance.UserId = data.GetJsonItemValue(StrRes.csf_user_id);
+        }
+
+        /// <summary>Posts to the cloud stand-in with the signed-in user's token.</summary>
+        public static string Post(string path, NameValueCollection fields)
+        {
+            fields.Add(StrRes.csf_access_token, App.Instance.Access_Token);
+            return AxWeb.DoWebPost(StrRes.cs_cyraro_base_url + path, fields);
+        }
 
         private static readonly Dictionary<string, Process> standIns = new Dictionary<string, Process>();
 

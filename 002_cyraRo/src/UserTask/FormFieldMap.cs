@@ -55,7 +55,7 @@ namespace cyraRo.UserTask
             // A form missing from App is fetched and added to App.WebFormList, so later lookups
             // find it there.
             if (FromForm == null) {
-                FromForm = Web.AxWeb.GetFormDataEntityById(userIntf.c_bd_id);
+                FromForm = Intf.Web.AxWeb.GetFormDataEntityById(userIntf.c_bd_id);
                 if (FromForm != null) {
                     App.WebFormList.data.Add(FromForm);
                     AppInst.Info(new LogEntity { Msg = FromForm.ReturnJson });
@@ -63,7 +63,7 @@ namespace cyraRo.UserTask
             }
             ToForm = App.GetFormById(userIntf.x_bd_id);
             if (ToForm == null) {
-                ToForm = Web.AxWeb.GetFormDataEntityById(userIntf.x_bd_id);
+                ToForm = Intf.Web.AxWeb.GetFormDataEntityById(userIntf.x_bd_id);
                 if (ToForm != null) {
                     App.WebFormList.data.Add(ToForm);
                     AppInst.Info(new LogEntity { Msg = ToForm.ReturnJson });

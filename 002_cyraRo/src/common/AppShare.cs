@@ -184,7 +184,7 @@ namespace cyraRo.common
             // directory are moved to the config path. MoveTo throws if that path already holds a
             // file.
             string fileDb0 = AppDomain.CurrentDomain.BaseDirectory;
-            string fileDb2 = DirHelper.CurPath + Res.StrRes.cs_db_config;
+            string fileDb2 = Path.Combine(DirHelper.CurPath, Res.StrRes.cs_db_config);
 
             string[] arrFile = {"db",".dat"};
             foreach (string s in arrFile)

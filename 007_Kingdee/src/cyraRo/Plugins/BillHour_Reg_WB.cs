@@ -1,12 +1,7 @@
 using cyraRo.BO.Pub;
 using cyraRo.BO.Web;
-using cyraRo.EDB.BET;
 using cyraRo.Log;
-using cyraRo.Pub;
 using cyraRo.Res;
-using cyraRo.SqlGenerate;
-using cyraRo.DBUtil;
-using cyraRo.SysSet;
 using Kingdee.AlleTra;
 using Kingdee.AlleTra.BO;
 using Kingdee.AlleTra.BO.OP.ANA;

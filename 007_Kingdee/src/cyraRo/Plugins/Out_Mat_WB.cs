@@ -1,10 +1,7 @@
 using cyraRo.BO.Pub;
 using cyraRo.Intf;
-using cyraRo.Json;
 using cyraRo.Log;
-using cyraRo.Plugin;
 using cyraRo.Res;
-using cyraRo.Web;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

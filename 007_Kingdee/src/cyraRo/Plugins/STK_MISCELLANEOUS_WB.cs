@@ -7,7 +7,6 @@ using cyraRo.BO.Pub;
 using Kingdee.AlleTra.BO.pub;
 using cyraRo.Intf;
 using cyraRo.Log;
-using cyraRo.Pub;
 using Kingdee.AlleTra;
 using Kingdee.AlleTra.BO.SC.WMS;
 

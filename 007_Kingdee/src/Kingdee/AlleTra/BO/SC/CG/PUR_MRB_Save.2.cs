@@ -1,13 +1,4 @@
 using System;
-using Kingdee.BOS.JSON;
-using Kingdee.BOS.Core;
-using Kingdee.BOS.Core.DynamicForm.PlugIn.Args;
-using Kingdee.BOS.Core.DynamicForm.PlugIn;
-using Kingdee.BOS.Core.DynamicForm;
-using Kingdee.BOS.Log;
-using Kingdee.BOS.Util;
-using Kingdee.BOS;
-using Kingdee.BOS.Core.List;
 using Kingdee.AlleTra.BO.SC.CG;
 
 namespace Kingdee.AlleTra.BO.SC.CG

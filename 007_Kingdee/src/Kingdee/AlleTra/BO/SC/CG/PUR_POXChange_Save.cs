@@ -1,5 +1,4 @@
 using Kingdee.AlleTra.BO.pub;
-using Kingdee.BOS.Util;
 using System.Collections.ObjectModel;
 using System;
 
