@@ -72,14 +72,6 @@ namespace cyraRo
                 response.ContentEncoding = Encoding.UTF8;
 
                 bool bSuccess = CheckHttpRequest(request.RawUrl, out string strMsg);
-                if (!bSuccess)
-                {
-                    using (System.IO.Stream output = response.OutputStream)
-                    {
-                        byte[] buffer = Encoding.Default.GetBytes("");
-                        output.Write(buffer, 0, buffer.Length);
-                    }
-                }
                 string strRespCode = bSuccess ? StrRes.s_ok : StrRes.s_error;
                 WebRespBaseEntity respEntity = new WebRespBaseEntity { code = strRespCode, msg = strMsg };
                 using (System.IO.Stream output = response.OutputStream)

@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Specialized;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using cyraRo.BO.Web;
 using cyraRo.common;
 using cyraRo.Helper;
 using cyraRo.Intf;
+using cyraRo.Intf.Web;
+using cyraRo.Log;
 using cyraRo.Res;
 using Xunit;
 
@@ -66,6 +69,135 @@ namespace cyraRo.Tests
                 { StrRes.csf_is_enabled, StrRes.num_1 }, { StrRes.csf_is_save_result, StrRes.num_0 }
             });
             return reply.GetJsonItemValue(StrRes.csf_data).GetJsonItemValue(StrRes.csf_id);
+        }
+
+        private static string Add(string path, NameValueCollection fields) =>
+            TestEnv.Post(path, fields).GetJsonItemValue(StrRes.csf_data).GetJsonItemValue(StrRes.csf_id);
+
+        /// <summary>
+        /// A data source in the cloud, its password kept locally as the data source dialog keeps it.
+        /// </summary>
+        private static string AddDataSource(WebDsDataEntity ds, string sysId)
+        {
+            string id = Add(StrRes.cs_api_shujuyuan_add, new NameValueCollection
+            {
+                { StrRes.csf_ds_name, ds.ds_name }, { StrRes.csf_sys_id, sysId }, { StrRes.csf_sys_host, ds.sys_host }, { StrRes.csf_sys_port, ds.sys_port },
+                { StrRes.csf_sys_user_no, ds.sys_user_no }, { StrRes.csf_sys_db_name, ds.sys_db_name }, { StrRes.csf_ds_class, ds.ds_class }
+            });
+            using (var db = TestEnv.ConfigDb())
+                db.ExecuteNonQuery("insert into t_ds(ds_id, sys_user_pswd) values ('" + id + "','" + ds.sys_user_pswd + "')");
+            return id;
+        }
+
+        /// <summary>
+        /// An interface in force (set so by the test's own call to the stand-in) from a MariaDB
+        /// table to a PostgreSQL table, for a user saved as signed in.
+        /// </summary>
+        private static string PaidInterface(string user, string table)
+        {
+            TestEnv.SignIn(user);
+            TestEnv.ExecMySql("drop table if exists " + table + "; create table " + table + "(id int primary key, name varchar(20), upd datetime)");
+            TestEnv.ExecMySql("insert into " + table + " values (1,'a','2026-01-01 10:00:00'),(2,'b','2026-01-01 10:00:01')");
+            TestEnv.ExecPg("drop table if exists " + table + "_copy; create table " + table + "_copy(id int, name text, upd timestamp)");
+            string cds = AddDataSource(TestEnv.MySqlDs(), "sys_mysql");
+            string xds = AddDataSource(TestEnv.PgDs(), "sys_pg");
+            string cform = Add(StrRes.cs_api_form_woadd, new NameValueCollection { { "xt_id", "sys_mysql" }, { "bdmc", table }, { "duqusql", "select id, name, upd from " + table }, { "pk_field", "id" }, { "update_field", "upd" } });
+            string xform = Add(StrRes.cs_api_form_woadd, new NameValueCollection { { "xt_id", "sys_pg" }, { "bdmc", table + "_copy" }, { "xietable", table + "_copy" } });
+            string id = AddInterface(cds, cform, xds, xform);
+            TestEnv.Post("test/setpaid", new NameValueCollection { { StrRes.csf_id, id }, { "dqsj", DateTime.Now.AddMonths(1).ToString(StrRes.s_time_format) } });
+            using (var db = TestEnv.ConfigDb())
+                db.ExecuteNonQuery("delete from t_user; insert into t_user(user_id, user_pswd) values ('" + user + "','" + user + "'); delete from t_task_zt");
+            return id;
+        }
+
+        private static WebTaskDataEntity Task(string id) => App.WebTaskList.data.First(t => t._id == id);
+
+        [Fact]
+        public void ResumedInterfaceRunsThroughTheWorkerUntilStopped()
+        {
+            string id = PaidInterface("run_test", "r_orders");
+            using (var db = TestEnv.ConfigDb())
+                db.ExecuteNonQuery("insert into t_task_zt(task_id, user_id, zt_code) values ('" + id + "','" + App.Instance.UserId + "','" + (int)RunTaskTypeEnum.Run + "')");
+
+            WithMainWindow(form =>
+            {
+                Assert.True(UiTest.Pump(() => Task(id).RunResultDesc == "成功", 60));
+                Assert.Equal(2L, TestEnv.QueryPg("select count(*) from r_orders_copy").Rows[0][0]);
+                Assert.Equal("成功", ((DataTable)TaskGrid(form).DataSource).Rows.Find(id)["RunResultDesc"]);
+
+                UiTest.Call(form, "sbtn_intf_stop_all_Click", null, EventArgs.Empty);
+                Assert.Equal(RunTaskTypeEnum.Stop, Task(id).RunTaskType);
+            });
+            using (var db = TestEnv.ConfigDb())
+            {
+                Assert.Equal(0, db.GetTableData("select * from t_task where task_id='" + id + "'").Rows.Count);
+                Assert.Equal(((int)RunTaskTypeEnum.Stop).ToString(), db.GetTableData("select zt_code from t_task_zt where task_id='" + id + "'").Rows[0][0].ToString());
+            }
+        }
+
+        [Fact]
+        public void HttpRequestRunsTheInterfaceAndBadRequestsAreRefused()
+        {
+            string id = PaidInterface("http_test", "h_orders");
+            AppShare.Instance.SaveNetPort(App.Instance.UserId, "127.0.0.1", "19100");
+            WithMainWindow(form =>
+            {
+                Assert.Equal(StrRes.s_error, Get("http://127.0.0.1:19100/foo").GetJsonItemValue(StrRes.csf_code));
+                Assert.Contains("未找到接口", Get("http://127.0.0.1:19100/_id=nope").GetJsonItemValue(StrRes.csf_msg));
+                Assert.Equal(StrRes.s_ok, Get("http://127.0.0.1:19100/_id=" + id).GetJsonItemValue(StrRes.csf_code));
+                Assert.Equal(RunTaskTypeEnum.Run, Task(id).RunTaskType);
+                UiTest.Call(form, "sbtn_intf_stop_all_Click", null, EventArgs.Empty);
+            });
+        }
+
+        /// <summary>A GET answered while the window keeps working.</summary>
+        private static string Get(string url)
+        {
+            var reply = System.Threading.Tasks.Task.Run(() => new System.Net.WebClient().DownloadString(url));
+            UiTest.Pump(() => reply.IsCompleted);
+            return reply.Result;
+        }
+
+        [Fact]
+        public void QueueMessageRunsTheInterface()
+        {
+            string id = PaidInterface("mq_test", "q_orders");
+            WithMainWindow(form =>
+            {
+                Stomp.Send("/queue/jkds/" + App.Instance.UserId, "{\"cmd\":\"run_interface\",\"_id\":\"" + id + "\"}");
+                Assert.True(UiTest.Pump(() => Task(id).RunTaskType == RunTaskTypeEnum.Run));
+                UiTest.Call(form, "sbtn_intf_stop_all_Click", null, EventArgs.Empty);
+            });
+        }
+
+        [Fact]
+        public void UpdateCheckStartsTheUpdaterWithTheNewVersion()
+        {
+            TestEnv.SignIn("update_test");
+            Environment.CurrentDirectory = TestEnv.BinDir;
+            string versionFile = Path.Combine(TestEnv.BinDir, StrRes.cs_version_file);
+            string plugin = Path.Combine(TestEnv.BinDir, StrRes.s_plugin_path, "Kingdee.AlleTra", "Kingdee.AlleTra.dll");
+            File.Delete(versionFile);
+            File.Delete(plugin);
+
+            new UpgradeMgr().AutoCheckUpdate();
+            UiTest.Run(() => Assert.True(UiTest.Pump(() => File.Exists(versionFile) && File.Exists(plugin))));
+            string bb = AxWeb.GetVersionJson().GetJsonItemValue(StrRes.csf_data).GetJsonItemValue("zip").GetJsonItemValue("bb");
+            Assert.Equal(bb, File.ReadAllText(versionFile).GetJsonItemValue(StrRes.csf_data).GetJsonItemValue("zip").GetJsonItemValue("bb"));
+
+            UiTest.Run(() => new UpgradeMgr().AutoCheckUpdate(false));
+            Assert.Contains("已经是最新版本", UiTest.Messages);
+        }
+
+        [Fact]
+        public void WebLogEntriesReachTheCloudStatistics()
+        {
+            string id = PaidInterface("log_test", "l_orders");
+            WithMainWindow(form =>
+            {
+                AppShare.Instance.Info(new LogEntity { IntfId = id, CodeNo = StrRes.s_ok, RowsCount = 2, DataSize = 10, IsWebLog = true });
+                Assert.True(UiTest.Pump(() => AxWeb.GetInterfaceRunInfo(id).data?.run_count_ok == 1));
+            });
         }
 
         [Fact]
