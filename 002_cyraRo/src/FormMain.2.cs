@@ -451,8 +451,8 @@ namespace cyraRo
                             SetTaskSecondLeft(userIntf, userIntf.SecondLeft - 1);
                         if (userIntf.SecondLeft == 0)
                         {
-                            int iDayOfWeek = (int)DateTime.Now.DayOfWeek;
-                            // hlxq holds DayOfWeek numbers (Sunday = 0 … Saturday = 6) on which
+                            int iDayOfWeek = DateTime.Now.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)DateTime.Now.DayOfWeek;
+                            // hlxq holds weekday numbers (Monday = 1 … Sunday = 7) on which
                             // the task must not run; on those days the countdown is pushed to
                             // midnight instead of running.
                             if (userIntf.hlxq.Contains(iDayOfWeek))

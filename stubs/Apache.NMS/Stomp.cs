@@ -36,7 +36,8 @@ namespace Apache.NMS
     {
         private static readonly Encoding Utf8 = new UTF8Encoding(false);
         private readonly TcpClient client;
-        private readonly Stream stream;
+        private readonly Stream stream; // buffered, for reading only
+        private readonly Stream writeStream;
         private readonly object writeLock = new object();
         private readonly ConcurrentDictionary<string, StompConsumer> consumers = new ConcurrentDictionary<string, StompConsumer>();
         private readonly ManualResetEventSlim disconnectReceipt = new ManualResetEventSlim(false);
@@ -47,7 +48,8 @@ namespace Apache.NMS
         public StompConnection(string host, int port, string user, string password)
         {
             client = new TcpClient(host, port);
-            stream = new BufferedStream(client.GetStream());
+            writeStream = client.GetStream();
+            stream = new BufferedStream(writeStream);
             // CONNECT/CONNECTED headers are not escaped (STOMP 1.2).
             var headers = new List<string> { "accept-version:1.2", "host:" + host, "heart-beat:0,0" };
             if (!string.IsNullOrEmpty(user)) headers.Add("login:" + user);
@@ -106,8 +108,7 @@ namespace Apache.NMS
             byte[] bytes = Utf8.GetBytes(sb.ToString());
             lock (writeLock)
             {
-                stream.Write(bytes, 0, bytes.Length);
-                stream.Flush();
+                writeStream.Write(bytes, 0, bytes.Length);
             }
         }
 

@@ -59,10 +59,11 @@ namespace cyraRo.Tests
         private static bool GridHas(DataGridView grid, string id) =>
             grid.DataSource is DataTable dt && dt.Rows.Cast<DataRow>().Any(r => r[StrRes.csf_id].ToString() == id);
 
-        private static string AddInterface(string cds, string cform, string xds, string xform)
+        private static string AddInterface(string cds, string cform, string xds, string xform, int skipDay = 0)
         {
             string reply = TestEnv.Post(StrRes.cs_api_interface_add, new NameValueCollection
             {
+                { "hlxq[0]", skipDay.ToString() },
                 { "c_ds_id", cds }, { "c_xt_id", "sys_mysql" }, { "c_bd_id", cform },
                 { "x_ds_id", xds }, { "x_xt_id", "sys_pg" }, { "x_bd_id", xform },
                 { "yxjg", "5" }, { StrRes.csf_time_unit, "m" }, { StrRes.csf_per_read, "100" }, { StrRes.csf_per_save, "100" },
@@ -93,7 +94,7 @@ namespace cyraRo.Tests
         /// An interface in force (set so by the test's own call to the stand-in) from a MariaDB
         /// table to a PostgreSQL table, for a user saved as signed in.
         /// </summary>
-        private static string PaidInterface(string user, string table)
+        private static string PaidInterface(string user, string table, int skipDay = 0)
         {
             TestEnv.SignIn(user);
             TestEnv.ExecMySql("drop table if exists " + table + "; create table " + table + "(id int primary key, name varchar(20), upd datetime)");
@@ -103,7 +104,7 @@ namespace cyraRo.Tests
             string xds = AddDataSource(TestEnv.PgDs(), "sys_pg");
             string cform = Add(StrRes.cs_api_form_woadd, new NameValueCollection { { "xt_id", "sys_mysql" }, { "bdmc", table }, { "duqusql", "select id, name, upd from " + table }, { "pk_field", "id" }, { "update_field", "upd" } });
             string xform = Add(StrRes.cs_api_form_woadd, new NameValueCollection { { "xt_id", "sys_pg" }, { "bdmc", table + "_copy" }, { "xietable", table + "_copy" } });
-            string id = AddInterface(cds, cform, xds, xform);
+            string id = AddInterface(cds, cform, xds, xform, skipDay);
             TestEnv.Post("test/setpaid", new NameValueCollection { { StrRes.csf_id, id }, { "dqsj", DateTime.Now.AddMonths(1).ToString(StrRes.s_time_format) } });
             using (var db = TestEnv.ConfigDb())
                 db.ExecuteNonQuery("delete from t_user; insert into t_user(user_id, user_pswd) values ('" + user + "','" + user + "'); delete from t_task_zt");
@@ -136,6 +137,25 @@ namespace cyraRo.Tests
         }
 
         [Fact]
+        public void UnboughtInterfaceIsStoppedAndASkippedWeekdayWaitsForMidnight()
+        {
+            int today = DateTime.Now.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)DateTime.Now.DayOfWeek;
+            string id = PaidInterface("skip_test", "s_orders", today);
+            WebTaskDataEntity paid = AxWeb.GetUserInterfaceById(id);
+            string unpaid = AddInterface(paid.c_ds_id, paid.c_bd_id, paid.x_ds_id, paid.x_bd_id);
+            WithMainWindow(form =>
+            {
+                UiTest.Call(form, "RunOneTask", unpaid, RunTaskTypeEnum.Run, "");
+                Assert.Equal(RunTaskTypeEnum.Stop, Task(unpaid).RunTaskType);
+
+                UiTest.Call(form, "RunOneTask", id, RunTaskTypeEnum.Run, "");
+                Assert.True(UiTest.Pump(() => Task(id).SecondLeft > 60));
+                Assert.Equal(0, Task(id).RunTimes);
+                UiTest.Call(form, "sbtn_intf_stop_all_Click", null, EventArgs.Empty);
+            });
+        }
+
+        [Fact]
         public void HttpRequestRunsTheInterfaceAndBadRequestsAreRefused()
         {
             string id = PaidInterface("http_test", "h_orders");
@@ -161,7 +181,7 @@ namespace cyraRo.Tests
         [Fact]
         public void QueueMessageRunsTheInterface()
         {
-            string id = PaidInterface("mq_test", "q_orders");
+            string id = PaidInterface("mq_" + Guid.NewGuid().ToString("N"), "q_orders");
             WithMainWindow(form =>
             {
                 Stomp.Send("/queue/jkds/" + App.Instance.UserId, "{\"cmd\":\"run_interface\",\"_id\":\"" + id + "\"}");
