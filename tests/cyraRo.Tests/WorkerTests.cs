@@ -56,5 +56,22 @@ namespace cyraRo.Tests
             Assert.Equal(StrRes.s_error, LastCode(result));
             Assert.Contains("no_such_table", result.Rows[result.Rows.Count - 1][StrRes.csf_msg].ToString());
         }
+
+        [Fact]
+        public void SelfDrivenPluginSavesThroughTheWorkersCallbacks()
+        {
+            TestEnv.ExecMySql("drop table if exists d_orders; create table d_orders(id int primary key, name varchar(20), upd datetime)");
+            TestEnv.ExecMySql("insert into d_orders values (1,'a','2026-01-01 10:00:00'),(2,'b','2026-01-01 10:00:01')");
+            TestEnv.ExecPg("drop table if exists d_orders_copy; create table d_orders_copy(id int, name text, upd timestamp)");
+            var cform = new WebFormDataEntity { _id = "f_self", bdmc = "self", dllming = "cyraRo.Tests/SelfDrivenTestPlugin", duqusql = "select id, name, upd from d_orders", pk_field = "id", update_field = "upd", last_upd_time = "0001-01-01 00:00:00" };
+            var xform = new WebFormDataEntity { _id = "f_dst", bdmc = "d_orders_copy", xietable = "d_orders_copy" };
+            TestEnv.PrepareTask(Task("t_self", StrRes.s_un_enabled), TestEnv.MySqlDs(), cform, TestEnv.PgDs(), xform);
+
+            DataTable result = TestEnv.RunWorker("t_self");
+            Assert.Contains(result.Rows.Cast<DataRow>(), r => r[StrRes.csf_msg].ToString() == "self-driven 2" && r[StrRes.csf_code].ToString() == StrRes.s_ok);
+            Assert.Equal(2L, TestEnv.QueryPg("select count(*) from d_orders_copy").Rows[0][0]);
+            using (var db = TestEnv.ConfigDb())
+                Assert.Single(db.GetTableData("select * from t_heart_beat where intf_id='t_self'").Rows);
+        }
     }
 }
