@@ -136,7 +136,6 @@ namespace cyraRo
                 CopyFormToDataRow(fSingle.FormDataEntity, drNew);
                 FormTable.Rows.Add(drNew);
 
-                App.WebFormList.data.Add(fSingle.FormDataEntity);
                 int iRowCount = grid_form.Rows.Count;
                 // SelectionChanged is detached while the data source is reset so the rebinding
                 // does not run the handler.
@@ -190,9 +189,7 @@ namespace cyraRo
             StringBuilder sb = new StringBuilder();
             foreach (DataGridViewRow dr in grid_form.SelectedRows)
             {
-                // GetSelectedForm is used instead of the loop row, so each pass of the loop looks
-                // at the same form.
-                var tmpForm = GetSelectedForm();
+                var tmpForm = App.GetFormById((dr.DataBoundItem as DataRowView).Row[StrRes.csf_id].ToString());
                 if (tmpForm == null)
                     continue;
                 if (tmpForm.me != 1)
@@ -222,14 +219,17 @@ namespace cyraRo
                 return;
             for (int i = iSelectCount - 1; i >= 0; i--)
             {
-                var dr = grid_form.SelectedRows[i];
-                var tmpForm = GetSelectedForm();
+                var dr = (grid_form.SelectedRows[i].DataBoundItem as DataRowView).Row;
+                var tmpForm = App.GetFormById(dr[StrRes.csf_id].ToString());
                 bool bDel = lstWebForm.Any(r => r._id == tmpForm._id);
                 if (bDel)
                 {
                     var webResult = AxWeb.DelUserFormById(tmpForm._id);
                     if (webResult.IsSuccessful)
+                    {
                         App.WebFormList.data.Remove(tmpForm);
+                        FormTable.Rows.Remove(dr);
+                    }
                     else
                         AppInst.Info(new LogEntity { Msg = "删除表单:" + tmpForm._id + webResult.ReturnText });
                 }

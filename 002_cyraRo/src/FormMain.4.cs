@@ -191,6 +191,7 @@ namespace cyraRo
                 }
             }
             SetGridDataSource(grid_task, TaskTable, grid_task_SelectionChanged);
+            grid_task_SelectionChanged(grid_task, EventArgs.Empty);
             return true;
         }
 
@@ -389,6 +390,9 @@ namespace cyraRo
         private void grid_ds_SelectionChanged(object sender, EventArgs e)
         {
             SetGridDataSource(grid_form, null, grid_form_SelectionChanged);
+            sbtn_sys_edit.Enabled = grid_ds.CurrentRow != null;
+            sbtn_sys_del.Enabled = grid_ds.CurrentRow != null;
+            sbtn_form_add.Enabled = grid_ds.CurrentRow != null;
             if (grid_ds.CurrentRow == null)
                 return;
             string sysId = (grid_ds.CurrentRow.DataBoundItem as DataRowView).Row[StrRes.csf_sys_id].ToString();

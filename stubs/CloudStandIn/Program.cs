@@ -374,6 +374,7 @@ namespace CloudStandIn
             {
                 view[StrRes.csf_sys_full_name] = sys["changshang"] + "-" + sys["xtmc"] + "-" + sys["bb"];
                 view[StrRes.csf_sys_class] = string.Join(",", sys[StrRes.csf_sys_class].Select(c => (string)c));
+                view[StrRes.csf_sys_type_name] = (string)sys[StrRes.csf_user_id] == (string)ds[StrRes.csf_user_id] ? "我的系统" : "公共系统";
             }
             return view;
         }

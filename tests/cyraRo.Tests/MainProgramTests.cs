@@ -23,37 +23,6 @@ namespace cyraRo.Tests
     {
         private const string User = "main_test";
 
-        /// <summary>Leaves the user saved, as a sign-in through the dialog does.</summary>
-        private static void SaveUser()
-        {
-            using (var db = TestEnv.ConfigDb())
-            {
-                db.ExecuteNonQuery("delete from t_user");
-                db.ExecuteNonQuery("insert into t_user(user_id, user_pswd) values ('" + User + "','" + User + "')");
-            }
-        }
-
-        /// <summary>Starts the program's main window and hands it to the body; the window is closed after.</summary>
-        private static void WithMainWindow(Action<FormMain> body)
-        {
-            Environment.CurrentDirectory = TestEnv.BinDir;
-            UiTest.Run(() =>
-            {
-                AppShare.Instance.CreateConfigDb();
-                var form = new FormMain();
-                Assert.True(form.bLogin);
-                form.Show();
-                try
-                {
-                    body(form);
-                }
-                finally
-                {
-                    UiTest.Call(form, "miExitApp_Click", null, EventArgs.Empty);
-                }
-            });
-        }
-
         private static DataGridView TaskGrid(FormMain form) => UiTest.Get<DataGridView>(form, "grid_task");
 
         private static bool GridHas(DataGridView grid, string id) =>
@@ -107,7 +76,7 @@ namespace cyraRo.Tests
             string id = AddInterface(cds, cform, xds, xform, skipDay);
             TestEnv.Post("test/setpaid", new NameValueCollection { { StrRes.csf_id, id }, { "dqsj", DateTime.Now.AddMonths(1).ToString(StrRes.s_time_format) } });
             using (var db = TestEnv.ConfigDb())
-                db.ExecuteNonQuery("delete from t_user; insert into t_user(user_id, user_pswd) values ('" + user + "','" + user + "'); delete from t_task_zt");
+                db.ExecuteNonQuery("delete from t_task_zt");
             return id;
         }
 
@@ -120,7 +89,7 @@ namespace cyraRo.Tests
             using (var db = TestEnv.ConfigDb())
                 db.ExecuteNonQuery("insert into t_task_zt(task_id, user_id, zt_code) values ('" + id + "','" + App.Instance.UserId + "','" + (int)RunTaskTypeEnum.Run + "')");
 
-            WithMainWindow(form =>
+            UiTest.WithMainWindow("run_test", form =>
             {
                 Assert.True(UiTest.Pump(() => Task(id).RunResultDesc == "成功", 60));
                 Assert.Equal(2L, TestEnv.QueryPg("select count(*) from r_orders_copy").Rows[0][0]);
@@ -143,7 +112,7 @@ namespace cyraRo.Tests
             string id = PaidInterface("skip_test", "s_orders", today);
             WebTaskDataEntity paid = AxWeb.GetUserInterfaceById(id);
             string unpaid = AddInterface(paid.c_ds_id, paid.c_bd_id, paid.x_ds_id, paid.x_bd_id);
-            WithMainWindow(form =>
+            UiTest.WithMainWindow("skip_test", form =>
             {
                 UiTest.Call(form, "RunOneTask", unpaid, RunTaskTypeEnum.Run, "");
                 Assert.Equal(RunTaskTypeEnum.Stop, Task(unpaid).RunTaskType);
@@ -160,7 +129,7 @@ namespace cyraRo.Tests
         {
             string id = PaidInterface("http_test", "h_orders");
             AppShare.Instance.SaveNetPort(App.Instance.UserId, "127.0.0.1", "19100");
-            WithMainWindow(form =>
+            UiTest.WithMainWindow("http_test", form =>
             {
                 Assert.Equal(StrRes.s_error, Get("http://127.0.0.1:19100/foo").GetJsonItemValue(StrRes.csf_code));
                 Assert.Contains("未找到接口", Get("http://127.0.0.1:19100/_id=nope").GetJsonItemValue(StrRes.csf_msg));
@@ -181,8 +150,9 @@ namespace cyraRo.Tests
         [Fact]
         public void QueueMessageRunsTheInterface()
         {
-            string id = PaidInterface("mq_" + Guid.NewGuid().ToString("N"), "q_orders");
-            WithMainWindow(form =>
+            string user = "mq_" + Guid.NewGuid().ToString("N");
+            string id = PaidInterface(user, "q_orders");
+            UiTest.WithMainWindow(user, form =>
             {
                 Stomp.Send("/queue/jkds/" + App.Instance.UserId, "{\"cmd\":\"run_interface\",\"_id\":\"" + id + "\"}");
                 Assert.True(UiTest.Pump(() => Task(id).RunTaskType == RunTaskTypeEnum.Run));
@@ -213,7 +183,7 @@ namespace cyraRo.Tests
         public void WebLogEntriesReachTheCloudStatistics()
         {
             string id = PaidInterface("log_test", "l_orders");
-            WithMainWindow(form =>
+            UiTest.WithMainWindow("log_test", form =>
             {
                 AppShare.Instance.Info(new LogEntity { IntfId = id, CodeNo = StrRes.s_ok, RowsCount = 2, DataSize = 10, IsWebLog = true });
                 Assert.True(UiTest.Pump(() => AxWeb.GetInterfaceRunInfo(id).data?.run_count_ok == 1));
@@ -253,8 +223,7 @@ namespace cyraRo.Tests
         {
             TestEnv.SignIn(User);
             string id = AddInterface("ds_x", "form_x", "ds_y", "form_y");
-            SaveUser();
-            WithMainWindow(form => Assert.True(UiTest.Pump(() => GridHas(TaskGrid(form), id))));
+            UiTest.WithMainWindow(User, form => Assert.True(UiTest.Pump(() => GridHas(TaskGrid(form), id))));
         }
     }
 }

@@ -5,6 +5,10 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using cyraRo.BO.Web;
+using cyraRo.common;
+using cyraRo.Intf;
+using Xunit;
 
 namespace cyraRo.Tests
 {
@@ -21,6 +25,11 @@ namespace cyraRo.Tests
             Exception error = null;
             var thread = new Thread(() =>
             {
+                // Mono's WindowsFormsSynchronizationContext posts awaited work through one control
+                // made on the first window thread of the process; this thread takes it over.
+                var control = new Control();
+                control.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, control);
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) => AnswerMessageBoxes();
                 timer.Start();
@@ -39,6 +48,37 @@ namespace cyraRo.Tests
             thread.Join();
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        /// <summary>
+        /// The program as Program.Main starts it, for a user saved as the sign-in dialog saves one:
+        /// the config database, then FormMain, which signs in and loads its window; closed after.
+        /// </summary>
+        public static void WithMainWindow(string user, Action<FormMain> body)
+        {
+            using (var db = TestEnv.ConfigDb())
+                db.ExecuteNonQuery("delete from t_user; insert into t_user(user_id, user_pswd) values ('" + user + "','" + user + "')");
+            Environment.CurrentDirectory = TestEnv.BinDir;
+            // A fresh start: nothing read for an earlier user is kept.
+            BoolFlags.IsWebDataSourceLoaded = false;
+            App.sysFormFlags = new SysFormFlags();
+            App.WebFormList = new WebFormListEntity();
+            Messages.Clear();
+            Run(() =>
+            {
+                AppShare.Instance.CreateConfigDb();
+                var form = new FormMain();
+                Assert.True(form.bLogin);
+                form.Show();
+                try
+                {
+                    body(form);
+                }
+                finally
+                {
+                    if (!form.IsDisposed) Call(form, "miExitApp_Click", null, EventArgs.Empty);
+                }
+            });
         }
 
         /// <summary>Lets the window work until the condition holds; false after the time is up.</summary>

@@ -260,7 +260,10 @@ namespace cyraRo.Sys
             }
             else
             {
-                // The local record is updated only after the server accepts the post.
+                // The local record is updated only after the server accepts the post; an add
+                // takes the id the server gave.
+                if (returnResult.data != null)
+                    NewSystemData._id = returnResult.data._id;
                 SetNewSystemData();
                 this.btnOK.DialogResult = DialogResult.OK;
                 this.DialogResult = DialogResult.OK;

@@ -343,8 +343,12 @@ namespace cyraRo.Sys
                     break;
                 }
 
+                // Read back from the server, which names the new system and marks it as one's own,
+                // and listed so that it can be chosen.
+                WebSystemDataEntity newSystemData = AxWeb.GetSystemXzDataEntityById(frmNewSystem.NewSystemData._id);
+                App.WebSystemList.data.Add(newSystemData);
                 DataRow newRow = systemTable.NewRow();
-                CopySystemEntityToDataRow(frmNewSystem.NewSystemData, newRow);
+                CopySystemEntityToDataRow(newSystemData, newRow);
 
                 SystemTable.Rows.Add(newRow);
             }
@@ -469,7 +473,10 @@ namespace cyraRo.Sys
 
             //界面上移除对应的行
             App.WebSystemList.data.Remove(delData);
+            // Detached while the row goes, so the handler does not read the row being removed.
+            grid_main.SelectionChanged -= new EventHandler(grid_main_SelectionChanged);
             SystemTable.Rows.Remove(dr);
+            grid_main.SelectionChanged += new EventHandler(grid_main_SelectionChanged);
 
             //更新刷新树形结构
             var selectedNode = tree_main.SelectedNode;

@@ -21,7 +21,7 @@ namespace cyraRo.UI
             pnl_bottom = new Panel { Dock = DockStyle.Bottom, Height = 43 };
             btnOK = new Button { Text = "确定(&O)", Size = new System.Drawing.Size(90, 23) };
             btnApply = new Button { Text = "应用(&A)", Size = new System.Drawing.Size(90, 23) };
-            btnCancel = new Button { Text = "取消(&C)", Size = new System.Drawing.Size(90, 23) };
+            btnCancel = new Button { Text = "取消(&C)", Size = new System.Drawing.Size(90, 23), DialogResult = DialogResult.Cancel };
             pnl_bottom.Controls.Add(btnOK);
             pnl_bottom.Controls.Add(btnApply);
             pnl_bottom.Controls.Add(btnCancel);

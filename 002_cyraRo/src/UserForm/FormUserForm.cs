@@ -392,6 +392,7 @@ namespace cyraRo.UserForm
             FieldTable.Rows.InsertAt(addrow, rowIndex + 1);
             FieldTable.AcceptChanges();
             grid_field.Rows[rowIndex].Selected = false;
+            grid_field.CurrentCell = grid_field.Rows[rowIndex + 1].Cells[0];
             grid_field.Rows[rowIndex + 1].Selected = true;
             grid_field.FirstDisplayedScrollingRowIndex = rowIndex + 1;
         }
@@ -413,6 +414,7 @@ namespace cyraRo.UserForm
             FieldTable.Rows.InsertAt(insertRow, rowIndex - 1);
             FieldTable.AcceptChanges();
             grid_field.Rows[rowIndex].Selected = false;
+            grid_field.CurrentCell = grid_field.Rows[rowIndex - 1].Cells[0];
             grid_field.Rows[rowIndex - 1].Selected = true;
             grid_field.FirstDisplayedScrollingRowIndex = rowIndex - 1;
         }

@@ -257,7 +257,9 @@ namespace cyraRo.UserTask
             foreach (var item in list)
                 FieldMapList.Add(
                     new FieldMapEntity {
-                        is_enabled = item.is_enabled,
+                        // Mono's check box cell stores its state as "True"/"False" rather than as
+                        // the column's TrueValue/FalseValue.
+                        is_enabled = item.is_enabled == bool.TrueString ? StrRes.s_is_enabled : item.is_enabled == bool.FalseString ? StrRes.s_un_enabled : item.is_enabled,
                         from_field_name = item.from_field_name.Trim().ToLower(),
                         to_field_name = item.to_field_name.Trim().ToLower()
                     }

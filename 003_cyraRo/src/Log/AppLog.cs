@@ -5,7 +5,8 @@ namespace cyraRo.Log
 {
     /// <summary>
     /// The library-side logger: each entry is appended to the day's text file under log/ beside
-    /// the running exe, and entries meant for the run-log grid are handed to OnMemDbLog.
+    /// the running exe. It does not raise OnMemDbLog: the program's run-log grid is fed from
+    /// AppShare's memory queue, and the same entries reach here through AppShare's text queue.
     /// </summary>
     public class AppLog
     {
@@ -13,7 +14,9 @@ namespace cyraRo.Log
 
         public static AppLog Instance { get; } = new AppLog();
 
+#pragma warning disable CS0067
         public event DbLogHander OnMemDbLog;
+#pragma warning restore CS0067
 
         public static void Info(LogEntity logEntity)
         {
@@ -33,8 +36,6 @@ namespace cyraRo.Log
             catch (IOException)
             {
             }
-            if (logEntity.IsMemDbLog)
-                Instance.OnMemDbLog?.Invoke(logEntity);
         }
     }
 }
