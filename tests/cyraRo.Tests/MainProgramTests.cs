@@ -30,7 +30,7 @@ namespace cyraRo.Tests
 
         private static string AddInterface(string cds, string cform, string xds, string xform, int skipDay = 0)
         {
-            string reply = TestEnv.Post(StrRes.cs_api_interface_add, new NameValueCollection
+            return TestEnv.Add(StrRes.cs_api_interface_add, new NameValueCollection
             {
                 { "hlxq[0]", skipDay.ToString() },
                 { "c_ds_id", cds }, { "c_xt_id", "sys_mysql" }, { "c_bd_id", cform },
@@ -38,18 +38,14 @@ namespace cyraRo.Tests
                 { "yxjg", "5" }, { StrRes.csf_time_unit, "m" }, { StrRes.csf_per_read, "100" }, { StrRes.csf_per_save, "100" },
                 { StrRes.csf_is_enabled, StrRes.num_1 }, { StrRes.csf_is_save_result, StrRes.num_0 }
             });
-            return reply.GetJsonItemValue(StrRes.csf_data).GetJsonItemValue(StrRes.csf_id);
         }
-
-        private static string Add(string path, NameValueCollection fields) =>
-            TestEnv.Post(path, fields).GetJsonItemValue(StrRes.csf_data).GetJsonItemValue(StrRes.csf_id);
 
         /// <summary>
         /// A data source in the cloud, its password kept locally as the data source dialog keeps it.
         /// </summary>
         private static string AddDataSource(WebDsDataEntity ds, string sysId)
         {
-            string id = Add(StrRes.cs_api_shujuyuan_add, new NameValueCollection
+            string id = TestEnv.Add(StrRes.cs_api_shujuyuan_add, new NameValueCollection
             {
                 { StrRes.csf_ds_name, ds.ds_name }, { StrRes.csf_sys_id, sysId }, { StrRes.csf_sys_host, ds.sys_host }, { StrRes.csf_sys_port, ds.sys_port },
                 { StrRes.csf_sys_user_no, ds.sys_user_no }, { StrRes.csf_sys_db_name, ds.sys_db_name }, { StrRes.csf_ds_class, ds.ds_class }
@@ -71,8 +67,8 @@ namespace cyraRo.Tests
             TestEnv.ExecPg("drop table if exists " + table + "_copy; create table " + table + "_copy(id int, name text, upd timestamp)");
             string cds = AddDataSource(TestEnv.MySqlDs(), "sys_mysql");
             string xds = AddDataSource(TestEnv.PgDs(), "sys_pg");
-            string cform = Add(StrRes.cs_api_form_woadd, new NameValueCollection { { "xt_id", "sys_mysql" }, { "bdmc", table }, { "duqusql", "select id, name, upd from " + table }, { "pk_field", "id" }, { "update_field", "upd" } });
-            string xform = Add(StrRes.cs_api_form_woadd, new NameValueCollection { { "xt_id", "sys_pg" }, { "bdmc", table + "_copy" }, { "xietable", table + "_copy" } });
+            string cform = TestEnv.Add(StrRes.cs_api_form_woadd, new NameValueCollection { { "xt_id", "sys_mysql" }, { "bdmc", table }, { "duqusql", "select id, name, upd from " + table }, { "pk_field", "id" }, { "update_field", "upd" } });
+            string xform = TestEnv.Add(StrRes.cs_api_form_woadd, new NameValueCollection { { "xt_id", "sys_pg" }, { "bdmc", table + "_copy" }, { "xietable", table + "_copy" } });
             string id = AddInterface(cds, cform, xds, xform, skipDay);
             TestEnv.Post("test/setpaid", new NameValueCollection { { StrRes.csf_id, id }, { "dqsj", DateTime.Now.AddMonths(1).ToString(StrRes.s_time_format) } });
             using (var db = TestEnv.ConfigDb())

@@ -26,13 +26,10 @@ namespace cyraRo.Tests
     {
         private static string NewUser() => "scr_" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        private static string Add(string path, NameValueCollection fields) =>
-            TestEnv.Post(path, fields).GetJsonItemValue(csf_data).GetJsonItemValue(csf_id);
-
-        private static string AddDs(string name, string sysId, string dsClass) => Add(cs_api_shujuyuan_add, new NameValueCollection
+        private static string AddDs(string name, string sysId, string dsClass) => TestEnv.Add(cs_api_shujuyuan_add, new NameValueCollection
             { { csf_ds_name, name }, { csf_sys_id, sysId }, { csf_sys_host, "127.0.0.1" }, { csf_ds_class, dsClass } });
 
-        private static string AddForm(string sysId, string name) => Add(cs_api_form_woadd, new NameValueCollection
+        private static string AddForm(string sysId, string name) => TestEnv.Add(cs_api_form_woadd, new NameValueCollection
             { { "xt_id", sysId }, { "bdmc", name }, { "zds", "[{\"field_seq\":10,\"field_name\":\"id\"},{\"field_seq\":30,\"field_name\":\"name\"}]" } });
 
         /// <summary>The program's window for a new user of the cloud, with what the setup adds there.</summary>
@@ -122,7 +119,7 @@ namespace cyraRo.Tests
                 Assert.Equal("pg2", AxWeb.GetWebDataSourceList().data.Single().ds_name);
                 Assert.True(Shows(grid, csf_ds_name, "pg2"));
 
-                string intf = Add(cs_api_interface_add, new NameValueCollection { { "c_ds_id", cloud.ds_id }, { "x_ds_id", cloud.ds_id } });
+                string intf = TestEnv.Add(cs_api_interface_add, new NameValueCollection { { "c_ds_id", cloud.ds_id }, { "x_ds_id", cloud.ds_id } });
                 Click(form, "sbtn_intf_refresh_Click");
                 Select(grid, r => true);
                 Click(form, "sbtn_sys_del_Click");
@@ -298,7 +295,7 @@ namespace cyraRo.Tests
         public void LogTabShowsRefreshesAndClearsTheRunLogAndTheWindowCopiesHidesShowsAndSignsOut()
         {
             string id = null;
-            WithMainWindow(NewUser(), () => id = Add(cs_api_interface_add, new NameValueCollection { { "yxjg", "5" } }), form =>
+            WithMainWindow(NewUser(), () => id = TestEnv.Add(cs_api_interface_add, new NameValueCollection { { "yxjg", "5" } }), form =>
             {
                 AppShare.Instance.Info(new LogEntity { Msg = "screen log " + id, IsMemDbLog = true });
                 OpenTab(form, "page_log");

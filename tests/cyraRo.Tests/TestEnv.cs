@@ -133,6 +133,10 @@ namespace cyraRo.Tests
             return AxWeb.DoWebPost(StrRes.cs_cyraro_base_url + path, fields);
         }
 
+        /// <summary>Posts an addition to the cloud stand-in and returns the id it gave.</summary>
+        public static string Add(string path, NameValueCollection fields) =>
+            Post(path, fields).GetJsonItemValue(StrRes.csf_data).GetJsonItemValue(StrRes.csf_id);
+
         private static readonly Dictionary<string, Process> standIns = new Dictionary<string, Process>();
 
         /// <summary>
