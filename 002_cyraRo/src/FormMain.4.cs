@@ -109,8 +109,6 @@ namespace cyraRo
                 _ = LoadDataSourceListAsync(false);
             else if (tab_main.SelectedTab == page_log)
                 BindGridLogDataSource(false);
-            else if (tab_main.SelectedTab == page_about)
-                wbAbout.DocumentText = "<html><body><h3>" + Text + "</h3><p>" + statu_ver.Text + "</p></body></html>";
         }
 
         private void wbHelp_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
@@ -418,9 +416,9 @@ namespace cyraRo
 
         private WebFormDataEntity GetSelectedForm()
         {
-            if (grid_form.CurrentRow == null || grid_form.DataSource == null)
+            if (grid_form.CurrentRow == null || grid_form.DataSource == null || !(grid_form.CurrentRow.DataBoundItem is DataRowView row))
                 return null;
-            return App.GetFormById((grid_form.CurrentRow.DataBoundItem as DataRowView).Row[StrRes.csf_id].ToString());
+            return App.GetFormById(row.Row[StrRes.csf_id].ToString());
         }
 
         /// <summary>

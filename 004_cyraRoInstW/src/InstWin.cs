@@ -71,6 +71,8 @@ namespace cyraRo.InstW
         private string PkField = string.Empty;
         private string UpdField = string.Empty;
         private DateTime _maxTime = DateTime.MinValue;
+        // Set once a chunk (or a Kingdee group) of this run has failed; the stored mark then stays.
+        private bool blChunkFailed;
 
         RunResultEntity logRun = new RunResultEntity();
         private Dictionary<string, string> dictHeartBeat = new Dictionary<string, string>();
@@ -161,7 +163,7 @@ namespace cyraRo.InstW
             finally
             {
                 SaveLogToDb();
-                Close();
+                BeginInvoke(new Action(Close));
             }
         }
 
@@ -419,9 +421,10 @@ namespace cyraRo.InstW
 
                 LocalHisData localHisData = GetPartHisData(tranReadData.ResultTable, strRemark);
                 SaveHisData(localHisData);
-                // The high-water mark is persisted only after a successful save. A failed chunk
-                // leaves it unchanged, so its rows are read again next run.
-                if (logEntity.IsSuccessful)
+                // The high-water mark is persisted only while no chunk of this run has failed. A
+                // failed chunk holds it where it was, so its rows are read again next run.
+                blChunkFailed |= !logEntity.IsSuccessful;
+                if (!blChunkFailed)
                     UpdateLastUpdTime(HisData,"");
                 try
                 {
@@ -438,6 +441,7 @@ namespace cyraRo.InstW
             }
             catch (Exception ex)
             {
+                blChunkFailed = true;
                 logRun.Add("", ex);
             }
         }
@@ -1241,8 +1245,9 @@ namespace cyraRo.InstW
                     strOldTime = strUpdTime;
                     _maxTime = datetimeTmp;
                 }
-                // The shared history is advanced row by row. UpdateLastUpdTime later persists the
-                // value from here.
+                // The shared history is advanced row by row, a failed batch's rows too.
+                // UpdateLastUpdTime later persists the value from here, unless a batch of this run
+                // has failed.
                 HisData.last_upd_time = _maxTime;
                 localHisData.last_upd_time = _maxTime;
             }
@@ -1432,12 +1437,14 @@ namespace cyraRo.InstW
            
 
             // This delta marks same-time as ok and carries this group's update time. A successful
-            // group therefore moves the stored mark to its own time, not to the batch maximum.
+            // group therefore moves the stored mark to its own time, not to the batch maximum,
+            // unless a group of this run has failed: then the mark stays before that group.
             LocalHisData localHisData = new LocalHisData() { is_same_time = StrRes.s_ok, last_upd_time = updTime };
             localHisData.listHisData.Add(hisEntity);
 
             SaveHisData(localHisData);
-            if (logEntity.IsSuccessful)
+            blChunkFailed |= !logEntity.IsSuccessful;
+            if (!blChunkFailed)
                 UpdateLastUpdTime(localHisData, pkId);
             try
             {

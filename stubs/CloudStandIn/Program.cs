@@ -250,7 +250,8 @@ namespace CloudStandIn
                 : Own(table, uid).FirstOrDefault(r => (string)r[StrRes.csf_id] == id);
             if (rec == null)
                 return Fail("记录不存在或不属于当前用户");
-            foreach (string key in f.AllKeys.Where(k => k != null && k != StrRes.csf_access_token && k != StrRes.csf_id && !k.Contains("[")))
+            // An interface's paid state (ztcode, dqsj) is the stand-in's own: no post sets it.
+            foreach (string key in f.AllKeys.Where(k => k != null && k != StrRes.csf_access_token && k != StrRes.csf_id && k != "ztcode" && k != "dqsj" && !k.Contains("[")))
                 rec[key] = f[key];
             special(rec);
             rec[StrRes.csf_upd_time] = Now();

@@ -21,8 +21,8 @@ namespace cyraRo.Tests
 
         private static void SignIn() => TestEnv.SignIn("cloud_test");
 
-        /// <summary>Posts an interface as FormIntf.DoSave does (add, or update when id is given).</summary>
-        private static string SaveInterface(string id, string interval)
+        /// <summary>Posts an interface as FormIntf.DoSave does (add, or update when id is given), with any more fields.</summary>
+        private static string SaveInterface(string id, string interval, NameValueCollection more = null)
         {
             var fields = new NameValueCollection
             {
@@ -37,6 +37,8 @@ namespace cyraRo.Tests
             };
             if (id != null)
                 fields.Add(StrRes.csf_id, id);
+            if (more != null)
+                fields.Add(more);
             string reply = Post(id == null ? StrRes.cs_api_interface_add : StrRes.cs_api_interface_update, fields);
             Assert.Equal(StrRes.s_ok, reply.GetJsonItemValue("code"));
             return id ?? reply.GetJsonItemValue("data").GetJsonItemValue(StrRes.csf_id);
@@ -82,6 +84,15 @@ namespace cyraRo.Tests
             Assert.Equal(StrRes.s_ok, trade.code);
             Assert.Equal("false", trade.success);
             Assert.Equal(StrRes.csf_ztcode_invalid, AxWeb.GetUserInterfaceById(id).ztcode);
+            AxWeb.DelInvalidInterfaceById(id);
+
+            // Nor does a posted paid state put an interface in force, added or updated.
+            var forged = new NameValueCollection { { "ztcode", StrRes.csf_ztcode_normal }, { "dqsj", "2099-01-01 00:00:00" } };
+            id = SaveInterface(null, "10", forged);
+            SaveInterface(id, "10", forged);
+            var task = AxWeb.GetUserInterfaceById(id);
+            Assert.Equal(StrRes.csf_ztcode_invalid, task.ztcode);
+            Assert.NotEqual("2099-01-01 00:00:00", task.dqsj);
             AxWeb.DelInvalidInterfaceById(id);
         }
     }

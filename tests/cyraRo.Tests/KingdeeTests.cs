@@ -23,8 +23,8 @@ namespace cyraRo.Tests
             sys_db_name = "cyraro", sys_user_no = "cyraro", sys_user_pswd = pswd, sys_port = "2052"
         };
 
-        /// <summary>Fills k_src, runs the task with the plug-in as target and returns the last run result and the key history.</summary>
-        private static (DataRow last, DataTable his) Run(string type, string formId, string change = null)
+        /// <summary>Fills k_src, runs the task with the plug-in's seeded form as target and returns the last run result and the key history.</summary>
+        private static (DataRow last, DataTable his) Run(string type, string change = null)
         {
             TestEnv.StartStandIn("KingdeeStandIn.exe", 8702);
             string[] cols = Columns.Split(' '), flags = Flags.Split(' ');
@@ -35,7 +35,7 @@ namespace cyraRo.Tests
                     + string.Join(", ", cols.Select(c => "'" + r + "'").Concat(flags.Select(c => "'False'"))) + ")");
             if (change != null) TestEnv.ExecMySql(change);
             var cform = new WebFormDataEntity { _id = "f_k_src", bdmc = "k_src", duqusql = "select * from k_src", pk_field = "hid", update_field = "upd" };
-            var xform = new WebFormDataEntity { _id = "f_kd", bdmc = formId, dllming = "Kingdee.AlleTra/" + type, wb_bd_id = formId, xietable = formId };
+            WebFormDataEntity xform = TestEnv.SeededForm("form_kingdee_" + type);
             var task = new WebTaskDataEntity { _id = "t_kd_" + type, per_read = 100, per_save = 10, is_save_result = StrRes.s_un_enabled };
             TestEnv.PrepareTask(task, TestEnv.MySqlDs(), cform, KdDs(), xform);
             DataTable result = TestEnv.RunWorker(task._id);
@@ -43,10 +43,18 @@ namespace cyraRo.Tests
                 return (result.Rows[result.Rows.Count - 1], db.GetTableData("select * from t_save_all order by pk_id"));
         }
 
-        /// <summary>The stand-in's bills of a form as "Id/Number/value of key" per line, read back through BillQuery.</summary>
-        private static string[] Bills(string formId, string key) =>
-            new BillQuery().GetJsonData(KdDs(), new WebFormDataEntity { wb_bd_id = formId, where = "id=FID,no=FBillNo,v=" + key })
+        /// <summary>
+        /// The stand-in's bills of a form as "Id/Number/value of key" per line, read back through the
+        /// seeded BillQuery form pointed at that form and key.
+        /// </summary>
+        private static string[] Bills(string formId, string key)
+        {
+            WebFormDataEntity query = TestEnv.SeededForm("form_kingdee_BillQuery");
+            query.wb_bd_id = formId;
+            query.where = "id=FID,no=FBillNo,v=" + key;
+            return new BillQuery().GetJsonData(KdDs(), query)
                 .ResultTable.Rows.Cast<DataRow>().Select(r => r["id"] + "/" + r["no"] + "/" + r["v"]).ToArray();
+        }
 
         [Theory]
         [InlineData("PUR_ReceiveBill_WB", "PUR_ReceiveBill", "FMaterialId.FNumber")]
@@ -64,7 +72,7 @@ namespace cyraRo.Tests
         [InlineData("BillHour_Reg_WB", "kbbc4bf4861254d1a9046bff4c7b1e60b", "FMaterialId.FNumber")]
         public void PluginSavesOneBillPerKey(string type, string formId, string key)
         {
-            var (last, his) = Run(type, formId);
+            var (last, his) = Run(type);
             Assert.Equal(StrRes.s_ok, last[StrRes.csf_code].ToString());
             string[] ids = his.Rows.Cast<DataRow>().Select(r => r["remark"] + "/" + r["return_id"] + "/").ToArray();
             Assert.Equal(new[] { ids[0] + "1", ids[0] + "2", ids[1] + "3" }, Bills(formId, key).Where(b => ids.Any(b.StartsWith)).OrderBy(b => b));
@@ -75,11 +83,28 @@ namespace cyraRo.Tests
         {
             TestEnv.StartStandIn("KingdeeStandIn.exe", 8702);
             int before = Bills("SP_InStock", "FMaterialId.FNumber").Length;
-            var (last, his) = Run("SP_InStock_WB", "SP_InStock", "update k_src set FMATERIALID='' where hid='B'");
+            var (last, his) = Run("SP_InStock_WB", "update k_src set FMATERIALID='' where hid='B'");
             Assert.Equal(StrRes.s_error, last[StrRes.csf_code].ToString());
             Assert.Contains("FEntity.FMaterialId.FNumber", last[StrRes.csf_msg].ToString());
             Assert.Equal(new[] { StrRes.s_ok, StrRes.s_error }, his.Rows.Cast<DataRow>().Select(r => r["is_successed"].ToString()));
             Assert.Equal(before + 2, Bills("SP_InStock", "FMaterialId.FNumber").Length);
+        }
+
+        [Fact]
+        public void SeededBillQueryReadsTheSavedBillsIntoATableOnce()
+        {
+            var (_, his) = Run("PUR_ReceiveBill_WB");
+            TestEnv.ExecMySql("drop table if exists k_bills; create table k_bills(FID varchar(10), FBillNo varchar(60), FDate varchar(10))");
+            var xform = new WebFormDataEntity { _id = "f_k_bills", bdmc = "k_bills", xietable = "k_bills" };
+            WebFormDataEntity query = TestEnv.SeededForm("form_kingdee_BillQuery");
+            // The worker takes the source form's where from the interface's condition.
+            var task = new WebTaskDataEntity { _id = "t_kd_query", per_read = 100, per_save = 100, is_save_result = StrRes.s_un_enabled, tj = query.where };
+            TestEnv.PrepareTask(task, KdDs(), query, TestEnv.MySqlDs(), xform);
+            Assert.Equal(StrRes.s_ok, TestEnv.RunWorker(task._id).Rows.Cast<DataRow>().Last()[StrRes.csf_code].ToString());
+            TestEnv.RunWorker(task._id);
+            string[] ids = TestEnv.QueryMySql("select FID from k_bills").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
+            Assert.Subset(ids.ToHashSet(), his.Rows.Cast<DataRow>().Select(r => r["remark"].ToString()).ToHashSet());
+            Assert.Equal(ids.Length, ids.Distinct().Count());
         }
 
         [Theory]

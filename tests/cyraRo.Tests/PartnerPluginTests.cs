@@ -47,53 +47,51 @@ namespace cyraRo.Tests
         [Fact]
         public void K3ToScmPostsRowsAndARepostIsRefused()
         {
-            Clear("scm", "k3_cgdd");
+            WebFormDataEntity xform = TestEnv.SeededForm("form_scm_K3ToScm");
+            Clear("scm", xform.wb_bd_id);
             TestEnv.ExecMySql("drop table if exists p_k3; create table p_k3(_id varchar(20) primary key, wl_bh varchar(20), sl decimal(10,2))");
             TestEnv.ExecMySql("insert into p_k3 values ('a1','M01',2),('a2','M02',3.5)");
             var cform = new WebFormDataEntity { _id = "f_k3", bdmc = "k3", duqusql = "select _id, wl_bh, sl from p_k3", pk_field = "_id" };
-            var xform = new WebFormDataEntity { _id = "f_scm", bdmc = "cgdd", dllming = "cyraRo.SCM/K3ToScm", wb_bd_id = "k3_cgdd" };
 
             Assert.Equal(StrRes.s_ok, Run("t_k3scm", TestEnv.MySqlDs(), cform, PartnerDs("scm"), xform));
-            Assert.Equal(new[] { "a1:M01", "a2:M02" }, Stored("scm", "k3_cgdd").Select(s => s["record"]["_id"] + ":" + s["record"]["wl_bh"]));
+            Assert.Equal(new[] { "a1:M01", "a2:M02" }, Stored("scm", xform.wb_bd_id).Select(s => s["record"]["_id"] + ":" + s["record"]["wl_bh"]));
             // A fresh history sends the same _ids again, which SCM refuses with a code other than 0.
             Assert.Equal(StrRes.s_error, Run("t_k3scm", TestEnv.MySqlDs(), cform, PartnerDs("scm"), xform));
-            Assert.Equal(2, Stored("scm", "k3_cgdd").Count);
+            Assert.Equal(2, Stored("scm", xform.wb_bd_id).Count);
         }
 
         [Fact]
         public void ActShouHuoDanReadsReceiptsIntoTableAndFailsOnAReceiptThatDoesNotParse()
         {
-            Clear("scm", "shd");
-            Clear("scm", "shd_bad");
-            AxWeb.DoWebPost(Host + "scm/shd", new NameValueCollection { { "zh", "s1" }, { "mm", "p" },
+            WebFormDataEntity cform = TestEnv.SeededForm("form_scm_ActShouHuoDan");
+            Clear("scm", cform.wb_bd_id);
+            AxWeb.DoWebPost(Host + "scm/" + cform.wb_bd_id, new NameValueCollection { { "zh", "s1" }, { "mm", "p" },
                 { "body", "[{\"sh_rq\":\"2026-01-02\",\"gys_bh\":\"S01\",\"gys_shd_bh\":\"CH01\",\"MxList\":[{\"wl_bh\":\"M01\",\"dw_bh\":\"PCS\",\"sl\":\"4\"},{\"wl_bh\":\"M02\",\"dw_bh\":\"PCS\",\"sl\":\"6\"}]}]" } });
-            AxWeb.DoWebPost(Host + "scm/shd_bad", new NameValueCollection { { "zh", "s1" }, { "mm", "p" }, { "body", "[{\"gys_bh\":\"S01\",\"MxList\":\"M01\"}]" } });
             TestEnv.ExecMySql("drop table if exists p_shd; create table p_shd(hid varchar(64), FBillNo varchar(20), FMaterialId varchar(20), FActReceiveQty varchar(20))");
-            var cform = new WebFormDataEntity { _id = "f_shd", bdmc = "shd", duqusql = "", dllming = "cyraRo.SCM/ActShouHuoDan", wb_bd_id = "shd", pk_field = "hid" };
             var xform = new WebFormDataEntity { _id = "f_pshd", bdmc = "p_shd", xietable = "p_shd" };
 
             Assert.Equal(StrRes.s_ok, Run("t_shd", PartnerDs("scm"), cform, TestEnv.MySqlDs(), xform));
             DataTable rows = TestEnv.QueryMySql("select FBillNo, FMaterialId, FActReceiveQty from p_shd order by FMaterialId");
             Assert.Equal(new[] { "CH01 M01 4", "CH01 M02 6" }, rows.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
-            cform.wb_bd_id = "shd_bad";
+            AxWeb.DoWebPost(Host + "scm/" + cform.wb_bd_id, new NameValueCollection { { "zh", "s1" }, { "mm", "p" }, { "body", "[{\"gys_bh\":\"S01\",\"MxList\":\"M01\"}]" } });
             Assert.Equal(StrRes.s_error, Run("t_shd", PartnerDs("scm"), cform, TestEnv.MySqlDs(), xform));
         }
 
         [Fact]
         public void PribeZaUpStdPostsTableAndReportsARefusal()
         {
-            Clear("pridaza", "eacs");
+            WebFormDataEntity xform = TestEnv.SeededForm("form_pridaza_PribeZaUpStd");
+            Clear("pridaza", xform.wb_bd_id);
             TestEnv.ExecMySql("drop table if exists p_std; create table p_std(id int primary key, sb_bh varchar(20), zt varchar(10))");
             TestEnv.ExecMySql("insert into p_std values (1,'SB01','0'),(2,'SB02','2')");
             var cform = new WebFormDataEntity { _id = "f_std", bdmc = "std", duqusql = "select id, sb_bh, zt from p_std", pk_field = "id" };
-            var xform = new WebFormDataEntity { _id = "f_eacs", bdmc = "状态", dllming = "PridaZa/PribeZaUpStd", wb_bd_id = "eacs" };
 
             Assert.Equal(StrRes.s_ok, Run("t_std", TestEnv.MySqlDs(), cform, PartnerDs("pridaza"), xform));
-            JToken post = Stored("pridaza", "eacs").Single();
-            Assert.Equal("u1 c1 状态 SB02", post["yh_id"] + " " + post["qy_id"] + " " + JObject.Parse((string)post["jkxq"])["jkmc"] + " " + post["rows"][1]["sb_bh"]);
+            JToken post = Stored("pridaza", xform.wb_bd_id).Single();
+            Assert.Equal("u1 c1 PribeZaUpStd SB02", post["yh_id"] + " " + post["qy_id"] + " " + JObject.Parse((string)post["jkxq"])["jkmc"] + " " + post["rows"][1]["sb_bh"]);
             // Without its key the platform answers code "0", which the plug-in reports as an error.
             Assert.Equal(StrRes.s_error, Run("t_std", TestEnv.MySqlDs(), cform, PartnerDs("pridaza", ""), xform));
-            Assert.Single(Stored("pridaza", "eacs"));
+            Assert.Single(Stored("pridaza", xform.wb_bd_id));
         }
     }
 }

@@ -218,13 +218,14 @@ namespace cyraRo.Tests
                 Open<FormUserForm>(form, "sbtn_user_form_edit_Click", dlg => { Fill(dlg, "txt_sql", "select 2"); Ok(dlg); });
                 Assert.Equal("select 2", AxWeb.GetFormDataEntityById(saved._id).duqusql);
 
+                AddForm("sys_pg", "elsewhere");
+                Click(form, "sbtn_form_refresh_Click");
+                Assert.True(Shows(forms, "bdmc", "elsewhere"));
+
                 Select(forms, r => r[csf_id].ToString() == saved._id);
                 Click(form, "sbtn_form_del_Click");
                 Assert.Empty(AxWeb.GetFormListByIds(saved._id));
                 Assert.False(Shows(forms, "bdmc", "orders"));
-                AddForm("sys_pg", "elsewhere");
-                Click(form, "sbtn_form_refresh_Click");
-                Assert.True(Shows(forms, "bdmc", "elsewhere"));
             });
         }
 

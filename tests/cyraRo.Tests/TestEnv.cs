@@ -126,6 +126,13 @@ namespace cyraRo.Tests
             App.Instance.UserId = data.GetJsonItemValue(StrRes.csf_user_id);
         }
 
+        /// <summary>A shared plug-in form of the cloud stand-in's seed, read by id as the program reads it.</summary>
+        public static WebFormDataEntity SeededForm(string formId)
+        {
+            SignIn("plugin_test");
+            return AxWeb.GetFormDataEntityById(formId);
+        }
+
         /// <summary>Posts to the cloud stand-in with the signed-in user's token.</summary>
         public static string Post(string path, NameValueCollection fields)
         {
@@ -174,8 +181,8 @@ namespace cyraRo.Tests
         }
 
         /// <summary>
-        /// Runs cyraRo.InstW.exe for the task from bin/, as the program does, and returns the task's
-        /// rows of t_run_result, newest last.
+        /// Runs cyraRo.InstW.exe for the task from bin/, as the program does, checks that it exits
+        /// with code 0 and returns the task's rows of t_run_result, newest last.
         /// </summary>
         public static DataTable RunWorker(string taskId)
         {
@@ -192,6 +199,8 @@ namespace cyraRo.Tests
                     p.Kill();
                     throw new TimeoutException("worker did not end");
                 }
+                if (p.ExitCode != 0)
+                    throw new Exception("worker exited with code " + p.ExitCode);
             }
             using (var db = ConfigDb())
                 return db.GetTableData("select * from t_run_result where intf_id='" + taskId + "' order by crt_time");

@@ -46,7 +46,7 @@ namespace cyraRo.Tests
         }
 
         [Fact]
-        public void FailingReadEndsRunWithItsMessage()
+        public void FailingReadEndsRunWithItsMessageAndARefusedChunkIsSentNextRun()
         {
             var cform = new WebFormDataEntity { _id = "f_bad", bdmc = "bad", duqusql = "select * from no_such_table", pk_field = "id" };
             var xform = new WebFormDataEntity { _id = "f_dst", bdmc = "orders_copy", xietable = "w_orders_copy" };
@@ -55,6 +55,20 @@ namespace cyraRo.Tests
             DataTable result = TestEnv.RunWorker("t_bad");
             Assert.Equal(StrRes.s_error, LastCode(result));
             Assert.Contains("no_such_table", result.Rows[result.Rows.Count - 1][StrRes.csf_msg].ToString());
+
+            // The target refuses the first chunk (rows 1 and 2) while the later chunks go through;
+            // once it takes them, the next run sends them, and every row arrives once.
+            TestEnv.ExecMySql("drop table if exists r_orders; create table r_orders(id int primary key, name varchar(20), upd datetime)");
+            TestEnv.ExecMySql("insert into r_orders values (1,'a','2026-01-01 10:00:00'),(2,'b','2026-01-01 10:00:01'),(3,'c','2026-01-01 10:00:02'),(4,'d','2026-01-01 10:00:03'),(5,'e','2026-01-01 10:00:04')");
+            TestEnv.ExecPg("drop table if exists r_orders_copy; create table r_orders_copy(id int constraint r_refuse check (id > 2), name text, upd timestamp)");
+            cform = new WebFormDataEntity { _id = "f_ref", bdmc = "orders", duqusql = "select id, name, upd from r_orders", pk_field = "id", update_field = "upd" };
+            xform = new WebFormDataEntity { _id = "f_ref_dst", bdmc = "orders_copy", xietable = "r_orders_copy" };
+            TestEnv.PrepareTask(Task("t_refuse", StrRes.s_un_enabled), TestEnv.MySqlDs(), cform, TestEnv.PgDs(), xform);
+            Assert.Equal(StrRes.s_error, LastCode(TestEnv.RunWorker("t_refuse")));
+            Assert.Equal(3L, TestEnv.QueryPg("select count(*) from r_orders_copy").Rows[0][0]);
+            TestEnv.ExecPg("alter table r_orders_copy drop constraint r_refuse");
+            TestEnv.RunWorker("t_refuse");
+            Assert.Equal(new[] { "1", "2", "3", "4", "5" }, TestEnv.QueryPg("select id from r_orders_copy order by id").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
         }
 
         [Fact]

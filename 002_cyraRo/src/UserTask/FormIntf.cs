@@ -904,8 +904,8 @@ namespace cyraRo.UserTask
 
         private void BuildRunResultLogTable()
         {
-            // With no data sources to choose from, the SQL box is left empty.
-            if (this.cbb_wb_sys_no.Items.Count == 0)
+            // With no data source chosen, or none to choose from, the SQL box is left empty.
+            if (this.cbb_wb_sys_no.Items.Count == 0 || this.cbb_wb_sys_no.SelectedValue == null)
             {
                 this.txt_sql.Text = "";
                 return;
