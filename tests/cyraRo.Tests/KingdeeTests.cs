@@ -43,18 +43,10 @@ namespace cyraRo.Tests
                 return (result.Rows[result.Rows.Count - 1], db.GetTableData("select * from t_save_all order by pk_id"));
         }
 
-        /// <summary>
-        /// The stand-in's bills of a form as "Id/Number/value of key" per line, read back through the
-        /// seeded BillQuery form pointed at that form and key.
-        /// </summary>
-        private static string[] Bills(string formId, string key)
-        {
-            WebFormDataEntity query = TestEnv.SeededForm("form_kingdee_BillQuery");
-            query.wb_bd_id = formId;
-            query.where = "id=FID,no=FBillNo,v=" + key;
-            return new BillQuery().GetJsonData(KdDs(), query)
+        /// <summary>The stand-in's bills of a form as "Id/Number/value of key" per line, read back through BillQuery.</summary>
+        private static string[] Bills(string formId, string key) =>
+            new BillQuery().GetJsonData(KdDs(), new WebFormDataEntity { wb_bd_id = formId, where = "id=FID,no=FBillNo,v=" + key })
                 .ResultTable.Rows.Cast<DataRow>().Select(r => r["id"] + "/" + r["no"] + "/" + r["v"]).ToArray();
-        }
 
         [Theory]
         [InlineData("PUR_ReceiveBill_WB", "PUR_ReceiveBill", "FMaterialId.FNumber")]
