@@ -978,7 +978,7 @@ namespace cyraRo.InstW
                     bool bExists = IsMainProcessExists();
                     if (!bExists)
                     {
-                        Close();
+                        BeginInvoke(new Action(Close));
                         break;
                     }
                     await Task.Delay(TimeSpan.FromSeconds(1));

@@ -66,13 +66,13 @@ namespace cyraRo.Tests
             WebFormDataEntity cform = TestEnv.SeededForm("form_scm_ActShouHuoDan");
             Clear("scm", cform.wb_bd_id);
             AxWeb.DoWebPost(Host + "scm/" + cform.wb_bd_id, new NameValueCollection { { "zh", "s1" }, { "mm", "p" },
-                { "body", "[{\"sh_rq\":\"2026-01-02\",\"gys_bh\":\"S01\",\"gys_shd_bh\":\"CH01\",\"MxList\":[{\"wl_bh\":\"M01\",\"dw_bh\":\"PCS\",\"sl\":\"4\"},{\"wl_bh\":\"M02\",\"dw_bh\":\"PCS\",\"sl\":\"6\"}]}]" } });
+                { "body", "[{\"sh_rq\":\"2026-01-02\",\"gys_bh\":\"S01\",\"gys_shd_bh\":\"CH01\",\"MxList\":[{\"wl_bh\":\"M01\",\"dw_bh\":\"PCS\",\"sl\":\"4\"},{\"wl_bh\":\"M02\",\"dw_bh\":\"PCS\",\"sl\":\"6\"},{\"wl_bh\":\"M01\",\"dw_bh\":\"PCS\",\"sl\":\"1\"}]}]" } });
             TestEnv.ExecMySql("drop table if exists p_shd; create table p_shd(hid varchar(64), FBillNo varchar(20), FMaterialId varchar(20), FActReceiveQty varchar(20))");
             var xform = new WebFormDataEntity { _id = "f_pshd", bdmc = "p_shd", xietable = "p_shd" };
 
             Assert.Equal(StrRes.s_ok, Run("t_shd", PartnerDs("scm"), cform, TestEnv.MySqlDs(), xform));
-            DataTable rows = TestEnv.QueryMySql("select FBillNo, FMaterialId, FActReceiveQty from p_shd order by FMaterialId");
-            Assert.Equal(new[] { "CH01 M01 4", "CH01 M02 6" }, rows.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+            DataTable rows = TestEnv.QueryMySql("select FBillNo, FMaterialId, FActReceiveQty from p_shd order by FMaterialId, FActReceiveQty");
+            Assert.Equal(new[] { "CH01 M01 1", "CH01 M01 4", "CH01 M02 6" }, rows.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
             AxWeb.DoWebPost(Host + "scm/" + cform.wb_bd_id, new NameValueCollection { { "zh", "s1" }, { "mm", "p" }, { "body", "[{\"gys_bh\":\"S01\",\"MxList\":\"M01\"}]" } });
             Assert.Equal(StrRes.s_error, Run("t_shd", PartnerDs("scm"), cform, TestEnv.MySqlDs(), xform));
         }

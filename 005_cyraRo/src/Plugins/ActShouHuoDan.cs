@@ -101,8 +101,10 @@ namespace cyraRo.Plugins
                 {
                     DataRow dr = td.NewRow();
                     // hid is the receipt _id followed by the material number, e.g. "abc" + "M01" =
-                    // "abcM01". Two lines with the same material on one receipt collide and throw.
-                    dr["hid"] = mysah._id + mysahDetail.wl_bh;
+                    // "abcM01". A material repeated on one receipt adds its line number, e.g. "abcM01-3".
+                    string hid = mysah._id + mysahDetail.wl_bh;
+                    if (td.Rows.Find(hid) != null) hid += "-" + (mysah.MxList.IndexOf(mysahDetail) + 1);
+                    dr["hid"] = hid;
                     dr["FBillTypeID"] = "SLD01_SYS";
                     dr["FDate"] = mysah.sh_rq;
 
