@@ -6,6 +6,8 @@ using cyraRo.DB;
 using cyraRo.Plugins;
 using cyraRo.Res;
 using Kingdee.AlleTra;
+using Kingdee.AlleTra.BO.pub;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace cyraRo.Tests
@@ -23,8 +25,11 @@ namespace cyraRo.Tests
             sys_db_name = "cyraro", sys_user_no = "cyraro", sys_user_pswd = pswd, sys_port = "2052"
         };
 
-        /// <summary>Fills k_src, runs the task with the plug-in's seeded form as target and returns the last run result and the key history.</summary>
-        private static (DataRow last, DataTable his) Run(string type, string change = null)
+        /// <summary>
+        /// Fills k_src, runs the task with the plug-in's seeded form as target (read by the worker, or handed over
+        /// whole by a self-driven source plug-in) and returns the last run result and the key history.
+        /// </summary>
+        private static (DataRow last, DataTable his) Run(string type, string change = null, string pswd = "cyraro", bool selfDriven = false)
         {
             TestEnv.StartStandIn("KingdeeStandIn.exe", 8702);
             string[] cols = Columns.Split(' '), flags = Flags.Split(' ');
@@ -35,9 +40,14 @@ namespace cyraRo.Tests
                     + string.Join(", ", cols.Select(c => "'" + r + "'").Concat(flags.Select(c => "'False'"))) + ")");
             if (change != null) TestEnv.ExecMySql(change);
             var cform = new WebFormDataEntity { _id = "f_k_src", bdmc = "k_src", duqusql = "select * from k_src", pk_field = "hid", update_field = "upd" };
+            if (selfDriven)
+            {
+                cform.dllming = "cyraRo.Tests/SelfDrivenTestPlugin";
+                cform.last_upd_time = "0001-01-01 00:00:00";
+            }
             WebFormDataEntity xform = TestEnv.SeededForm("form_kingdee_" + type);
             var task = new WebTaskDataEntity { _id = "t_kd_" + type, per_read = 100, per_save = 10, is_save_result = StrRes.s_un_enabled };
-            TestEnv.PrepareTask(task, TestEnv.MySqlDs(), cform, KdDs(), xform);
+            TestEnv.PrepareTask(task, TestEnv.MySqlDs(), cform, KdDs(pswd), xform);
             DataTable result = TestEnv.RunWorker(task._id);
             using (var db = new SQLiteHelper(Path.Combine(TestEnv.BinDir, StrRes.s_run_path, task._id, cform._id + ".db")))
                 return (result.Rows[result.Rows.Count - 1], db.GetTableData("select * from t_save_all order by pk_id"));
@@ -71,6 +81,27 @@ namespace cyraRo.Tests
         }
 
         [Fact]
+        public void WholeTableOfSeveralKeysSavesOneBillPerKey()
+        {
+            TestEnv.StartStandIn("KingdeeStandIn.exe", 8702);
+            string[] before = Bills("SP_InStock", "FMaterialId.FNumber");
+            Run("SP_InStock_WB", selfDriven: true);
+            string[][] bills = Bills("SP_InStock", "FMaterialId.FNumber").Except(before).Select(b => b.Split('/')).OrderBy(b => b[2]).ToArray();
+            Assert.Equal(new[] { "1", "2", "3" }, bills.Select(b => b[2]));
+            Assert.Equal(bills[0][0], bills[1][0]);
+            Assert.NotEqual(bills[0][0], bills[2][0]);
+        }
+
+        [Fact]
+        public void FailedSignInIsTriedAgainForTheNextBill()
+        {
+            var (last, his) = Run("SP_InStock_WB", pswd: "wrong");
+            Assert.Equal(StrRes.s_error, last[StrRes.csf_code].ToString());
+            Assert.Equal(2, his.Rows.Count);
+            Assert.All(his.Rows.Cast<DataRow>(), r => Assert.Contains("用户名或密码错误", r["remark"].ToString()));
+        }
+
+        [Fact]
         public void BillWithoutRequiredFieldIsRejected()
         {
             TestEnv.StartStandIn("KingdeeStandIn.exe", 8702);
@@ -100,12 +131,25 @@ namespace cyraRo.Tests
         }
 
         [Theory]
-        [InlineData("cyraro", StrRes.s_ok)]
-        [InlineData("wrong", StrRes.s_failure)]
-        public void TestConnectionSignsIn(string pswd, string code)
+        [InlineData("cyraro", "2052", StrRes.s_ok)]
+        [InlineData("wrong", "2052", StrRes.s_failure)]
+        [InlineData("cyraro", "", StrRes.s_failure)]
+        public void TestConnectionSignsIn(string pswd, string port, string code)
         {
             TestEnv.StartStandIn("KingdeeStandIn.exe", 8702);
-            Assert.Equal(code, new AlleTraHttpClient().TestConnection(KdDs(pswd)).CodeNo);
+            WebDsDataEntity ds = KdDs(pswd);
+            ds.sys_port = port;
+            Assert.Equal(code, new AlleTraHttpClient().TestConnection(ds).CodeNo);
+        }
+
+        [Fact]
+        public void BillQueryByActionNameSendsOnlyTheQuery()
+        {
+            TestEnv.StartStandIn("KingdeeStandIn.exe", 8702);
+            var client = new AlleTraHttpClient("http://127.0.0.1:8702/k3cloud", "cyraro", "cyraro", "cyraro", 2052);
+            Assert.True(client.ValidateUser());
+            string query = JsonConvert.SerializeObject(new BillQueryEntity { FormId = "SP_InStock", FieldKeys = "FID" });
+            Assert.StartsWith("[", client.Execute("SP_InStock", query, "单据查询"));
         }
     }
 }

@@ -126,6 +126,8 @@ namespace Kingdee.AlleTra
         /// </summary>
         private bool CheckInitArgs()
         {
+            // A message left by an earlier login on this instance is cleared first.
+            _checkMsg = string.Empty;
             if(string.IsNullOrEmpty(BaseUrl))
                 _checkMsg="服务器网址不能为空";
             else if(string.IsNullOrEmpty(DbId))
@@ -145,12 +147,12 @@ namespace Kingdee.AlleTra
             string strDbName = webDsDataEntity.sys_db_name;
             string strUserPswd = webDsDataEntity.sys_user_pswd;            
             string strPort= webDsDataEntity.sys_port;
-            // This sits outside the try, so a non-numeric port throws a FormatException to the
-            // caller instead of returning a failure entry. A null port becomes 0.
-            int iPort=Convert.ToInt32(strPort);
-            AlleTraHttpClient ap = new AlleTraHttpClient(strBaseUrl, strDbName, strUserName,strUserPswd, iPort);
             try
             {
+                // A non-numeric or blank port comes back as a failure entry from the catch below.
+                // A null port becomes 0.
+                int iPort=Convert.ToInt32(strPort);
+                AlleTraHttpClient ap = new AlleTraHttpClient(strBaseUrl, strDbName, strUserName,strUserPswd, iPort);
                 bool IsPass = ap.ValidateUser();
                 if (IsPass)
                 {
@@ -240,8 +242,9 @@ namespace Kingdee.AlleTra
         {
             string strUrl = AlleTraApi.GetUrl(BaseUrl,strAction);
             List<object> datas = new List<object>() { formId, strJsonData };
-            // This string match is case-sensitive, so other casings send formId as well.
-            if (strAction=="ExecuteBillQuery")
+            // Every name that GetUrl maps to the bill query (any casing or the Chinese alias)
+            // sends only the query JSON.
+            if (strUrl == AlleTraApi.GetUrl(BaseUrl, AlleTraActionEnum.ExecuteBillQuery))
                 datas = new List<object>() { strJsonData };
             string jsonDatas = JsonConvert.SerializeObject(datas);
             var jsonRes = AsyncRequest(strUrl, jsonDatas);

@@ -21,7 +21,7 @@ namespace cyraRo.Plugins
     {
         /// <summary>
         /// Created on the first call and reused afterwards. Login is checked only when the client
-        /// is created, so later calls skip ValidateUser.
+        /// is created, so later calls skip ValidateUser; a client whose login failed is not kept.
         /// </summary>
         private Kingdee.AlleTra.AlleTraHttpClient alleTraHttpClient;
         #region ISaveJsonData
@@ -70,15 +70,16 @@ namespace cyraRo.Plugins
                 {
                     pk_field = "hid";
                 }
-                // If login fails, the field is still set to the client that failed. The next call
-                // then skips validation and goes straight to Execute.
+                // If login fails, the field is cleared again, so the next call logs in anew.
                 if (this.alleTraHttpClient == null)
                 {
                     this.alleTraHttpClient = new AlleTraHttpClient(host, dbId, userName, pwd, sys_port);
                     bool ValidateUserFlag = this.alleTraHttpClient.ValidateUser();
                     if (!ValidateUserFlag)
                     {
-                        return new LogEntity() { CodeNo = StrRes.s_failure, Msg = "失败:" + this.alleTraHttpClient.CheckMsg };
+                        string checkMsg = this.alleTraHttpClient.CheckMsg;
+                        this.alleTraHttpClient = null;
+                        return new LogEntity() { CodeNo = StrRes.s_failure, Msg = "失败:" + checkMsg };
                     }
                 }
 
@@ -105,17 +106,14 @@ namespace cyraRo.Plugins
                     #endregion
                      r.Model.Add(oo);
                 }
-                // Only the document whose hid matches the first row is kept. Rows with any other
-                // hid are never sent in this call. Example: hids A, A, B give one document with
-                // two entries, and B is dropped.
+                // One document per hid, in the order the hids first appear. Example: hids A, A, B
+                // give a document A with two entries and a document B with one.
                 var r1 = new BH_Reg_BatchSave();
-                var firstR = r.Model.FirstOrDefault();
                 BH_Reg_Save_FBillHead firstR1=null;
-                if (firstR != null)
+                foreach (var firstR in r.Model.GroupBy(x => x.hid).Select(g => g.First()))
                 {
-                    // The clone already carries the first row's entry, and the query below
-                    // includes that first row again. So the first entry is added twice: hids A, A
-                    // give three entries, not two.
+                    // The clone starts with no entries; the query below includes the first row
+                    // itself, so each row's entry is added once.
                     firstR1 = (BH_Reg_Save_FBillHead)firstR.Clone();
                     var query = r.Model.Where(x => x.hid == firstR1.hid).ToList();
                     foreach (var s in query)

@@ -82,11 +82,14 @@ namespace cyraRo.Plugins
                 if (alleTraHttpClient == null)
                 {
                     alleTraHttpClient = new AlleTraHttpClient(sys_host, db_name, user_no, password, iPort);
-                    // If login fails the client stays assigned, so the next call skips this check
-                    // and reuses the unvalidated client.
+                    // If login fails the client is dropped, so the next call logs in again.
                     bool bRet = alleTraHttpClient.ValidateUser();
                     if (!bRet)
-                        return new LogEntity { CodeNo = StrRes.s_failure, Msg = "失败:" + alleTraHttpClient.CheckMsg };
+                    {
+                        string checkMsg = alleTraHttpClient.CheckMsg;
+                        alleTraHttpClient = null;
+                        return new LogEntity { CodeNo = StrRes.s_failure, Msg = "失败:" + checkMsg };
+                    }
                 }
                 Kingdee.AlleTra.BO.OP.ANA.Out_Mat_BatchSave saveModel = new Kingdee.AlleTra.BO.OP.ANA.Out_Mat_BatchSave();
                 // Each row becomes its own header holding exactly one entry line; merging happens
@@ -135,17 +138,15 @@ namespace cyraRo.Plugins
                     saveModel.Model.Add(saveHeadBo);
                 }
                 Kingdee.AlleTra.BO.OP.ANA.Out_Mat_BatchSave body = new Kingdee.AlleTra.BO.OP.ANA.Out_Mat_BatchSave();
-                // Only the first row's key is sent. For example, rows with keys A, A, B give one
-                // bill A with two lines, and the B row is dropped without any error.
-                Kingdee.AlleTra.BO.OP.ANA.Out_Mat_Save_FBillHead first = saveModel.Model.FirstOrDefault();
+                // One bill per key. For example, rows with keys A, A, B give a bill A with two
+                // lines and a bill B with one.
                 Kingdee.AlleTra.BO.OP.ANA.Out_Mat_Save_FBillHead newHead = null ;
-                if(first!=null ){
-                    // Header fields such as date and supplier come from the first row only;
+                foreach (Kingdee.AlleTra.BO.OP.ANA.Out_Mat_Save_FBillHead first in saveModel.Model.GroupBy(r => r.hid).Select(g => g.First())){
+                    // Header fields such as date and supplier come from the key's first row only;
                     // differing header values on later rows with the same key are lost.
                     newHead = (Kingdee.AlleTra.BO.OP.ANA.Out_Mat_Save_FBillHead)first.Clone(); 
-                    // The first row matches its own key too, so its line appears in the cloned
-                    // head's entries through this loop. If Clone also copies FEntity, that line is
-                    // added twice.
+                    // The first row matches its own key too, so its line comes into the cloned
+                    // head, which Clone leaves without entries, through this loop.
                     List< Kingdee.AlleTra.BO.OP.ANA.Out_Mat_Save_FBillHead> others = saveModel.Model.Where(r => r.hid == newHead.hid).ToList();
                     foreach (Kingdee.AlleTra.BO.OP.ANA.Out_Mat_Save_FBillHead item in others)
                     {
@@ -206,7 +207,10 @@ namespace cyraRo.Plugins
                     alleTraHttpClient = new AlleTraHttpClient(sys_host, db_name, user_no, password, iPort);
                     bool bRet = alleTraHttpClient.ValidateUser();
                     if (!bRet)
+                    {
+                        alleTraHttpClient = null;
                         return new LogEntity { CodeNo = StrRes.s_failure, Msg = "AlleTra登陆失败" };
+                    }
                 }
 
                 Kingdee.AlleTra.BO.OP.ANA.Out_Mat_BatchSave saveModel = new Kingdee.AlleTra.BO.OP.ANA.Out_Mat_BatchSave();

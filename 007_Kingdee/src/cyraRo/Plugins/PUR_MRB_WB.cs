@@ -33,8 +33,8 @@ namespace cyraRo.Plugins
 		}
 
 		/// <summary>
-		/// Same flow as the other save plugins: one header per row, then only rows sharing the
-		/// first row's hid are posted as one bill.
+		/// Same flow as the other save plugins: one header per row, then the rows sharing a hid are
+		/// posted as one bill, one bill per hid.
 		/// </summary>
 		private LogEntity AlleTraBatchSave(TranReadEntity saveReadEntity, WebDsDataEntity webDsDataEntity, WebFormDataEntity formEntity, cyraRo.BO.Pub.FieldMapEntity[] fieldMaps)
 		{
@@ -130,13 +130,11 @@ namespace cyraRo.Plugins
 
 				// 同一单据所有单身，放到第一个表头后面。不用自动提交审核，否则多次的意思是多次提交审核
 				PUR_MRB_BatchSave s0_save = new PUR_MRB_BatchSave { IsAutoSubmitAndAudit = "false" };
-				PUR_MRB_Save_FBillHead head = s0.Model.FirstOrDefault<PUR_MRB_Save_FBillHead>();
-				if (head != null)
+				foreach (PUR_MRB_Save_FBillHead first in s0.Model.GroupBy(r => r.hid).Select(g => g.First()))
 				{
-					// The header copy keeps the first row's header fields; header columns on later
-					// rows with the same hid are ignored.
-					head = (PUR_MRB_Save_FBillHead)head.Clone();
-					// Rows with a different hid than the first row are dropped from this request.
+					// The header copy keeps the hid's first row's header fields; header columns on
+					// later rows with the same hid are ignored.
+					PUR_MRB_Save_FBillHead head = (PUR_MRB_Save_FBillHead)first.Clone();
 					List<PUR_MRB_Save_FBillHead> entitys0 = s0.Model.Where(r => r.hid == head.hid).ToList();
 					foreach (PUR_MRB_Save_FBillHead entryHead in entitys0)
 					{

@@ -33,8 +33,8 @@ namespace cyraRo.Plugins
 		}
 
 		/// <summary>
-		/// Saves purchase receipt rows as a single bill: rows with the first row's hid are merged
-		/// under one header copy and posted in one BatchSave call.
+		/// Saves purchase receipt rows as one bill per hid: rows with the same hid are merged under
+		/// one header copy, and all bills are posted in one BatchSave call.
 		/// </summary>
 		private LogEntity AlleTraBatchSave(TranReadEntity saveReadEntity, WebDsDataEntity webDsDataEntity, WebFormDataEntity formEntity, cyraRo.BO.Pub.FieldMapEntity[] fieldMaps)
 		{
@@ -141,14 +141,11 @@ namespace cyraRo.Plugins
 
 				// 同一单据所有单身，放到第一个表头后面。不用自动提交审核，否则多次的意思是多次提交审核
 				PUR_ReceiveBill_BatchSave s0_save = new PUR_ReceiveBill_BatchSave { IsAutoSubmitAndAudit = "false" };
-				PUR_ReceiveBill_Save_FBillHead head = s0.Model.FirstOrDefault<PUR_ReceiveBill_Save_FBillHead>();
-				if (head != null)
+				foreach (PUR_ReceiveBill_Save_FBillHead first in s0.Model.GroupBy(r => r.hid).Select(g => g.First()))
 				{
-					// The clone carries the first row's header values; differing header columns on
-					// later rows with the same hid are discarded.
-					head = (PUR_ReceiveBill_Save_FBillHead)head.Clone();
-					// Only the first hid is sent; with rows for two hids, the second bill is not
-					// posted by this call.
+					// The clone carries the hid's first row's header values; differing header
+					// columns on later rows with the same hid are discarded.
+					PUR_ReceiveBill_Save_FBillHead head = (PUR_ReceiveBill_Save_FBillHead)first.Clone();
 					List<PUR_ReceiveBill_Save_FBillHead> entitys0 = s0.Model.Where(r => r.hid == head.hid).ToList();
 					foreach (PUR_ReceiveBill_Save_FBillHead entryHead in entitys0)
 					{

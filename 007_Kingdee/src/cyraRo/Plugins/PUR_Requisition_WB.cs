@@ -14,8 +14,8 @@ using cyraRo.Res;
 namespace cyraRo.Plugins
 {
     /// <summary>
-    /// Plug-in that turns source rows into one purchase requisition and sends it through the web
-    /// API's BatchSave action.
+    /// Plug-in that turns source rows into purchase requisitions, one per hid, and sends them
+    /// through the web API's BatchSave action.
     /// </summary>
     public class PUR_Requisition_WB:ISaveJsonData
     {
@@ -26,9 +26,8 @@ namespace cyraRo.Plugins
         }
 
         /// <summary>
-        /// Each row becomes its own head with one entry line; after that, only the rows whose hid
-        /// matches the first row's hid are merged and sent. Rows with any other hid are not sent by
-        /// this call.
+        /// Each row becomes its own head with one entry line; after that, the rows are merged by
+        /// hid and every hid's bill is sent.
         /// </summary>
         private LogEntity AlleTraBatchSave(TranReadEntity saveReadEntity, WebDsDataEntity webDsDataEntity, WebFormDataEntity formEntity, FieldMapEntity[] fieldMaps)
         {
@@ -99,19 +98,17 @@ namespace cyraRo.Plugins
 
                 //对model去重
                 PUR_Requisition_BatchSave tempSaveObj = new PUR_Requisition_BatchSave { IsAutoSubmitAndAudit = "false" };
-                // FirstOrDefault gives null for an empty table. The request then goes out with an
+                // For an empty table the loop does not run. The request then goes out with an
                 // empty Model.
-                var thead = obj.Model.FirstOrDefault();
                 PUR_Requisition_Save_FBillHead head1 = null;
-                if (thead != null)
+                foreach (var thead in obj.Model.GroupBy(r => r.hid).Select(g => g.First()))
                 {
-                    // The clone comes from a head that already holds its own line, and every
-                    // matching head's lines, including that first head's, are added to it again.
-                    // Whether the first line appears twice depends on how Clone copies FEntity.
+                    // The clone of each hid's first head starts without lines, and every matching
+                    // head's lines, including that first head's, are added to it once.
                     head1 = (PUR_Requisition_Save_FBillHead)thead.Clone();
                     // Matching is an exact string compare on hid. For example, rows with hid
-                    // "A","A","B" send one head with the lines of the two "A" rows, and the "B"
-                    // row is left out.
+                    // "A","A","B" send one head with the lines of the two "A" rows and one with
+                    // the "B" row.
                     var ilist = obj.Model.Where(r => r.hid == head1.hid).ToList();
                     foreach (var itembill in ilist)
                     {

@@ -74,12 +74,16 @@ namespace cyraRo.Plugins
                 {
                     alleTraHttpClient = new AlleTraHttpClient(sys_host, db_name, user_no, password, iPort);
                     bool bRet = alleTraHttpClient.ValidateUser();
+                    // After a failed login the client is dropped, so the next call logs in again.
                     if (!bRet)
-                        return new LogEntity { CodeNo = StrRes.s_failure, Msg = "失败:"+ alleTraHttpClient.CheckMsg };
+                    {
+                        string checkMsg = alleTraHttpClient.CheckMsg;
+                        alleTraHttpClient = null;
+                        return new LogEntity { CodeNo = StrRes.s_failure, Msg = "失败:"+ checkMsg };
+                    }
                 }
                 Kingdee.AlleTra.BO.OP.ANA.PW_Sal_BatchSave saveModel = new Kingdee.AlleTra.BO.OP.ANA.PW_Sal_BatchSave();
-                // Each row becomes a one-line header; lines that share the first row's key are
-                // merged below.
+                // Each row becomes a one-line header; lines that share a key are merged below.
                 foreach (DataRow row in saveTable.Rows)
                 {
                     Kingdee.AlleTra.BO.OP.ANA.PW_Sal_Save_FBillHead saveHeadBo = new Kingdee.AlleTra.BO.OP.ANA.PW_Sal_Save_FBillHead()
@@ -112,15 +116,13 @@ namespace cyraRo.Plugins
                     saveModel.Model.Add(saveHeadBo);
                 }
                 Kingdee.AlleTra.BO.OP.ANA.PW_Sal_BatchSave body = new Kingdee.AlleTra.BO.OP.ANA.PW_Sal_BatchSave();
-                // Only rows whose key equals the first row's key are sent; rows with other keys
-                // are dropped without any error.
-                Kingdee.AlleTra.BO.OP.ANA.PW_Sal_Save_FBillHead first = saveModel.Model.FirstOrDefault();
+                // One bill per key, each holding the lines of the rows with that key.
                 Kingdee.AlleTra.BO.OP.ANA.PW_Sal_Save_FBillHead newHead = null;
-                if (first != null)
+                foreach (Kingdee.AlleTra.BO.OP.ANA.PW_Sal_Save_FBillHead first in saveModel.Model.GroupBy(r => r.hid).Select(g => g.First()))
                 {
                     newHead = (Kingdee.AlleTra.BO.OP.ANA.PW_Sal_Save_FBillHead)first.Clone();
                     // This list includes the first row itself, so its line comes in through this
-                    // loop. It appears twice if Clone keeps FEntity.
+                    // loop into the clone, which starts without lines.
                     List<Kingdee.AlleTra.BO.OP.ANA.PW_Sal_Save_FBillHead> others = saveModel.Model.Where(r => r.hid == newHead.hid).ToList();
                     foreach (Kingdee.AlleTra.BO.OP.ANA.PW_Sal_Save_FBillHead item in others)
                     {

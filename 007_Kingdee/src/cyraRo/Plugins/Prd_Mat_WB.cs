@@ -82,10 +82,13 @@ namespace cyraRo.Plugins
                 {
                     alleTraHttpClient = new AlleTraHttpClient(sys_host, db_name, user_no, password, iPort);
                     bool bRet = alleTraHttpClient.ValidateUser();
-                    // After a failed login the client stays assigned, so later calls skip
-                    // validation and reuse it.
+                    // After a failed login the client is dropped, so the next call logs in again.
                     if (!bRet)
-                        return new LogEntity { CodeNo = StrRes.s_failure, Msg = "失败:" + alleTraHttpClient.CheckMsg };
+                    {
+                        string checkMsg = alleTraHttpClient.CheckMsg;
+                        alleTraHttpClient = null;
+                        return new LogEntity { CodeNo = StrRes.s_failure, Msg = "失败:" + checkMsg };
+                    }
                 }
 
                 Kingdee.AlleTra.BO.OP.ANA.Prd_Mat_BatchSave saveModel = new Kingdee.AlleTra.BO.OP.ANA.Prd_Mat_BatchSave();
@@ -135,17 +138,16 @@ namespace cyraRo.Plugins
                 }
 
                 Kingdee.AlleTra.BO.OP.ANA.Prd_Mat_BatchSave body = new Kingdee.AlleTra.BO.OP.ANA.Prd_Mat_BatchSave();
-                // Only the first row's key is sent. For example, keys X, Y, X give one bill X with
-                // two lines, and Y is dropped without any error.
-                Kingdee.AlleTra.BO.OP.ANA.Prd_Mat_Save_FBillHead first = saveModel.Model.FirstOrDefault();
+                // One bill per key. For example, keys X, Y, X give a bill X with two lines and a
+                // bill Y with one.
                 Kingdee.AlleTra.BO.OP.ANA.Prd_Mat_Save_FBillHead newHead = null;
-                if (first != null)
+                foreach (Kingdee.AlleTra.BO.OP.ANA.Prd_Mat_Save_FBillHead first in saveModel.Model.GroupBy(r => r.hid).Select(g => g.First()))
                 {
-                    // Header values such as the warehouse come from the first row; later rows
+                    // Header values such as the warehouse come from the key's first row; later rows
                     // sharing the key contribute only their lines.
                     newHead = (Kingdee.AlleTra.BO.OP.ANA.Prd_Mat_Save_FBillHead)first.Clone();
-                    // The first row matches itself, so its line comes in through this loop. It
-                    // appears twice if Clone also copies FEntity.
+                    // The first row matches itself, so its line comes in through this loop into
+                    // the clone, which starts without lines.
                     List<Kingdee.AlleTra.BO.OP.ANA.Prd_Mat_Save_FBillHead> others = saveModel.Model.Where(r => r.hid == newHead.hid).ToList();
                     foreach (Kingdee.AlleTra.BO.OP.ANA.Prd_Mat_Save_FBillHead item in others)
                     {
@@ -202,7 +204,10 @@ namespace cyraRo.Plugins
                     alleTraHttpClient = new AlleTraHttpClient(sys_host, db_name, user_no, password, iPort);
                     bool bRet = alleTraHttpClient.ValidateUser();
                     if (!bRet)
+                    {
+                        alleTraHttpClient = null;
                         return new LogEntity { CodeNo = StrRes.s_failure, Msg = "AlleTra登陆失败" };
+                    }
                 }
 
                 Kingdee.AlleTra.BO.OP.ANA.Prd_Mat_BatchSave saveModel = new Kingdee.AlleTra.BO.OP.ANA.Prd_Mat_BatchSave();

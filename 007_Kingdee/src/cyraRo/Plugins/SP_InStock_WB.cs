@@ -30,8 +30,8 @@ namespace cyraRo.Plugins
             return AlleTraBatchSave(saveReadEntity, webDsDataEntity, formEntity, fieldMaps);
         }
         /// <summary>
-        /// Sends simple production receipts with BatchSave. The rows are merged under the first
-        /// row's document key, and only that one document is sent.
+        /// Sends simple production receipts with BatchSave. The rows are merged into one document
+        /// per document key, and all of them are sent in one request.
         /// </summary>
         public LogEntity AlleTraBatchSave(TranReadEntity saveReadEntity, WebDsDataEntity webDsDataEntity, WebFormDataEntity formEntity, FieldMapEntity[] fieldMaps)
         {
@@ -58,10 +58,13 @@ namespace cyraRo.Plugins
                 {
                     alleTraHttpClient = new AlleTraHttpClient(sert_server, sert_DatabaseName, sert_user, sert_passwd, port);
                     bool status = alleTraHttpClient.ValidateUser();
-                    // When login fails the field stays set, so the next call skips validation and
-                    // uses the unvalidated client.
+                    // When login fails the client is dropped, so the next call logs in again.
                     if (!status)
-                        return new LogEntity { CodeNo = StrRes.s_failure, Msg = "失败:" + alleTraHttpClient.CheckMsg };
+                    {
+                        string checkMsg = alleTraHttpClient.CheckMsg;
+                        alleTraHttpClient = null;
+                        return new LogEntity { CodeNo = StrRes.s_failure, Msg = "失败:" + checkMsg };
+                    }
                 }
 
 
@@ -114,16 +117,15 @@ namespace cyraRo.Plugins
                 //对model去重
                 SP_InStock_BatchSave tempSaveObj = new SP_InStock_BatchSave();
                 // If the table is empty, the Model sent is empty.
-                var thead = obj.Model.FirstOrDefault();
                 SP_InStock_Save_FBillHead head1 = null;
-                if (thead != null)
+                foreach (var thead in obj.Model.GroupBy(r => r.hid).Select(g => g.First()))
                 {
-                    // The first head keeps its own line, and lines from every head with the same
-                    // key, the first one included, are added to that copy as well.
+                    // The copy of each key's first head starts with no lines; the lines of every
+                    // head with that key, the first one included, are added to it.
                     head1 = (SP_InStock_Save_FBillHead)thead.Clone();
 
-                    // Rows whose key differs from the first row's are dropped. For example, keys
-                    // "1","1","2" send only the two lines of document "1".
+                    // For example, keys "1","1","2" send document "1" with two lines and document
+                    // "2" with one.
                     var ilist = obj.Model.Where(r => r.hid == head1.hid).ToList();
                     foreach (var itembill in ilist)
                     {
@@ -176,7 +178,10 @@ namespace cyraRo.Plugins
                     alleTraHttpClient = new AlleTraHttpClient(sert_server, sert_DatabaseName, sert_user, sert_passwd, port);
                     bool status = alleTraHttpClient.ValidateUser();
                     if (!status)
+                    {
+                        alleTraHttpClient = null;
                         return new LogEntity { CodeNo = StrRes.s_failure, Msg = "AlleTra登陆失败" };
+                    }
                 }
 
 

@@ -50,14 +50,18 @@ namespace cyraRo.Plugins
                 if (string.IsNullOrEmpty(pkField))
                     pkField = "hid";
 
-                // The client is stored before validation, so after a failed login the later calls
-                // skip the check.
+                // The client is stored before validation and dropped again after a failed login, so
+                // the next call logs in again.
                 if (alleTraHttpClient == null)
                 {
                     alleTraHttpClient = new AlleTraHttpClient(sert_server, sert_DatabaseName, sert_user, sert_passwd, port);
                     bool status = alleTraHttpClient.ValidateUser();
                     if (!status)
-                        return new LogEntity { CodeNo = StrRes.s_failure, Msg = "失败:" + alleTraHttpClient.CheckMsg };
+                    {
+                        string checkMsg = alleTraHttpClient.CheckMsg;
+                        alleTraHttpClient = null;
+                        return new LogEntity { CodeNo = StrRes.s_failure, Msg = "失败:" + checkMsg };
+                    }
                 }
 
                 SP_OutStock_BatchSave obj = new SP_OutStock_BatchSave();
@@ -105,16 +109,15 @@ namespace cyraRo.Plugins
                 //对model去重
                 SP_OutStock_BatchSave tempSaveObj = new SP_OutStock_BatchSave();
                 // When there are no rows, a request with an empty Model is still sent.
-                var thead = obj.Model.FirstOrDefault();
                 SP_OutStock_Save_FBillHead head1 = null;
-                if (thead != null)
+                foreach (var thead in obj.Model.GroupBy(r => r.hid).Select(g => g.First()))
                 {
-                    // The first head keeps its own line, and every matching head's lines, the
-                    // first one's included, are also added to the clone.
+                    // The clone of each key's first head starts with no lines; every matching
+                    // head's lines, the first one's included, are added to it.
                     head1 = (SP_OutStock_Save_FBillHead)thead.Clone();
 
-                    // Only lines whose key equals the first row's are sent. Rows with "X","Y","X"
-                    // send one document with the two "X" lines.
+                    // One document per key. Rows with "X","Y","X" send a document with the two
+                    // "X" lines and one with the "Y" line.
                     var ilist = obj.Model.Where(r => r.hid == head1.hid).ToList();
                     foreach (var itembill in ilist)
                     {

@@ -37,9 +37,8 @@ namespace cyraRo.Plugins
         }
 
         /// <summary>
-        /// Validates the login, builds one head per read row, merges the lines of every head that
-        /// shares the first row's hid into a single bill, and sends that bill with BatchSave. Rows
-        /// whose hid differs from the first row's are left out of the request. Any exception, such
+        /// Validates the login, builds one head per read row, merges the lines of the heads that
+        /// share a hid into one bill per hid, and sends those bills with BatchSave. Any exception, such
         /// as a missing column, a DBNull quantity or a bad port string, becomes a failure LogEntity
         /// rather than propagating.
         /// </summary>
@@ -120,21 +119,21 @@ namespace cyraRo.Plugins
                     head.FEntity.Add(mtrl);
                     batchParam.Model.Add(head);
                 }
-                // Holds the outgoing request. It gets at most one head, built from the first bill.
+                // Holds the outgoing request. It gets one head per hid, built from that hid's first
+                // bill.
                 SP_PickMtrl_BatchSave param_bf = new SP_PickMtrl_BatchSave();
 
-                // FirstOrDefault gives null when the table has no rows. In that case param_bf
-                // stays empty and an empty model is still serialized and sent.
-                var masterRow = batchParam.Model.FirstOrDefault();
+                // When the table has no rows, param_bf stays empty and an empty model is still
+                // serialized and sent.
                 PickMtrl_Save_FBillHead allHead = null;
-                if (masterRow != null)
+                foreach (var masterRow in batchParam.Model.GroupBy(r => r.hid).Select(g => g.First()))
                 {
                     // The clone is the head that gets sent, so the line copies below are added to
                     // the clone rather than to the heads in batchParam.
                     allHead = (PickMtrl_Save_FBillHead)masterRow.Clone();
-                    // Selects every head whose hid equals the first row's hid, including the first
-                    // head itself. For example, rows with hids A, A, B give two heads, and their
-                    // two lines go into the one bill; the B row is not sent.
+                    // Selects every head whose hid equals this one's, including the head itself.
+                    // For example, rows with hids A, A, B give a bill A with two lines and a bill
+                    // B with one.
                     var srcHeads = batchParam.Model.Where(r => r.hid == allHead.hid).ToList();
                     // Each line is cloned before being added to the merged head, so it is not
                     // shared with the per-row head it came from.

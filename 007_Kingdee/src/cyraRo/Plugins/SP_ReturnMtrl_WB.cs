@@ -36,9 +36,8 @@ namespace cyraRo.Plugins
         }
 
         /// <summary>
-        /// Validates the login, turns each row into a head with one line, then sends a single bill
-        /// holding the lines of every head whose hid matches the first row's. Heads with other hids
-        /// are not sent. Exceptions become failure results.
+        /// Validates the login, turns each row into a head with one line, then sends one bill per
+        /// hid holding the lines of every head with that hid. Exceptions become failure results.
         /// </summary>
         private LogEntity AlleTraBatchSave(TranReadEntity saveReadEntity, WebDsDataEntity webDsDataEntity, WebFormDataEntity formEntity, cyraRo.BO.Pub.FieldMapEntity[] fieldMaps)
         {
@@ -122,17 +121,15 @@ namespace cyraRo.Plugins
                 }
                 SP_ReturnMtrl_BatchSave param_bf = new SP_ReturnMtrl_BatchSave();
 
-                // With no rows this is null, and an empty model is serialized and posted.
-                var masterRow = batchParam.Model.FirstOrDefault();
+                // With no rows the loop does not run, and an empty model is serialized and posted.
                 SP_ReturnMtrl_Save_FBillHead allHead = null;
-                if (masterRow != null)
+                foreach (var masterRow in batchParam.Model.GroupBy(r => r.hid).Select(g => g.First()))
                 {
-                    // The head that is sent is a clone of the first row's head, so the merged
+                    // The head that is sent is a clone of the hid's first head, so the merged
                     // lines are added to the clone only.
                     allHead = (SP_ReturnMtrl_Save_FBillHead)masterRow.Clone();
-                    // Gathers all heads with the first row's hid, the first head included. For
-                    // example, hids X, Y, X merge the two X lines into one bill, and the Y row is
-                    // dropped from this request.
+                    // Gathers all heads with this hid, the first head included. For example, hids
+                    // X, Y, X merge the two X lines into one bill, and the Y row makes a second.
                     var srcHeads = batchParam.Model.Where(r => r.hid == allHead.hid).ToList();
                     foreach (var src in srcHeads)                   //处理表体
                     {

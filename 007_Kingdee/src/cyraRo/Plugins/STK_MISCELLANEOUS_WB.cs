@@ -25,8 +25,8 @@ namespace cyraRo.Plugins
         }
 
         /// <summary>
-        /// Saving always goes through the batch path that merges lines sharing the first row's hid
-        /// into one document.
+        /// Saving always goes through the batch path that merges lines sharing a hid into one
+        /// document.
         /// </summary>
         public LogEntity SaveJsonData(TranReadEntity saveReadEntity, WebDsDataEntity webDsDataEntity, WebFormDataEntity formEntity, FieldMapEntity[] fieldMaps)
         {
@@ -35,7 +35,7 @@ namespace cyraRo.Plugins
         }
         /// <summary>
         /// 把表格返回的DataTable数据转成json,调用BatchSave提交
-        /// 与第一行单头相同hid的明细合并到同一张单据中
+        /// 相同hid的明细合并到同一张单据中，每个hid一张单据
         /// </summary>
         /// <param name="saveReadEntity"></param>
         /// <param name="webDsDataEntity"></param>
@@ -118,17 +118,16 @@ namespace cyraRo.Plugins
                 }
 
                 STK_MISCELLANEOUS_BatchSave apijsonN = new STK_MISCELLANEOUS_BatchSave(); ;
-                // With an empty table there is no first header, so an empty Model list is
-                // serialized and sent.
-                STK_MISCELLANEOUS_FBillHead FstModel = apijson.Model.FirstOrDefault(); ;
+                // With an empty table there is no header, so an empty Model list is serialized
+                // and sent.
                 STK_MISCELLANEOUS_FBillHead newModel = null;
-                if (FstModel != null)
+                foreach (STK_MISCELLANEOUS_FBillHead FstModel in apijson.Model.GroupBy(r => r.hid).Select(g => g.First()))
                 {
-                    // The header fields come from a clone of the first row, so they win over
+                    // The header fields come from a clone of the hid's first row, so they win over
                     // header values on other rows with the same hid.
                     newModel = (STK_MISCELLANEOUS_FBillHead)FstModel.Clone();
                     // The first header is itself in this list, so its own line is copied in too;
-                    // rows with a different hid are not sent at all.
+                    // rows with a different hid go into their own document.
                     var FstModelLs = apijson.Model.Where(r => r.hid == newModel.hid).ToList();  //当前模型行
                     foreach (STK_MISCELLANEOUS_FBillHead oldModel in FstModelLs)
                     {

@@ -20,7 +20,8 @@ namespace cyraRo.Plugins
 	{
 		/// <summary>
 		/// The client is kept on the instance, so only the first call on an instance logs in; later
-		/// calls reuse the same host, database and user even if webDsDataEntity differs.
+		/// calls reuse the same host, database and user even if webDsDataEntity differs. A client
+		/// whose login failed is not kept.
 		/// </summary>
 		Kingdee.AlleTra.AlleTraHttpClient alleTraHttpClient;
 
@@ -37,8 +38,8 @@ namespace cyraRo.Plugins
 			return AlleTraBatchSave(saveReadEntity, webDsDataEntity, formEntity, fieldMaps);
 		}
 		/// <summary>
-		/// Builds one header per row, then sends only the bill whose hid matches the first row,
-		/// with every matching row's entry merged under a copy of that header.
+		/// Builds one header per row, then sends one bill per hid, with every matching row's entry
+		/// merged under a copy of that hid's first header.
 		/// </summary>
 		public LogEntity AlleTraBatchSave(TranReadEntity saveReadEntity, WebDsDataEntity webDsDataEntity, WebFormDataEntity formEntity, cyraRo.BO.Pub.FieldMapEntity[] fieldMaps)
 		{
@@ -69,7 +70,12 @@ namespace cyraRo.Plugins
 				{
 					alleTraHttpClient = new Kingdee.AlleTra.AlleTraHttpClient(sys_host, sys_db_name, sys_user_no, sys_user_pswd, port);
 					Boolean IsLogin = alleTraHttpClient.ValidateUser();
-					if (!IsLogin) return new LogEntity { CodeNo = StrRes.s_failure, Msg = "失败:" + alleTraHttpClient.CheckMsg };
+					if (!IsLogin)
+					{
+						string checkMsg = alleTraHttpClient.CheckMsg;
+						alleTraHttpClient = null;
+						return new LogEntity { CodeNo = StrRes.s_failure, Msg = "失败:" + checkMsg };
+					}
 				}
 
 
@@ -99,14 +105,13 @@ namespace cyraRo.Plugins
 
 
 				Kingdee.AlleTra.BO.OP.ANA.WH_Reg_BatchSave s0_save = new Kingdee.AlleTra.BO.OP.ANA.WH_Reg_BatchSave();
-				// On an empty table head is null, so an empty Model is serialized and still sent.
-				Kingdee.AlleTra.BO.OP.ANA.WH_Reg_Save_FBillHead head = s0.Model.FirstOrDefault<Kingdee.AlleTra.BO.OP.ANA.WH_Reg_Save_FBillHead>();
-				if (head != null)
+				// On an empty table the loop does not run, so an empty Model is serialized and
+				// still sent.
+				foreach (Kingdee.AlleTra.BO.OP.ANA.WH_Reg_Save_FBillHead first in s0.Model.GroupBy(r => r.hid).Select(g => g.First()))
 				{
 					// Cloning keeps s0 untouched; the first row's own entry is re-added by the
-					// loop, so the copy is expected to start with no entries or the first line
-					// would appear twice.
-					head = (Kingdee.AlleTra.BO.OP.ANA.WH_Reg_Save_FBillHead)head.Clone();
+					// loop, and the copy starts with no entries, so it appears once.
+					Kingdee.AlleTra.BO.OP.ANA.WH_Reg_Save_FBillHead head = (Kingdee.AlleTra.BO.OP.ANA.WH_Reg_Save_FBillHead)first.Clone();
 					List<Kingdee.AlleTra.BO.OP.ANA.WH_Reg_Save_FBillHead> entitys0 = s0.Model.Where(r => r.hid == head.hid).ToList();
 					foreach (Kingdee.AlleTra.BO.OP.ANA.WH_Reg_Save_FBillHead entryHead in entitys0)
 					{

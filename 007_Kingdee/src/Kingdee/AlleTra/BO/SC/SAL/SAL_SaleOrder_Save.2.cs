@@ -506,7 +506,7 @@ namespace Kingdee.AlleTra.BO.SC.SAL
         /// <returns></returns>
         public object Clone() 
         {
-            // Every link column is a string or an int, so the shallow copy cannot share state with
+            // Every link column is a string or a double, so the shallow copy cannot share state with
             // the source.
             SAL_SaleOrder_Save_FSaleOrderEntry_Link r = ( SAL_SaleOrder_Save_FSaleOrderEntry_Link)this.MemberwiseClone();
             return r;
@@ -531,15 +531,15 @@ namespace Kingdee.AlleTra.BO.SC.SAL
         public string FSaleOrderEntry_Link_FSBillId {get;set;}
         public string FSaleOrderEntry_Link_FSId {get;set;}
         /// <summary>
-        /// Each base quantity comes as a pair: the Old member is a string and the current one is an
-        /// int, so the two are not the same type and are set separately.
+        /// Each base quantity comes as a pair: the Old member is a string and the current one is a
+        /// double, so the two are not the same type and are set separately.
         /// </summary>
         public string FSaleOrderEntry_Link_FBaseUnitQtyOld {get;set;}
-        public int FSaleOrderEntry_Link_FBaseUnitQty {get;set;}
+        public double FSaleOrderEntry_Link_FBaseUnitQty {get;set;}
         public string FSaleOrderEntry_Link_FStockBaseQtyOld {get;set;}
-        public int FSaleOrderEntry_Link_FStockBaseQty {get;set;}
+        public double FSaleOrderEntry_Link_FStockBaseQty {get;set;}
         public string FSaleOrderEntry_Link_FPurBaseQtyOld {get;set;}
-        public int FSaleOrderEntry_Link_FPurBaseQty {get;set;}
+        public double FSaleOrderEntry_Link_FPurBaseQty {get;set;}
         public string FSaleOrderEntry_Link_FLnkTrackerId {get;set;}
         public string FSaleOrderEntry_Link_FLnkSState {get;set;}
         public string FSaleOrderEntry_Link_FLnkAmount {get;set;}

@@ -39,13 +39,14 @@ namespace Kingdee.AlleTra.BO.SC.WMS
         public System.Collections.ObjectModel.ObservableCollection<SP_PickMtrl_Save_FEntity> FEntity { get; set; }
 
         /// <summary>
-        /// FStockOrgId is not cloned here, so the copy and the source share the same FStockOrgId
-        /// instance; a change through either header shows in both.
+        /// Every NumberField and the picker are cloned, so a change through either header leaves
+        /// the other unchanged.
         /// </summary>
         public object Clone()
         {
             PickMtrl_Save_FBillHead r = (PickMtrl_Save_FBillHead)this.MemberwiseClone();
             r.FBillType = (Kingdee.AlleTra.BO.pub.NumberField)this.FBillType.Clone();
+            r.FStockOrgId = (Kingdee.AlleTra.BO.pub.NumberField)this.FStockOrgId.Clone();
             r.FCurrId = (Kingdee.AlleTra.BO.pub.NumberField)this.FCurrId.Clone();
             r.FOwnerId0 = (Kingdee.AlleTra.BO.pub.NumberField)this.FOwnerId0.Clone();
             r.FPrdOrgId = (Kingdee.AlleTra.BO.pub.NumberField)this.FPrdOrgId.Clone();
