@@ -1,11 +1,17 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using cyraRo.BO.Pub;
 using cyraRo.BO.Web;
 using cyraRo.DB;
 using cyraRo.Helper;
+using cyraRo.Intf.Web;
+using cyraRo.Log;
 using cyraRo.Res;
+using MySql.Data.MySqlClient;
+using Npgsql;
 using Xunit;
 
 namespace cyraRo.Tests
@@ -55,7 +61,7 @@ namespace cyraRo.Tests
 
         private static WebFormDataEntity Form(string table, string lastUpdTime) => new WebFormDataEntity
         {
-            duqusql = "select id, name, upd from " + table, pk_field = "id", update_field = "upd", xietable = table + "_to", last_upd_time = lastUpdTime
+            duqusql = "select id, name, qty, upd from " + table, pk_field = "id", update_field = "upd", xietable = table + "_to", last_upd_time = lastUpdTime
         };
 
         private static int Copy(WebDsDataEntity from, WebDsDataEntity to, WebFormDataEntity form)
@@ -70,25 +76,94 @@ namespace cyraRo.Tests
         [Fact]
         public void MariaDbRowsAfterTheLastUpdateTimeGoToPostgres()
         {
-            TestEnv.ExecMySql("drop table if exists c_rows; create table c_rows(id int primary key, name varchar(20), upd datetime)");
-            TestEnv.ExecMySql("insert into c_rows values (1,'a','" + Times[0] + "'),(2,'b','" + Times[1] + "'),(3,'c','" + Times[2] + "')");
-            TestEnv.ExecPg("drop table if exists c_rows_to; create table c_rows_to(id int, name text, upd timestamp)");
+            TestEnv.ExecMySql("drop table if exists c_rows; create table c_rows(id int primary key, name varchar(20), qty int, upd datetime)");
+            TestEnv.ExecMySql("insert into c_rows values (1,'a',1,'" + Times[0] + "'),(2,'b',null,'" + Times[1] + "'),(3,'c',3,'" + Times[2] + "')");
+            TestEnv.ExecPg("drop table if exists c_rows_to; create table c_rows_to(id int, name text, qty int, upd timestamp)");
             var from = TestEnv.MySqlDs();
             from.is_same_time = true;
 
             Assert.Equal(2, Copy(from, TestEnv.PgDs(), Form("c_rows", Times[0])));
-            Assert.Equal("2,3", TestEnv.QueryPg("select string_agg(id::text, ',' order by id) from c_rows_to").Rows[0][0]);
+            Assert.Equal("2:,3:3", TestEnv.QueryPg("select string_agg(id || ':' || coalesce(qty::text, ''), ',' order by id) from c_rows_to").Rows[0][0]);
         }
 
         [Fact]
         public void PostgresRowsAtTheLastUpdateTimeAreReadAgainIntoMariaDb()
         {
-            TestEnv.ExecPg("drop table if exists p_rows; create table p_rows(id int primary key, name text, upd timestamp)");
-            TestEnv.ExecPg("insert into p_rows values (1,'a','" + Times[0] + "'),(2,'b','" + Times[1] + "'),(3,'c','" + Times[1] + "')");
-            TestEnv.ExecMySql("drop table if exists p_rows_to; create table p_rows_to(id int, name varchar(20), upd datetime)");
+            TestEnv.ExecPg("drop table if exists p_rows; create table p_rows(id int primary key, name text, qty int, upd timestamp)");
+            TestEnv.ExecPg("insert into p_rows values (1,'a',1,'" + Times[0] + "'),(2,'b',2,'" + Times[1] + "'),(3,'c',null,'" + Times[1] + "')");
+            TestEnv.ExecMySql("drop table if exists p_rows_to; create table p_rows_to(id int, name varchar(20), qty int, upd datetime)");
 
             Assert.Equal(2, Copy(TestEnv.PgDs(), TestEnv.MySqlDs(), Form("p_rows", Times[1])));
-            Assert.Equal("2,3", TestEnv.QueryMySql("select group_concat(id order by id) from p_rows_to").Rows[0][0]);
+            Assert.Equal("2:2,3:", TestEnv.QueryMySql("select group_concat(id, ':', coalesce(qty, '') order by id) from p_rows_to").Rows[0][0]);
+        }
+
+        private static int ServerConnections()
+        {
+            MySqlConnection.ClearAllPools();
+            NpgsqlConnection.ClearAllPools();
+            Thread.Sleep(500);
+            return Convert.ToInt32(TestEnv.QueryMySql("select count(*) from information_schema.processlist where user='cyraro'").Rows[0][0])
+                + Convert.ToInt32(TestEnv.QueryPg("select count(*) from pg_stat_activity where usename='cyraro'").Rows[0][0]);
+        }
+
+        [Fact]
+        public void ReadsAndSavesGiveTheirConnectionsBack()
+        {
+            TestEnv.ExecMySql("drop table if exists k_rows; create table k_rows(id int primary key, name varchar(20), qty int, upd datetime)");
+            TestEnv.ExecMySql("insert into k_rows values (1,'a',1,'" + Times[0] + "')");
+            TestEnv.ExecPg("drop table if exists k_rows_to; create table k_rows_to(id int, name text, qty int, upd timestamp)");
+            int before = ServerConnections();
+            for (int i = 0; i < 3; i++)
+                Copy(TestEnv.MySqlDs(), TestEnv.PgDs(), Form("k_rows", DateTime.MinValue.ToString(StrRes.s_time_format)));
+            Assert.Equal(before, ServerConnections());
+        }
+
+        private static LogEntity SaveOver(WebDsDataEntity ds, string name)
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("id", typeof(int));
+            dt.Columns.Add("name", typeof(string));
+            dt.Rows.Add(1, name);
+            var saving = new TranReadEntity("0", "", dt) { DeleteBeforeSave = true };
+            return AxDbFactory.NewInstance.SaveJsonData(saving, ds, new WebFormDataEntity { xietable = "d_rows", pk_field = "id" }, null);
+        }
+
+        private static void DeleteBeforeSaveGoesWithTheSave(WebDsDataEntity ds, Action<string> exec, Func<string, DataTable> query)
+        {
+            exec("drop table if exists d_ref; drop table if exists d_rows; create table d_rows(id int primary key, name varchar(5))");
+            exec("insert into d_rows values (1,'old')");
+            // The insert fails on a name too long for its column: the old row stays.
+            Assert.False(SaveOver(ds, "too long").IsSuccessful);
+            Assert.Equal("old", query("select name from d_rows").Rows[0][0]);
+            // A row another table refers to cannot be deleted: the save fails on that.
+            exec("create table d_ref(id int, foreign key (id) references d_rows(id)); insert into d_ref values (1)");
+            Assert.Contains("foreign key", SaveOver(ds, "new").Exception.Message);
+        }
+
+        [Fact]
+        public void DeleteBeforeSaveGoesWithTheSaveInMariaDbAndPostgres()
+        {
+            DeleteBeforeSaveGoesWithTheSave(TestEnv.MySqlDs(), TestEnv.ExecMySql, TestEnv.QueryMySql);
+            DeleteBeforeSaveGoesWithTheSave(TestEnv.PgDs(), TestEnv.ExecPg, TestEnv.QueryPg);
+        }
+
+        [Fact]
+        public void ReadEntityCloneCarriesItsRows()
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("id", typeof(int));
+            dt.Rows.Add(1);
+            var clone = (TranReadEntity)new TranReadEntity("0", "", dt).Clone();
+            Assert.Equal(1, clone.ResultTable.Rows.Count);
+            Assert.NotSame(dt, clone.ResultTable);
+        }
+
+        [Fact]
+        public void CloudSystemsAreReadByIdAndAMissingFormIsNull()
+        {
+            TestEnv.SignIn("core_test");
+            Assert.Equal(new[] { "sys_mysql", "sys_pg" }, AxWeb.GetApiSystemXzListByIds("sys_mysql,sys_pg").Select(s => s._id).OrderBy(s => s));
+            Assert.Null(AxWeb.GetFormDataEntityById("no_such_form"));
         }
 
         [Fact]

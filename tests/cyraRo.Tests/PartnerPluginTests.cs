@@ -93,5 +93,18 @@ namespace cyraRo.Tests
             Assert.Equal(StrRes.s_error, Run("t_std", TestEnv.MySqlDs(), cform, PartnerDs("pridaza", ""), xform));
             Assert.Single(Stored("pridaza", xform.wb_bd_id));
         }
+
+        [Fact]
+        public void PribeZaUpStdPostsNamesWithAmpersandAndPlusWhole()
+        {
+            WebFormDataEntity xform = TestEnv.SeededForm("form_pridaza_PribeZaUpStd");
+            Clear("pridaza", xform.wb_bd_id);
+            var cform = new WebFormDataEntity { _id = "f_std2", bdmc = "std2", duqusql = "select 1 as id, 'SB01' as sb_bh", pk_field = "id" };
+            WebDsDataEntity xds = PartnerDs("pridaza");
+            xds.sys_full_name = "Li & Sons+";
+
+            Assert.Equal(StrRes.s_ok, Run("t_std2", TestEnv.MySqlDs(), cform, xds, xform));
+            Assert.Equal("Li & Sons+", (string)JObject.Parse((string)Stored("pridaza", xform.wb_bd_id).Single()["jkxq"])["rj"]);
+        }
     }
 }

@@ -84,7 +84,7 @@ namespace cyraRo.DB
         // 金蝶的最后时间判断必须加入datediff，否则时分秒对比不准
         if (formEntity.is_alletra)
         {
-          _strSql = tmpSql + " and datediff(second,convert(datetime,'" + _getTime + "'),convert(datetime,@synctime))>0 " + _orderby;
+          _strSql = tmpSql + " and datediff(second,convert(datetime,@synctime),convert(datetime," + _getTime + "))>0 " + _orderby;
           dt = GetTableData(_strSql, dbConnection, _synctime);
           _is_same_time = false;
         }
@@ -95,7 +95,7 @@ namespace cyraRo.DB
           // 2020-01-10 首次获取时，获得的get_time不会为空，需将lastSyncTime为最小时间作为判断。
           // 时间相等就用于原值下保存处理等动作，不会产生重复性的数据。
           if (!string.IsNullOrEmpty(_getTime))
-            _strSql = tmpSql + " and datediff(second,convert(datetime,'" + _getTime + "'),convert(datetime,@synctime))>0 " + _orderby;
+            _strSql = tmpSql + " and datediff(second,convert(datetime,@synctime),convert(datetime," + _getTime + "))>0 " + _orderby;
           else
             _strSql = tmpSql + " " + _orderby;
           dt = GetTableData(_strSql, dbConnection, _synctime);
@@ -111,11 +111,11 @@ namespace cyraRo.DB
           {
             if (_fromBaseTime)
             {
-              _strSql = tmpSql + " and datediff(second,convert(datetime,'" + _getTime + "'),convert(datetime,@synctime))>0 " + _orderby + " ";
+              _strSql = tmpSql + " and datediff(second,convert(datetime,@synctime),convert(datetime," + _getTime + "))>0 " + _orderby + " ";
             }
             else
             {
-              _strSql = tmpSql + " and datediff(second,convert(datetime,'" + _getTime + "'),convert(datetime,@synctime))=0 " + _orderby;
+              _strSql = tmpSql + " and datediff(second,convert(datetime,@synctime),convert(datetime," + _getTime + "))=0 " + _orderby;
               isFinishedDay = true;
             }
           }
@@ -132,7 +132,7 @@ namespace cyraRo.DB
               return new TranReadEntity("0", "1成功。来源没有数据。" + _strSql, dt) { IsSynced = false };//先不改_is_same_time，1天内用一个状态
             _strSql = tmpSql + " " + _orderby + " ";
             if (!string.IsNullOrEmpty(_getTime))
-              _strSql = tmpSql + " and datediff(second,convert(datetime,'" + _getTime + "'),convert(datetime,@synctime))>0 " + _orderby + " ";
+              _strSql = tmpSql + " and datediff(second,convert(datetime,@synctime),convert(datetime," + _getTime + "))>0 " + _orderby + " ";
             dt = GetTableData(_strSql, dbConnection, _synctime);
             iReadCount = dt.Rows.Count;
             if (iReadCount == 0)
@@ -154,6 +154,11 @@ namespace cyraRo.DB
       catch (Exception X1)
       {
         return new TranReadEntity(StrRes.s_failure, "4失败:" + _strSql, null) { Exception = X1, IsSynced = _is_same_time };
+      }
+      finally
+      {
+        dbConnection.Close();
+        hasConnection = false;
       }
     }
 
@@ -254,7 +259,7 @@ namespace cyraRo.DB
           {
             DataRow newRow = schemaTable.NewRow();
             foreach (string colName in schColName)
-              newRow[colName] = Convert.ToString(dr[colName]);//不行就会报错：“报文数据不匹配: 年经营服务收入>年经营服务收入合计”
+              newRow[colName] = dr[colName] is DBNull ? dr[colName] : Convert.ToString(dr[colName]);//不行就会报错：“报文数据不匹配: 年经营服务收入>年经营服务收入合计”
             schemaTable.Rows.Add(newRow);
           }
         }
@@ -275,7 +280,11 @@ namespace cyraRo.DB
         return new LogEntity() { CodeNo = StrRes.s_error, Msg = "2保存到" + formEntity.xietable + "失败", Exception = e2 };
 
       }
-      
+      finally
+      {
+        dbConnection.Close();
+        hasConnection = false;
+      }
     }
 
     private void DeleteBeforeSave(SqlConnection conn ,DataTable dtSource, string tableName, string pkFieldName)
@@ -309,6 +318,7 @@ namespace cyraRo.DB
         catch (Exception)
         {
           delTran.Rollback();
+          throw;
         }
       }
     }
@@ -402,6 +412,12 @@ namespace cyraRo.DB
             {
               selectStr = selectStr + (string.IsNullOrEmpty(oldVal) ? "null" : oldVal) + " as " + key + ",";
             }
+            else
+            {
+              // 其他类型（整数、日期等）以文本给出，由SQL Server转换；日期用ISO格式
+              string strVal = dr[key] is DateTime ? ((DateTime)dr[key]).ToString("s") : oldVal;
+              selectStr = selectStr + (dr[key] is DBNull ? "null" : "'" + strVal.Replace("'", "''") + "'") + " as " + key + ",";
+            }
           }
           selectStr = selectStr.Substring(0, selectStr.Length - 1);
 
@@ -429,6 +445,11 @@ namespace cyraRo.DB
       catch (Exception e2)
       {
         return new LogEntity() { CodeNo = StrRes.s_error, Msg = "2保存到" + formEntity.xietable + "失败", Exception = e2 };
+      }
+      finally
+      {
+        dbConnection.Close();
+        hasConnection = false;
       }
     }
   }

@@ -12,7 +12,7 @@ namespace cyraRo.DB
 {
 	/// <summary>
 	/// Reads source rows in batches and writes them to a target table over one connection per
-	/// instance, opened on first use and kept open for later calls.
+	/// instance, opened for each read or save and closed again when it ends.
 	/// </summary>
 	public class MySqlHelper : IGetJsonData, ISaveJsonData, ITestSysConfig
 	{
@@ -45,8 +45,8 @@ namespace cyraRo.DB
 
 		}
 		/// <summary>
-		/// Set once the shared connection has opened; both reading and saving skip the open after
-		/// that.
+		/// Set while the shared connection is open; reading and saving open it when unset and close
+		/// it when they end.
 		/// </summary>
 		bool hasConnection;
 		private MySqlCommand _dbCmd;
@@ -212,6 +212,11 @@ namespace cyraRo.DB
 				return new TranReadEntity("1", "4失败:" + strSqlTmp, null) { Exception = ex, IsSynced = isSameTime };
 
 			}
+			finally
+			{
+				dbConnection.Close();
+				hasConnection = false;
+			}
 		}
 		#region 数据执行
 		/// <summary>
@@ -288,10 +293,6 @@ namespace cyraRo.DB
 				}
 				dbCmd.Connection = dbConnection;
 
-				// Stale target rows are deleted in their own transaction, committed before the
-				// insert transaction starts.
-				if (saveReadEntity.DeleteBeforeSave)
-					DeleteBeforeSave(dbConnection, dataTable, formEntity.xietable, formEntity.pk_field);
 				string strSql = string.Empty;
 				// Filling from the save query gives dtTarDt the target schema; the command builder
 				// then creates the insert command Update uses.
@@ -321,14 +322,14 @@ namespace cyraRo.DB
 				else
 				{
 					// Without field maps, values are copied as strings for each field name
-					// returned by GetFieldMap.
+					// returned by GetFieldMap; nulls stay null.
 					List<string> fieldList = AxDB.GetFieldMap(dataTable, dtTarDt);
 					foreach (DataRow dr in dataTable.Rows)
 					{
 						DataRow tarDr = dtTarDt.NewRow();
 						foreach (var field in fieldList)
 						{
-							tarDr[field] = Convert.ToString(dr[field]);
+							tarDr[field] = dr[field] is DBNull ? dr[field] : Convert.ToString(dr[field]);
 						}
 						dtTarDt.Rows.Add(tarDr);
 					}
@@ -337,8 +338,11 @@ namespace cyraRo.DB
 				{
 					try
 					{
-						// Update inserts every added row; the stored procedure runs inside the
-						// same transaction, so it commits or rolls back together with them.
+						// Stale target rows are deleted, then Update inserts every added row; the
+						// delete and the stored procedure run inside the same transaction, so they
+						// commit or roll back together with them.
+						if (saveReadEntity.DeleteBeforeSave)
+							DeleteBeforeSave(dbConnection, dataTable, formEntity.xietable, formEntity.pk_field);
 						dataAdapter.Update(dtTarDt);
 						if (!string.IsNullOrEmpty(formEntity.xieccgc))
 							AxDB.ExecProc(dbCmd, DbTypeMgr.GetDbType(webDsDataEntity.ds_class), formEntity.xieccgc);
@@ -370,11 +374,17 @@ namespace cyraRo.DB
 					Msg = "2保存到" + formEntity.xietable + "失败",
 				};
 			}
+			finally
+			{
+				dbConnection.Close();
+				hasConnection = false;
+			}
 		}
 
 		private void DeleteBeforeSave(MySqlConnection conn, DataTable dtSource, string tableName, string pkFieldName)
 		{
-			// An empty batch deletes nothing and opens no transaction.
+			// An empty batch deletes nothing. The delete runs in the caller's transaction; an error
+			// ends the save.
 			if (dtSource.Rows.Count == 0)
 				return;
 			// Repeated key values are kept once, so each id gets exactly one parameter.
@@ -395,22 +405,11 @@ namespace cyraRo.DB
 				strSql += " and " + pkFieldName + "=" + paramNames[0];
 			else
 				strSql += " and " + pkFieldName + " in (" + String.Join(",", paramNames) + ")";
-			using (MySqlTransaction myTrans = conn.BeginTransaction())
+			using (MySqlCommand cmd = new MySqlCommand(strSql, conn))
 			{
-				try
-				{
-					using (MySqlCommand cmd = new MySqlCommand(strSql, conn))
-					{
-						for (int i = 0; i < strIds.Count; i++)
-							cmd.Parameters.AddWithValue(paramNames[i], strIds[i]);
-						cmd.ExecuteNonQuery();
-						myTrans.Commit();
-					}
-				}
-				catch (Exception)
-				{
-					myTrans.Rollback();
-				}
+				for (int i = 0; i < strIds.Count; i++)
+					cmd.Parameters.AddWithValue(paramNames[i], strIds[i]);
+				cmd.ExecuteNonQuery();
 			}
 		}
 

@@ -12,7 +12,7 @@ namespace cyraRo.DB
 {
 	/// <summary>
 	/// Reads source rows in batches and writes them to a target table over one connection per
-	/// instance, opened on first use and kept open for later calls.
+	/// instance, opened for each read or save and closed again when it ends.
 	/// </summary>
 	public class OracleHelper : IGetJsonData, ISaveJsonData, ITestSysConfig
 	{
@@ -45,8 +45,8 @@ namespace cyraRo.DB
 
 		}
 		/// <summary>
-		/// Set once the shared connection has opened; both reading and saving skip the open after
-		/// that.
+		/// Set while the shared connection is open; reading and saving open it when unset and close
+		/// it when they end.
 		/// </summary>
 		bool hasConnection;
 		private OracleCommand _dbCmd;
@@ -109,7 +109,7 @@ namespace cyraRo.DB
 			string strUpdField = formEntity.update_field;
 			// The configured query is wrapped as a subquery so filters and ordering can be
 			// appended after "where 1=1" whatever the query contains.
-			string strSql = "select * from (" + formEntity.duqusql + ") as tmp_get where 1=1";
+			string strSql = "select * from (" + formEntity.duqusql + ") tmp_get where 1=1";
 			string strSqlTmp = strSql;
 			string strOrderBy = string.Empty;
 
@@ -126,8 +126,8 @@ namespace cyraRo.DB
 				sortFields.Add(strUpdField);
 			if (!string.IsNullOrEmpty(strPkField))
 				sortFields.Add(strPkField);
-			// Rows are ordered by update field then key field, so batches taken by "limit" come in
-			// a stable order.
+			// Rows are ordered by update field then key field, so batches taken by "fetch first"
+			// come in a stable order.
 			if (sortFields.Any())
 				strOrderBy = " order by " + string.Join(",", sortFields);
 
@@ -150,10 +150,10 @@ namespace cyraRo.DB
 				else if (isSameTime)
 				{
 					if (!string.IsNullOrEmpty(strUpdField))
-						strSqlTmp = string.Format("{0} and {1} >:last_upd_time {2} limit {3}", strSql, strUpdField
+						strSqlTmp = string.Format("{0} and {1} >:last_upd_time {2} fetch first {3} rows only", strSql, strUpdField
 							, strOrderBy, perRead);
 					else
-						strSqlTmp = string.Format("{0} {1} limit {2}", strSql, strOrderBy, perRead);
+						strSqlTmp = string.Format("{0} {1} fetch first {2} rows only", strSql, strOrderBy, perRead);
 					result = GetTableData(strSqlTmp, dbConnection, strLastUpdTime);
 					// The flag is cleared once the query has run, so the catch below reports
 					// IsSynced as true only when building or running the query failed.
@@ -165,7 +165,7 @@ namespace cyraRo.DB
 					{
 						if (isTimeMin)
 						{
-							strSqlTmp = string.Format("{0} and {1} >:last_upd_time {2} limit {3}", strSql, strUpdField
+							strSqlTmp = string.Format("{0} and {1} >:last_upd_time {2} fetch first {3} rows only", strSql, strUpdField
 								, strOrderBy, perRead);
 						}
 						else
@@ -189,9 +189,9 @@ namespace cyraRo.DB
 						}
 						// Without an update field, this reads the first perRead rows in key order
 						// on every call.
-						strSqlTmp = string.Format("{0} {1} limit {2}", strSql, strOrderBy, perRead);
+						strSqlTmp = string.Format("{0} {1} fetch first {2} rows only", strSql, strOrderBy, perRead);
 						if (!string.IsNullOrEmpty(strUpdField))
-							strSqlTmp = string.Format("{0} and {1} >:last_upd_time {2} limit {3}", strSql, strUpdField
+							strSqlTmp = string.Format("{0} and {1} >:last_upd_time {2} fetch first {3} rows only", strSql, strUpdField
 								, strOrderBy, perRead);
 						result = GetTableData(strSqlTmp, dbConnection, strLastUpdTime);
 						rowCount = result.Rows.Count;
@@ -211,6 +211,11 @@ namespace cyraRo.DB
 				// when the exception was thrown.
 				return new TranReadEntity("1", "4失败:" + strSqlTmp, null) { Exception = ex, IsSynced = isSameTime };
 
+			}
+			finally
+			{
+				dbConnection.Close();
+				hasConnection = false;
 			}
 		}
 		#region 数据执行
@@ -288,10 +293,6 @@ namespace cyraRo.DB
 				}
 				dbCmd.Connection = dbConnection;
 
-				// Stale target rows are deleted in their own transaction, committed before the
-				// insert transaction starts.
-				if (saveReadEntity.DeleteBeforeSave)
-					DeleteBeforeSave(dbConnection, dataTable, formEntity.xietable, formEntity.pk_field);
 				string strSql = string.Empty;
 				// Filling from the save query gives dtTarDt the target schema; the command builder
 				// then creates the insert command Update uses.
@@ -321,14 +322,14 @@ namespace cyraRo.DB
 				else
 				{
 					// Without field maps, values are copied as strings for each field name
-					// returned by GetFieldMap.
+					// returned by GetFieldMap; nulls stay null.
 					List<string> fieldList = AxDB.GetFieldMap(dataTable, dtTarDt);
 					foreach (DataRow dr in dataTable.Rows)
 					{
 						DataRow tarDr = dtTarDt.NewRow();
 						foreach (var field in fieldList)
 						{
-							tarDr[field] = Convert.ToString(dr[field]);
+							tarDr[field] = dr[field] is DBNull ? dr[field] : Convert.ToString(dr[field]);
 						}
 						dtTarDt.Rows.Add(tarDr);
 					}
@@ -337,8 +338,11 @@ namespace cyraRo.DB
 				{
 					try
 					{
-						// Update inserts every added row; the stored procedure runs inside the
-						// same transaction, so it commits or rolls back together with them.
+						// Stale target rows are deleted, then Update inserts every added row; the
+						// delete and the stored procedure run inside the same transaction, so they
+						// commit or roll back together with them.
+						if (saveReadEntity.DeleteBeforeSave)
+							DeleteBeforeSave(dbConnection, dataTable, formEntity.xietable, formEntity.pk_field);
 						dataAdapter.Update(dtTarDt);
 						if (!string.IsNullOrEmpty(formEntity.xieccgc))
 							AxDB.ExecProc(dbCmd, DbTypeMgr.GetDbType(webDsDataEntity.ds_class), formEntity.xieccgc);
@@ -370,11 +374,17 @@ namespace cyraRo.DB
 					Msg = "2保存到" + formEntity.xietable + "失败",
 				};
 			}
+			finally
+			{
+				dbConnection.Close();
+				hasConnection = false;
+			}
 		}
 
 		private void DeleteBeforeSave(OracleConnection conn, DataTable dtSource, string tableName, string pkFieldName)
 		{
-			// An empty batch deletes nothing and opens no transaction.
+			// An empty batch deletes nothing. The delete runs in the caller's transaction; an error
+			// ends the save.
 			if (dtSource.Rows.Count == 0)
 				return;
 			List<string> strIds = new List<string>();
@@ -395,22 +405,11 @@ namespace cyraRo.DB
 				strSql += " and " + pkFieldName + "=" + paramNames[0];
 			else
 				strSql += " and " + pkFieldName + " in (" + String.Join(",", paramNames) + ")";
-			using (OracleTransaction myTrans = conn.BeginTransaction())
+			using (OracleCommand cmd = new OracleCommand(strSql, conn))
 			{
-				try
-				{
-					using (OracleCommand cmd = new OracleCommand(strSql, conn))
-					{
-						for (int i = 0; i < strIds.Count; i++)
-							cmd.Parameters.Add("id" + i, strIds[i]);
-						cmd.ExecuteNonQuery();
-						myTrans.Commit();
-					}
-				}
-				catch (Exception)
-				{
-					myTrans.Rollback();
-				}
+				for (int i = 0; i < strIds.Count; i++)
+					cmd.Parameters.Add("id" + i, strIds[i]);
+				cmd.ExecuteNonQuery();
 			}
 		}
 

@@ -204,6 +204,11 @@ namespace cyraRo.DB
 			{
 				return new TranReadEntity("1", "4失败:" + duqusql, null) { Exception = exp, IsSynced = is_same_time };
 			}
+			finally
+			{
+				dbConnection.Close();
+				hasConnection = false;
+			}
 		}
 
 		private DataTable GetTableData(string strSql, NpgsqlConnection dbConn)
@@ -271,8 +276,6 @@ namespace cyraRo.DB
 					hasConnection = true;
 				}
 				dbCmd.Connection = dbConnection;
-				if(saveReadEntity.DeleteBeforeSave)
-					DeleteBeforeSave(dbConnection,dtTmp, formEntity.xietable, formEntity.pk_field);
 				strInsSql = AxDB.GetSaveSql(formEntity);
 				
 				dbCmd.CommandText = strInsSql;
@@ -291,7 +294,7 @@ namespace cyraRo.DB
 						var _dr = dt.NewRow();
 						foreach(var strField in fieldsTmp)
 						{
-							_dr[strField] = Convert.ToString(dr[strField]);
+							_dr[strField] = dr[strField] is DBNull ? dr[strField] : Convert.ToString(dr[strField]);
 						}
 						dt.Rows.Add(_dr);
 					}
@@ -312,6 +315,9 @@ namespace cyraRo.DB
 				{
 					try
 					{
+						//删除与新增在同一事务中
+						if(saveReadEntity.DeleteBeforeSave)
+							DeleteBeforeSave(dbConnection,dtTmp, formEntity.xietable, formEntity.pk_field);
 						dataAdapter.Update(dt);
 						if(!string.IsNullOrEmpty(formEntity.xieccgc))
 						{
@@ -332,10 +338,15 @@ namespace cyraRo.DB
 			{
 				return new LogEntity { CodeNo = StrRes.s_error, Msg = "2保存到" + formEntity.xietable + "失败", Exception = ee };
 			}
+			finally
+			{
+				dbConnection.Close();
+				hasConnection = false;
+			}
 		}
 
 		/// <summary>
-		/// 保存前，先进行删除
+		/// 保存前，先进行删除（在调用方的事务中，出错即保存失败）
 		/// </summary>
 		/// <param name="conn"></param>
 		/// <param name="dtSource"></param>
@@ -362,20 +373,9 @@ namespace cyraRo.DB
 			else
 				strSql += " and " + pkFieldName + " in ('" + strJoinId + "')";
 
-			using(NpgsqlTransaction dbTran = conn.BeginTransaction())
+			using(NpgsqlCommand dbCmd = new NpgsqlCommand(strSql, conn))
 			{
-			try
-			{
-					using(NpgsqlCommand dbCmd = new NpgsqlCommand(strSql, conn))
-					{
-						dbCmd.ExecuteNonQuery();
-						dbTran.Commit();
-					}
-			}
-			catch(Exception)
-			{
-				dbTran.Rollback();
-				}
+				dbCmd.ExecuteNonQuery();
 			}
 
 		}

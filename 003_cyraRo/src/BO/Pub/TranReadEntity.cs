@@ -43,12 +43,12 @@ namespace cyraRo.BO.Pub
 
         public object Clone()
         {
-            // Shallow copy first, then ResultTable and ExtraData are replaced so the clone does
-            // not share them with the original.
+            // Shallow copy first, then ResultTable and ExtraData are replaced by copies (the table
+            // with its rows) so the clone does not share them with the original.
             TranReadEntity obj = (TranReadEntity) this.MemberwiseClone();
             DataTable dtResult = null;
             if (ResultTable != null)
-                dtResult = ResultTable.Clone();
+                dtResult = ResultTable.Copy();
 
             obj.ResultTable = dtResult;
             // A fresh list keeps additions on the clone from showing up in the original.

@@ -220,8 +220,8 @@ namespace cyraRo.Intf.Web
             }
         }
         /// <summary>
-        /// Posts to the same list endpoint as GetWebSystemList. The sysIds argument is not sent, so
-        /// every system in the list is returned.
+        /// Posts to the same list endpoint as GetWebSystemList and keeps the systems whose id is
+        /// one of the comma separated sysIds.
         /// </summary>
         public static List<WebSystemDataEntity> GetApiSystemXzListByIds(string sysIds)
         {
@@ -233,9 +233,10 @@ namespace cyraRo.Intf.Web
             string reqHtml = DoWebPost(url, parameters);
             // The full response body is written to the log on every call.
             AppLog.Info(new LogEntity() { Msg = reqHtml });
+            var data = JsonHelper.GetJsonItemValue(reqHtml, "data");
             var sysEntityList = JsonHelper.
-                DeserializeJsonToList<WebSystemDataEntity>(reqHtml);
-            return sysEntityList;
+                DeserializeJsonToList<WebSystemDataEntity>(data);
+            return sysEntityList?.FindAll(r => Array.IndexOf(sysIds.Split(','), r._id) >= 0);
         }
 
         /// <summary>
@@ -251,11 +252,12 @@ namespace cyraRo.Intf.Web
                 };
                 var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_xzlist;
                 string reqHtml = DoWebPost(url, parameters);
-                // Replaces the shared cache. If deserialization throws, the previous list stays in
-                // place and its code and msg are reported with the exception text.
-                App.WebSystemList = JsonHelper.
+                // Replaces the shared cache. If deserialization throws or gives null, the previous
+                // list stays in place and its code and msg are reported with the exception text.
+                var sysList = JsonHelper.
                     DeserializeJsonToObject<WebSystemListEntity>(reqHtml);
-                App.WebSystemList.ReturnJson = reqHtml;
+                sysList.ReturnJson = reqHtml;
+                App.WebSystemList = sysList;
                 return new WebReturnResult
                 {
                     code = App.WebSystemList.code,
@@ -347,10 +349,12 @@ namespace cyraRo.Intf.Web
                 };
                 var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_xzlist;
                 string reqHtml = DoWebPost(url, parameters);
-                // Replaces the shared form cache that GetFormById searches.
-                App.WebFormList = JsonHelper.
+                // Replaces the shared form cache that GetFormById searches. If deserialization
+                // throws or gives null, the previous cache stays in place.
+                var formList = JsonHelper.
                     DeserializeJsonToObject<WebFormListEntity>(reqHtml);
-                App.WebFormList.ReturnJson = reqHtml;
+                formList.ReturnJson = reqHtml;
+                App.WebFormList = formList;
                 return new WebReturnResult
                 {
                     code = App.WebFormList.code,
@@ -385,7 +389,8 @@ namespace cyraRo.Intf.Web
                 var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_xzlist;
                 string reqHtml = DoWebPost(url, parameters);
                 // formEntity is passed by ref, so the caller's variable is overwritten on success.
-                // The catch reads the caller's entity, which throws if the caller passed null.
+                // The catch reads the caller's entity, which may be null (passed so, or a null
+                // result); a null one reports no code, that is a failure.
                 formEntity = JsonHelper.
                     DeserializeJsonToObject<WebFormListEntity>(reqHtml);
                 formEntity.ReturnJson = reqHtml;
@@ -400,9 +405,9 @@ namespace cyraRo.Intf.Web
             {
                 return new WebReturnResult
                 {
-                    code = formEntity.code,
-                    msg = "GetFormListBySystemId\n" + formEntity.msg + "\n" + ex.Message,
-                    ReturnJson = formEntity.ReturnJson
+                    code = formEntity?.code,
+                    msg = "GetFormListBySystemId\n" + formEntity?.msg + "\n" + ex.Message,
+                    ReturnJson = formEntity?.ReturnJson
                 };
             }
         }
@@ -416,8 +421,9 @@ namespace cyraRo.Intf.Web
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_Api_Form_Get;
             string reqHtml = DoWebPost(url, parameters);
             var data = JsonHelper.GetJsonItemValue(reqHtml, "data");
-            // No code check here, so a failed request leaves data empty and the result or its
-            // ReturnJson assignment can throw.
+            // A failed request leaves data empty; like the sibling lookups this returns null.
+            if (string.IsNullOrEmpty(data))
+                return null;
             var formEntity = JsonHelper.
                 DeserializeJsonToObject<WebFormDataEntity>(data);
             formEntity.ReturnJson = reqHtml;

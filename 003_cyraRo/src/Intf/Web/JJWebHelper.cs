@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Web;
 
 using cyraRo.Misc;
 using cyraRo.Helper;
@@ -40,12 +41,14 @@ namespace cyraRo.Intf.Web
         /// </summary>
         public string GetPostData(string strInterfaceNo, string strJson, string strCommitInterfaceInfo)
         {
-            // Values are inserted without URL encoding, so any '&' or '=' inside the JSON breaks
-            // the field split. The doubled "&&" between qy_id and key is kept as it stands.
+            // Values are URL-encoded, so '&', '=' or '+' inside them keep the field split; strJson
+            // comes URL-encoded from the caller (PribeZaUpStd encodes the table JSON). The doubled
+            // "&&" between qy_id and key is kept as it stands.
             var strFormat = "yh_id={0}&qy_id={1}&&key={2}&method={3}&biz_content={4}&jkxq={5}";
             var strPostData =
                 string.Format(strFormat,
-                    this.UserId, this.CompanyId, this.CompanyKey, strInterfaceNo, strJson, strCommitInterfaceInfo);
+                    HttpUtility.UrlEncode(this.UserId), HttpUtility.UrlEncode(this.CompanyId), HttpUtility.UrlEncode(this.CompanyKey),
+                    HttpUtility.UrlEncode(strInterfaceNo), strJson, HttpUtility.UrlEncode(strCommitInterfaceInfo));
             return strPostData;
         }
         public string GetByUrlAfter(string strUrlAfter)
