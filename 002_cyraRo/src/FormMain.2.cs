@@ -221,7 +221,7 @@ namespace cyraRo
             {
                 var dr = (grid_form.SelectedRows[i].DataBoundItem as DataRowView).Row;
                 var tmpForm = App.GetFormById(dr[StrRes.csf_id].ToString());
-                bool bDel = lstWebForm.Any(r => r._id == tmpForm._id);
+                bool bDel = tmpForm != null && lstWebForm.Any(r => r._id == tmpForm._id);
                 if (bDel)
                 {
                     var webResult = AxWeb.DelUserFormById(tmpForm._id);
@@ -562,29 +562,29 @@ namespace cyraRo
         }
         private void ReadTaskLog(WebTaskDataEntity userIntf, WebSystemDataEntity fromSys, WebFormDataEntity fromForm, WebSystemDataEntity toSys, WebFormDataEntity toForm)
         {
-            LogEntity appRunResult = new LogEntity
-            {
-                IntfId = userIntf._id,
-                FromSysId = fromSys._id,
-                FromSysName = fromSys.sys_full_name,
-                FromFormId = fromForm._id,
-                FromFormName = fromForm.FormName,
-                ToSysId = toSys._id,
-                ToSysName = toSys.sys_full_name,
-                ToFormId = toForm._id,
-                ToFormName = toForm.FormName,
-                IsMemDbLog = true
-            };
             // Single quotes are doubled because the id is spliced into SQL text; a null id becomes
             // an empty string so the query still parses.
             string intfId = (userIntf._id ?? string.Empty).Replace("'", "''");
             string strSql = "select * from t_run_result where intf_id='" + intfId + "' order by crt_time desc";
             DataTable dtTmp = dbCfg.GetTableData(strSql);
             int iCount = dtTmp.Rows.Count;
-            // The loop stops at iCount - 1, so the last row of the newest-first result, the oldest
-            // one, is not logged, though the delete below still removes it.
-            for (int i = 0; i < iCount - 1; i++)
+            // The rows come newest first, so the loop walks them from the last to log every result
+            // from oldest to newest, each in an entry of its own, and the newest sets the shown result.
+            for (int i = iCount - 1; i >= 0; i--)
             {
+                LogEntity appRunResult = new LogEntity
+                {
+                    IntfId = userIntf._id,
+                    FromSysId = fromSys._id,
+                    FromSysName = fromSys.sys_full_name,
+                    FromFormId = fromForm._id,
+                    FromFormName = fromForm.FormName,
+                    ToSysId = toSys._id,
+                    ToSysName = toSys.sys_full_name,
+                    ToFormId = toForm._id,
+                    ToFormName = toForm.FormName,
+                    IsMemDbLog = true
+                };
                 DataRow drTmp = dtTmp.Rows[i];
                 lock (TaskTable.Rows.SyncRoot)
                 {
@@ -600,8 +600,7 @@ namespace cyraRo
                     }
                 }
             }
-            // All stored results for this task are removed after reading, whether or not they were
-            // logged above.
+            // All stored results for this task are removed after they were logged above.
             dbCfg.ExecuteNonQuery("delete from t_run_result where intf_id='" + intfId + "'");
         }
         private async Task ShowTaskResultAsync(WebTaskDataEntity userIntf, WebSystemDataEntity fromSys, WebFormDataEntity fromForm, WebSystemDataEntity toSys, WebFormDataEntity toForm)

@@ -113,7 +113,7 @@ namespace cyraRo
                 strSql = $"update {StrRes.cst_run_result} set {StrRes.csf_c_xt_id}='{userIntf.c_xt_id?.Replace("'", "''")}' where {StrRes.csf_intf_id}='{key}' and ({StrRes.csf_c_xt_id}='''' or {StrRes.csf_c_xt_id} is null)";
                 dbCfg.ExecuteNonQuery(strSql);
 
-                strSql = $"update {StrRes.cst_run_result} set {StrRes.csf_x_xt_id}='{userIntf.c_xt_id?.Replace("'", "''")}' where {StrRes.csf_intf_id}='{key}' and ({StrRes.csf_x_xt_id}='''' or {StrRes.csf_x_xt_id} is null)";
+                strSql = $"update {StrRes.cst_run_result} set {StrRes.csf_x_xt_id}='{userIntf.x_xt_id?.Replace("'", "''")}' where {StrRes.csf_intf_id}='{key}' and ({StrRes.csf_x_xt_id}='''' or {StrRes.csf_x_xt_id} is null)";
                 dbCfg.ExecuteNonQuery(strSql);
             }
 

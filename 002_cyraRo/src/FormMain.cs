@@ -77,7 +77,7 @@ namespace cyraRo
                 using (System.IO.Stream output = response.OutputStream)
                 {
                     string strResult = JsonHelper.SerializeObject(respEntity);
-                    byte[] buffer = Encoding.Default.GetBytes(strResult);
+                    byte[] buffer = Encoding.UTF8.GetBytes(strResult);
                     output.Write(buffer, 0, buffer.Length);
                 }
             }

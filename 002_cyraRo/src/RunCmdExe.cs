@@ -17,6 +17,13 @@ namespace cyraRo
             process.Exited += (localSender, localEventArgs) => { taskCS.SetResult(process); };
 
             process.Start();
+            // The redirected output is read as it comes, each line reported, so a child writing
+            // more than the pipe holds does not block.
+            if (progress != null)
+            {
+                process.OutputDataReceived += (localSender, localEventArgs) => { progress.Report(new ProcessProgressEventArgs()); };
+                process.BeginOutputReadLine();
+            }
 
             return taskCS.Task;
         }

@@ -24,7 +24,6 @@ namespace cyraRo
             jo.Add("bjs", "#FF0000");
             jo.Add("qjs", "#000000");
             string postData = jo.ToString();
-            postData = System.Web.HttpUtility.UrlEncode( postData);
 
             JObject joInfo = new JObject();
             joInfo.Add("jkbh", "5aec20c2591cb116408dc25e");

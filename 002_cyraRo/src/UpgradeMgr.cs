@@ -149,7 +149,7 @@ namespace cyraRo
 
         private void DoUpgradeMainApp(string strVerFile)
         {
-            var psi = new System.Diagnostics.ProcessStartInfo(StrRes.s_updater_exename, (strVerFile + " " + mainProgExeName + " " + "接口大师"));
+            var psi = new System.Diagnostics.ProcessStartInfo(StrRes.s_updater_exename, ("\"" + strVerFile + "\" \"" + mainProgExeName + "\" " + "接口大师"));
             System.Diagnostics.Process.Start(psi);
         }
         #endregion

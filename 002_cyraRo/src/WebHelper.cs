@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Text;
+using System.Web;
 
 namespace cyraRo
 {
@@ -34,7 +35,8 @@ namespace cyraRo
         public static string GetPostData(string strInterfaceNo,string strJson,string strCommitInterfaceInfo)
         {
             string strRet = "yh_id={0}&qy_id={1}&&key={2}&method={3}&biz_content={4}&jkxq={5}";
-            strRet = string.Format(strRet, UserId, CompanyId, CompanyKey, strInterfaceNo, strJson, strCommitInterfaceInfo);
+            strRet = string.Format(strRet, HttpUtility.UrlEncode(UserId), HttpUtility.UrlEncode(CompanyId), HttpUtility.UrlEncode(CompanyKey),
+                HttpUtility.UrlEncode(strInterfaceNo), HttpUtility.UrlEncode(strJson), HttpUtility.UrlEncode(strCommitInterfaceInfo));
             return strRet;
         }
 

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Specialized;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using cyraRo.BO.Web;
 using cyraRo.common;
@@ -11,6 +13,7 @@ using cyraRo.Intf;
 using cyraRo.Intf.Web;
 using cyraRo.Log;
 using cyraRo.Res;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace cyraRo.Tests
@@ -99,6 +102,83 @@ namespace cyraRo.Tests
                 Assert.Equal(0, db.GetTableData("select * from t_task where task_id='" + id + "'").Rows.Count);
                 Assert.Equal(((int)RunTaskTypeEnum.Stop).ToString(), db.GetTableData("select zt_code from t_task_zt where task_id='" + id + "'").Rows[0][0].ToString());
             }
+        }
+
+        [Fact]
+        public void StoredRunResultsAreEachLoggedAndTheNewestIsShown()
+        {
+            TestEnv.SignIn("result_test");
+            string id = AddInterface("ds_x", "form_x", "ds_y", "form_y");
+            using (var db = TestEnv.ConfigDb())
+                foreach (string[] r in new[] { new[] { "a", StrRes.s_ok, "2026-01-01 10:00:00" }, new[] { "b", StrRes.s_error, "2026-01-01 10:05:00" } })
+                    db.ExecuteNonQuery("insert into t_run_result(result_id, intf_id, code, msg, crt_time, log_type, rows_count, data_size, net_flow, is_weblog) values ('"
+                        + id + r[0] + "','" + id + "','" + r[1] + "','result " + r[0] + id + "','" + r[2] + "',0,1,1,0,0)");
+            UiTest.WithMainWindow("result_test", form =>
+            {
+                var sys = new WebSystemDataEntity { _id = "sys_mysql" };
+                var bd = new WebFormDataEntity { _id = "form_x" };
+                UiTest.Call(form, "ReadTaskLog", Task(id), sys, bd, sys, bd);
+                UiTest.Get<TabControl>(form, "tab_main").SelectedTab = UiTest.Get<TabPage>(form, "page_log");
+                Assert.True(UiTest.Pump(() => new[] { "a", "b" }.All(r => MemDbLog.MemLogTable.Rows.Cast<DataRow>().Any(l => l[StrRes.csf_msg].ToString() == "result " + r + id))));
+                Assert.Equal("失败", Task(id).RunResultDesc);
+            });
+            using (var db = TestEnv.ConfigDb())
+                Assert.Equal(0, db.GetTableData("select * from t_run_result where intf_id='" + id + "'").Rows.Count);
+        }
+
+        /// <summary>A process that runs for a minute holding the given megabytes, as a worker that hangs.</summary>
+        private static Process Hanging(int megabytes) =>
+            Process.Start(new ProcessStartInfo("perl", "-e \"$x = 'a' x (" + megabytes + " * 1024 * 1024); sleep 60\"") { UseShellExecute = false });
+
+        private static Process Ended()
+        {
+            Process p = Process.Start(new ProcessStartInfo("true") { UseShellExecute = false });
+            p.WaitForExit();
+            return p;
+        }
+
+        [Fact]
+        public void HeartBeatManagerEndsHungAndOversizedWorkersPastOneThatEnded()
+        {
+            var watch = new HeartBeatManager();
+            watch.Add("ended", Ended(), 0, 0);
+            watch.TryAlwaysKillAllAsync();
+            Thread.Sleep(1500);
+            Process hung = Hanging(0), big = Hanging(50);
+            watch.Add("hung", hung, 0, 0);
+            watch.Add("big", big, 10, 3600);
+            Assert.True(hung.WaitForExit(10000));
+            Assert.True(big.WaitForExit(10000));
+
+            // Stop all kills the others though one in the list has ended.
+            var stop = new HeartBeatManager();
+            Process other = Hanging(0);
+            stop.Add("ended", Ended(), 0, 3600);
+            stop.Add("other", other, 0, 3600);
+            stop.ForceKillAllAsync();
+            Assert.True(other.WaitForExit(10000));
+        }
+
+        [Fact]
+        public void ACommandWithItsOutputWatchedEndsThoughItWritesMoreThanThePipeHolds()
+        {
+            var run = RunCmdExe.RunExeAsync("seq", "1 100000", new Progress<ProcessProgressEventArgs>());
+            Assert.True(run.Wait(30000));
+        }
+
+        [Fact]
+        public void PartnerPostKeepsValuesWithAmpersandsWhole()
+        {
+            TestEnv.StartStandIn("PartnerStandIn.exe", 8703);
+            string store = Path.Combine(TestEnv.BinDir, "PartnerStandIn.data", "pridaza", "main_post.json");
+            File.Delete(store);
+            WebHelper.UserId = "u1";
+            WebHelper.CompanyId = "c1";
+            WebHelper.CompanyKey = "k1";
+            string reply = WebHelper.Post("http://127.0.0.1:8703/pridaza/", WebHelper.GetPostData("main_post", "[{\"sb_bh\":\"SB&01\"}]", "{\"jkmc\":\"R&D 1+1=2 50%\"}"));
+            Assert.Equal("1", reply.GetJsonItemValue(StrRes.csf_code));
+            JToken post = JArray.Parse(File.ReadAllText(store)).Single();
+            Assert.Equal("SB&01|R&D 1+1=2 50%", post["rows"][0]["sb_bh"] + "|" + JObject.Parse((string)post["jkxq"])["jkmc"]);
         }
 
         [Fact]
@@ -219,7 +299,42 @@ namespace cyraRo.Tests
         {
             TestEnv.SignIn(User);
             string id = AddInterface("ds_x", "form_x", "ds_y", "form_y");
+            // A run result kept without the interface's systems gets them at the start.
+            using (var db = TestEnv.ConfigDb())
+                db.ExecuteNonQuery("insert into t_run_result(result_id, intf_id) values ('" + id + "','" + id + "')");
             UiTest.WithMainWindow(User, form => Assert.True(UiTest.Pump(() => GridHas(TaskGrid(form), id))));
+            using (var db = TestEnv.ConfigDb())
+            {
+                Assert.Equal("sys_mysql sys_pg", string.Join(" ", db.GetTableData("select c_xt_id, x_xt_id from t_run_result where intf_id='" + id + "'").Rows[0].ItemArray));
+                db.ExecuteNonQuery("delete from t_run_result where intf_id='" + id + "'");
+            }
+        }
+
+        [Fact]
+        public void ALegacyDataFileBesideTheProgramBecomesTheConfigDatabase()
+        {
+            string config = Path.Combine(TestEnv.BinDir, StrRes.cs_db_config), legacy = Path.Combine(TestEnv.BinDir, "pridaza.dat");
+            using (var db = TestEnv.ConfigDb())
+                db.ExecuteNonQuery("delete from t_user; insert into t_user(user_id, user_pswd) values ('legacy','legacy')");
+            AppShare.Instance.DbCfg.Dispose();
+            AppShare.Instance.DbCfg = null;
+            File.Move(config, legacy);
+            try
+            {
+                AppShare.Instance.CreateConfigDb();
+                Assert.False(File.Exists(legacy));
+                Assert.Equal("legacy", AppShare.Instance.DbCfg.GetTableData("select * from t_user").Rows[0]["user_id"]);
+            }
+            finally
+            {
+                if (File.Exists(legacy))
+                {
+                    AppShare.Instance.DbCfg.Dispose();
+                    AppShare.Instance.DbCfg = null;
+                    File.Delete(config);
+                    File.Move(legacy, config);
+                }
+            }
         }
     }
 }

@@ -226,6 +226,15 @@ namespace cyraRo.Tests
                 Click(form, "sbtn_form_del_Click");
                 Assert.Empty(AxWeb.GetFormListByIds(saved._id));
                 Assert.False(Shows(forms, "bdmc", "orders"));
+
+                // With two rows selected, both forms are deleted.
+                string second = AddForm("sys_pg", "second"), third = AddForm("sys_pg", "third");
+                Click(form, "sbtn_form_refresh_Click");
+                Select(forms, r => r[csf_id].ToString() == second);
+                forms.Rows.Cast<DataGridViewRow>().Single(r => ((DataRowView)r.DataBoundItem).Row[csf_id].ToString() == third).Selected = true;
+                Click(form, "sbtn_form_del_Click");
+                Assert.Empty(AxWeb.GetFormListByIds(second + "," + third));
+                Assert.False(Shows(forms, "bdmc", "second") || Shows(forms, "bdmc", "third"));
             });
         }
 

@@ -180,18 +180,17 @@ namespace cyraRo.common
             ///说明Config数据库已经打开，直接返回
             if (_dbCfg != null) return _dbCfg;
 
-            // Files named "pridaza." plus each suffix (for example pridaza.db) in the base
-            // directory are moved to the config path. MoveTo throws if that path already holds a
-            // file.
+            // A file named "pridaza." plus a suffix (for example pridaza.db) in the base directory
+            // is moved to the config path while that path holds no file yet (MoveTo would throw).
             string fileDb0 = AppDomain.CurrentDomain.BaseDirectory;
             string fileDb2 = Path.Combine(DirHelper.CurPath, Res.StrRes.cs_db_config);
 
-            string[] arrFile = {"db",".dat"};
+            string[] arrFile = {"db","dat"};
             foreach (string s in arrFile)
             {
                 var fileDb1 = @"pridaza." + s;
-                var sourceFileName = fileDb0 + fileDb1;
-                if (!File.Exists(sourceFileName))
+                var sourceFileName = Path.Combine(fileDb0, fileDb1);
+                if (!File.Exists(sourceFileName) || File.Exists(fileDb2))
                 {
                     continue;
                 }

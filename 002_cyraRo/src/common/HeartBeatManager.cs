@@ -100,6 +100,13 @@ namespace cyraRo.common
             if (heartBeatEntity == null) return;
 
             var taskProcess = heartBeatEntity.TaskProcess;
+            // A process that has ended on its own can be neither measured nor killed; it is only
+            // dropped from the list.
+            if (taskProcess.HasExited)
+            {
+                Remove(heartBeatEntity);
+                return;
+            }
             // The forced path skips both the time check and the memory check.
             if (bForce)
             {
@@ -124,10 +131,9 @@ namespace cyraRo.common
             var span1 = (taskProcess.WorkingSet64 / 1024) / 1024;
 
             //超时
-            if (!(span.TotalSeconds > heartBeatEntity.TimeOut)) return;
-            // A process is killed only when its heartbeat is older than TimeOut seconds and its
-            // working set is at or below MaxMemory.
-            if (span1 > heartBeatEntity.MaxMemory) return;
+            // A process is killed when its heartbeat is older than TimeOut seconds or its working
+            // set is above MaxMemory.
+            if (!(span.TotalSeconds > heartBeatEntity.TimeOut) && !(span1 > heartBeatEntity.MaxMemory)) return;
             taskProcess.Kill();
             Remove(heartBeatEntity);
         }

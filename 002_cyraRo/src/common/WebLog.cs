@@ -55,6 +55,8 @@ namespace cyraRo.common
             if (code != "0")
             {
                 var msg = result.GetJsonItemValue("msg");
+                // The failure is kept in the local log, so the lost entry is seen.
+                AppShare.Instance.Info(new LogEntity { CodeNo = code, Msg = "上传日志失败。" + msg + " " + logEntity.Msg, IsMemDbLog = true });
             }
         }
     }
