@@ -29,8 +29,8 @@ namespace cyraRo.Tests
         private static string AddDs(string name, string sysId, string dsClass) => TestEnv.Add(cs_api_shujuyuan_add, new NameValueCollection
             { { csf_ds_name, name }, { csf_sys_id, sysId }, { csf_sys_host, "127.0.0.1" }, { csf_ds_class, dsClass } });
 
-        private static string AddForm(string sysId, string name) => TestEnv.Add(cs_api_form_woadd, new NameValueCollection
-            { { "xt_id", sysId }, { "bdmc", name }, { "zds", "[{\"field_seq\":10,\"field_name\":\"id\"},{\"field_seq\":30,\"field_name\":\"name\"}]" } });
+        private static string AddForm(string sysId, string name, string skipUnits = "") => TestEnv.Add(cs_api_form_woadd, new NameValueCollection
+            { { "xt_id", sysId }, { "bdmc", name }, { "zds", "[{\"field_seq\":10,\"field_name\":\"id\"},{\"field_seq\":30,\"field_name\":\"name\"}]" }, { "buxianshiriqi", skipUnits } });
 
         /// <summary>The program's window for a new user of the cloud, with what the setup adds there.</summary>
         private static void WithMainWindow(string user, Action setup, Action<FormMain> body)
@@ -112,12 +112,31 @@ namespace cyraRo.Tests
                 Assert.Equal("pg1", cloud.ds_name);
                 using (var db = TestEnv.ConfigDb())
                     Assert.Equal("cyraro", db.GetTableData("select * from t_ds where ds_id='" + cloud.ds_id + "'").Rows[0]["sys_user_pswd"]);
+                Assert.Equal("cyraro", App.DataSourcePswdList.Single(p => p.ds_id == cloud.ds_id).sys_user_pswd);
                 Assert.True(Shows(grid, csf_ds_id, cloud.ds_id));
 
                 Select(grid, r => true);
-                Open<FormDataSource>(form, "sbtn_sys_edit_Click", dlg => { Fill(dlg, "txt_ds_name", "pg2"); Ok(dlg); });
+                Open<FormDataSource>(form, "sbtn_sys_edit_Click", dlg => { Fill(dlg, "txt_ds_name", "pg2", "txt_sys_user_pswd", "changed"); Ok(dlg); });
                 Assert.Equal("pg2", AxWeb.GetWebDataSourceList().data.Single().ds_name);
                 Assert.True(Shows(grid, csf_ds_name, "pg2"));
+                Assert.Equal("changed", App.DataSourcePswdList.Single(p => p.ds_id == cloud.ds_id).sys_user_pswd);
+
+                // The session has run out meanwhile: the cloud refuses the edit, the dialog stays open.
+                Select(grid, r => true);
+                Open<FormDataSource>(form, "sbtn_sys_edit_Click", dlg =>
+                {
+                    string token = App.Instance.Access_Token;
+                    App.Instance.Access_Token = "expired";
+                    Fill(dlg, "txt_ds_name", "pg3", "txt_sys_user_pswd", "lost");
+                    Ok(dlg);
+                    App.Instance.Access_Token = token;
+                    Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+                    Call(dlg, "DoCancelClick");
+                });
+                Assert.Contains(Messages, m => m.StartsWith("新建数据源出错"));
+                Assert.True(Shows(grid, csf_ds_name, "pg2"));
+                using (var db = TestEnv.ConfigDb())
+                    Assert.Equal("changed", db.GetTableData("select * from t_ds where ds_id='" + cloud.ds_id + "'").Rows[0]["sys_user_pswd"]);
 
                 string intf = TestEnv.Add(cs_api_interface_add, new NameValueCollection { { "c_ds_id", cloud.ds_id }, { "x_ds_id", cloud.ds_id } });
                 Click(form, "sbtn_intf_refresh_Click");
@@ -157,12 +176,17 @@ namespace cyraRo.Tests
                         var classes = Get<CheckedListBox>(dlg, "clb_sys_class");
                         classes.SetItemChecked(classes.Items.IndexOf("数据库"), true);
                         Fill(dlg, "cbb_corp", "ScrCorp", "txt_sys_name", "ScrDB", "txt_ver", "1");
-                        Get<ComboBox>(dlg, "cbb_ds_class").SelectedItem = "MySQL";
+                        Get<ComboBox>(dlg, "cbb_ds_class").SelectedItem = s_other;
                         Ok(dlg);
                     });
                     WebSystemDataEntity mine = AxWeb.GetWebSystemList().data.Single(s => s.me == 1);
-                    Assert.Equal(new[] { "ScrCorp-ScrDB-1", "MySQL", "数据库" }, new[] { mine.sys_full_name, mine.ds_class, mine.sys_class.Single() });
+                    Assert.Equal(new[] { "ScrCorp-ScrDB-1", "", "数据库" }, new[] { mine.sys_full_name, mine.ds_class, mine.sys_class.Single() });
                     id = mine._id;
+                    Select(grid, r => r[csf_id].ToString() == id);
+                    Assert.True(Get<Button>(sel, "btn_del_system").Enabled);
+                    Fill(sel, "txt_search", "no such system");
+                    Assert.False(Get<Button>(sel, "btn_del_system").Enabled);
+                    Click(sel, "btn_search_clear_Click");
                     Select(grid, r => r[csf_id].ToString() == id);
                     Ok(sel);
                     Assert.Equal(id, sel.SelectedSystem._id);
@@ -172,10 +196,25 @@ namespace cyraRo.Tests
                     sel.Show();
                     var grid = Get<DataGridView>(sel, "grid_main");
                     Select(grid, r => r[csf_id].ToString() == id);
-                    Open<FormNewSystem>(sel, "btn_edit_system_Click", dlg => { Fill(dlg, "txt_ver", "2"); Ok(dlg); });
+                    Open<FormNewSystem>(sel, "btn_edit_system_Click", dlg =>
+                    {
+                        Assert.Equal(s_other, Get<ComboBox>(dlg, "cbb_ds_class").Text);
+                        Fill(dlg, "txt_ver", "2");
+                        Ok(dlg);
+                    });
                     Assert.Equal("2", AxWeb.GetSystemXzDataEntityById(id).bb);
                     Assert.True(Shows(grid, csf_sys_full_name, "ScrCorp-ScrDB-2"));
                     Select(grid, r => r[csf_id].ToString() == id);
+                    Open<FormNewSystem>(sel, "btn_edit_system_Click", dlg =>
+                    {
+                        Fill(dlg, "txt_ver", "3");
+                        dlg.ValidateChildren();
+                        Click(dlg, "BtnApply_Click");
+                        Assert.True(DateTime.TryParse(Get<TextBox>(dlg, "txt_ver").Text, out _));
+                        Call(dlg, "DoCancelClick");
+                    });
+                    // What the picker hands on keeps the saved version.
+                    Assert.Equal("2", App.WebSystemList.data.Single(s => s._id == id).bb);
                     Click(sel, "Btn_del_system_Click");
                 }
             });
@@ -212,6 +251,7 @@ namespace cyraRo.Tests
                 });
                 WebFormDataEntity saved = AxWeb.GetFormListByIds("").Single(f => f.me == 1);
                 Assert.Equal(new[] { "b", "a" }, saved.zds.Select(f => f.field_name));
+                Assert.Equal(new[] { 10, 50 }, saved.zds.Select(f => f.field_seq));
                 Assert.True(Shows(forms, "bdmc", "orders"));
 
                 Select(forms, r => r[csf_id].ToString() == saved._id);
@@ -246,7 +286,7 @@ namespace cyraRo.Tests
             {
                 cds = AddDs("maria", "sys_mysql", "MySQL");
                 xds = AddDs("pg", "sys_pg", "PostgreSQL");
-                cform = AddForm("sys_mysql", "src");
+                cform = AddForm("sys_mysql", "src", "h");
                 xform = AddForm("sys_pg", "dst");
             }, form =>
             {
@@ -255,6 +295,7 @@ namespace cyraRo.Tests
                 {
                     Get<ComboBox>(dlg, "cbb_from_sys_no").SelectedValue = cds;
                     Get<ComboBox>(dlg, "cbb_from_intf_no").SelectedValue = cform;
+                    Assert.Equal(new[] { "m", "s" }, Get<ComboBox>(dlg, "cbb_time_unit").Items.Cast<System.Collections.Generic.KeyValuePair<string, string>>().Select(u => u.Key));
                     Get<ComboBox>(dlg, "cbb_to_sys_no").SelectedValue = xds;
                     Get<ComboBox>(dlg, "cbb_to_intf_no").SelectedValue = xform;
                     Fill(dlg, "txt_intf_interval", "7");
@@ -275,7 +316,14 @@ namespace cyraRo.Tests
                 Assert.Equal("name", task.field_map.Single(m => m.is_enabled == s_is_enabled).to_field_name);
 
                 Select(grid, r => r[csf_id].ToString() == task._id);
-                Open<FormIntf>(form, "sbtn_intf_edit_Click", dlg => { Fill(dlg, "txt_intf_interval", "9"); Ok(dlg); });
+                Open<FormIntf>(form, "sbtn_intf_edit_Click", dlg =>
+                {
+                    // Saved without a run-result source: its tab offers no table yet.
+                    Get<TabControl>(dlg, "tab_main").SelectedTab = Get<TabPage>(dlg, "page_run_result");
+                    Assert.Equal("", Get<TextBox>(dlg, "txt_sql").Text);
+                    Fill(dlg, "txt_intf_interval", "9");
+                    Ok(dlg);
+                });
                 Assert.Equal("9", AxWeb.GetUserInterfaceById(task._id).yxjg);
                 Assert.True(Shows(grid, "yxjg", "9"));
                 Open<FormIntf>(form, "sbtn_intf_copy_as_Click", Ok);
@@ -286,8 +334,21 @@ namespace cyraRo.Tests
                 {
                     confirm.Show();
                     Assert.Equal("30", Get<Label>(confirm, "lbl_amount").Text);
-                    Through<FormWebPay>(() => Ok(confirm), pay => { Ok(pay); Call(pay, "DoCancelClick"); });
+                    FormWebPay shown = null;
+                    Through<FormWebPay>(() => Ok(confirm), pay =>
+                    {
+                        shown = pay;
+                        Ok(pay);
+                        // The page loads and is refreshed: the round polling before ends without asking.
+                        Call(pay, "wbPay_DocumentCompleted", null, null);
+                        Click(pay, "btn_refresh_Click");
+                        Assert.False(Pump(() => Messages.Contains("是否继续支付？"), 5));
+                        Call(pay, "wbPay_DocumentCompleted", null, null);
+                        Call(pay, "DoCancelClick");
+                    });
                     Assert.Contains("未支付", Messages);
+                    // Closed, it polls no more.
+                    Assert.False(Get<bool>(shown, "CanPay"));
                     Assert.Equal(DialogResult.None, confirm.DialogResult);
                 }
                 Assert.False(AxWeb.GetUserInterfaceById(task._id).IsValidZtCode);
@@ -350,6 +411,40 @@ namespace cyraRo.Tests
                         Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
                     }
                 Assert.Equal(new[] { "数据源名称不能为空", "系统分类不能为空", "表单名称不能为空", "请选择读表单" }, Messages);
+            });
+        }
+
+        [Fact]
+        public void DialogsOpenedOnARunOutSessionOpenEmptyAndFetchTheirListsAgainOnceSignedIn()
+        {
+            TestEnv.SignIn(NewUser());
+            Run(() =>
+            {
+                var errors = new System.Collections.Generic.List<Exception>();
+                System.Threading.ThreadExceptionEventHandler onError = (s, e) => errors.Add(e.Exception);
+                Application.ThreadException += onError;
+                try
+                {
+                    // A fresh start: no list fetched yet.
+                    BoolFlags.IsSystemClassLoaded = BoolFlags.IsDataSourceClassLoaded = false;
+                    string token = App.Instance.Access_Token;
+                    App.Instance.Access_Token = "expired";
+                    foreach (Form dlg in new Form[] { new FormSelectSystem(), new FormDataSource(DataActionEnum.Add, new WebDsDataEntity()), new FormNewSystem(null, DataActionEnum.Add) })
+                        using (dlg)
+                            dlg.Show();
+                    App.Instance.Access_Token = token;
+                    using (var dlg = new FormNewSystem(null, DataActionEnum.Add))
+                    {
+                        dlg.Show();
+                        Assert.Contains("数据库", Get<CheckedListBox>(dlg, "clb_sys_class").Items.Cast<string>());
+                        Assert.Contains("MySQL", Get<ComboBox>(dlg, "cbb_ds_class").Items.Cast<string>());
+                    }
+                    Assert.Empty(errors);
+                }
+                finally
+                {
+                    Application.ThreadException -= onError;
+                }
             });
         }
     }

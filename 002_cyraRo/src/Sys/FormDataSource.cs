@@ -92,8 +92,10 @@ namespace cyraRo.Sys
             cbb_ds_class.SelectedValueChanged -= new System.EventHandler(this.cbb_sys_db_type_no_SelectedValueChanged);
             cbb_ds_class.Items.Clear();
             Intf.App.WebDsClassList = Intf.Web.AxWeb.GetWebNameListEntityByUrl(Res.StrRes.cs_api_shujuyuan_leixing);
+            // A failed fetch gives no list: the combo stays empty and the list counts as not loaded.
+            Intf.BoolFlags.IsDataSourceClassLoaded = Intf.App.WebDsClassList != null;
 
-            var webNameList = Intf.App.WebDsClassList.data.OrderBy(r => r.name).ToList();
+            var webNameList = Intf.App.WebDsClassList?.data.OrderBy(r => r.name).ToList() ?? new System.Collections.Generic.List<WebNameDataEntity>();
             foreach (var ds in webNameList) cbb_ds_class.Items.Add(ds.name);
 
             cbb_ds_class.SelectedValueChanged += new System.EventHandler(this.cbb_sys_db_type_no_SelectedValueChanged);
@@ -208,8 +210,8 @@ namespace cyraRo.Sys
         /// </summary>
         protected override void DoOkClick()
         {
-            // Keeps the dialog open when validation or the duplicate check returns early; OK is
-            // set only after both saves.
+            // Keeps the dialog open when validation, the duplicate check or the cloud save fails;
+            // OK is set only after both saves.
             DialogResult = DialogResult.None;
             if (IsValidInput() == false) return;
 
@@ -232,7 +234,7 @@ namespace cyraRo.Sys
                 }
             }
 
-            DoSave();
+            if (!DoSave()) return;
 
             // Runs after DoSave, which may have filled in the id, and inserts the local password
             // row if SaveToLocalDb did not add one.
@@ -261,11 +263,16 @@ namespace cyraRo.Sys
             if (bNew)
             {
                 dt.Rows.Add(dr);
-                // The in-memory password list gets an entry only for a new row; for an existing
-                // row only the table and the cached data source are updated.
-                Intf.App.DataSourcePswdList.Add(new BO.Local.DataSourcePswdEntity { ds_id = strId, sys_user_pswd = strPswd });
             }
             dbCfg.Update(dt);
+
+            // The in-memory password list gets the entry when it has none (SaveToLocalDb may have
+            // added the row already), else the new password.
+            var pswdEntity = Intf.App.DataSourcePswdList.FirstOrDefault(r => r.ds_id == strId);
+            if (pswdEntity == null)
+                Intf.App.DataSourcePswdList.Add(new BO.Local.DataSourcePswdEntity { ds_id = strId, sys_user_pswd = strPswd });
+            else
+                pswdEntity.sys_user_pswd = strPswd;
 
             // Keeps the cached data source list in step, so later duplicate checks compare against
             // the new password.
@@ -278,9 +285,9 @@ namespace cyraRo.Sys
         }
 
         /// <summary>
-        /// 保存
+        /// 保存; false when the cloud refuses the save, which is shown.
         /// </summary>
-        private void DoSave()
+        private bool DoSave()
         {
             var nvc = new NameValueCollection
             {
@@ -313,6 +320,8 @@ namespace cyraRo.Sys
             {
                 string strMsg = "新建数据源出错:" + webReturn.ReturnText;
                 AppInst.Info(new LogEntity { Msg = strMsg });
+                MessageBox.Show(this, strMsg, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             else
             {
@@ -328,6 +337,7 @@ namespace cyraRo.Sys
                 curDataSource.sys_full_name = txt_sys_name.Text;
                 SaveToLocalDb(curDataSource.ds_id, txt_sys_user_pswd.Text);
             }
+            return true;
         }
 
         private void SaveToLocalDb(string dsId, string userPswd)

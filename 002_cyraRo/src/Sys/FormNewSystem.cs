@@ -40,8 +40,8 @@ namespace cyraRo.Sys
         {
             InitializeComponent();
             DataAction = dataAction;
-            // In Edit mode this is the caller's own instance, so a successful save and the version
-            // binding both change the caller's object.
+            // In Edit mode this is the caller's own instance, so a successful save changes the
+            // caller's object.
             if (DataAction == DataActionEnum.Edit)
                 NewSystemData = oldSystemData;
             else
@@ -64,16 +64,15 @@ namespace cyraRo.Sys
             LoadSystemClass();
             LoadDataSourceClass();
             // This must come after LoadDataSourceClass: with DropDownList style, setting Text only
-            // selects an item already in the list.
-            cbb_ds_class.Text = NewSystemData.ds_class;
+            // selects an item already in the list. A saved "other" type is an empty string.
+            cbb_ds_class.Text = DataAction == DataActionEnum.Edit && string.IsNullOrEmpty(NewSystemData.ds_class) ? StrRes.s_other : NewSystemData.ds_class;
 
             txt_memo.Text = NewSystemData.bz;
             txt_sys_name.Text = NewSystemData.xtmc;
             txt_ver.Text = NewSystemData.bb;
             cbb_corp.Text = NewSystemData.changshang;
-            // Binds the version box to bb, the same field that BtnApply_Click overwrites with the
-            // current time.
-            txt_ver.DataBindings.Add("Text", NewSystemData, "bb", true);
+            // Binds the version box to bb; only a successful save writes the box back into bb.
+            txt_ver.DataBindings.Add("Text", NewSystemData, "bb", true, DataSourceUpdateMode.Never);
         }
 
 
@@ -139,11 +138,12 @@ namespace cyraRo.Sys
                 if (BoolFlags.IsSystemClassLoaded)
                     return true;
 
+            // A failed fetch (no list) leaves the flag false, so the next dialog fetches again.
             BoolFlags.IsSystemClassLoaded = false;
             App.WebSystemClassList = AxWeb.GetWebNameListEntityByUrl(StrRes.cs_api_system_fenlei);
-            BoolFlags.IsSystemClassLoaded = true;
+            BoolFlags.IsSystemClassLoaded = App.WebSystemClassList != null;
 
-            return true;
+            return BoolFlags.IsSystemClassLoaded;
         }
 
         private bool LoadWebDataSourceClass(bool bRefresh)
@@ -154,9 +154,9 @@ namespace cyraRo.Sys
 
             BoolFlags.IsDataSourceClassLoaded = false;
             App.WebDsClassList = AxWeb.GetWebNameListEntityByUrl(StrRes.cs_api_shujuyuan_leixing);
-            BoolFlags.IsDataSourceClassLoaded = true;
+            BoolFlags.IsDataSourceClassLoaded = App.WebDsClassList != null;
 
-            return true;
+            return BoolFlags.IsDataSourceClassLoaded;
         }
 
         protected override bool IsValidInput()
@@ -311,11 +311,12 @@ namespace cyraRo.Sys
         }
 
         /// <summary>
-        /// Replaces the version with the current time in s_time_format.
+        /// Replaces the version in its box with the current time in s_time_format; a save takes
+        /// it from there.
         /// </summary>
         private void BtnApply_Click(object sender, EventArgs e)
         {
-            NewSystemData.bb = DateTime.Now.ToString(StrRes.s_time_format);
+            txt_ver.Text = DateTime.Now.ToString(StrRes.s_time_format);
         }
 
         protected override void Dispose(bool disposing)

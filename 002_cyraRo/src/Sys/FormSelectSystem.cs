@@ -255,6 +255,7 @@ namespace cyraRo.Sys
             grid_main.SelectionChanged -= new EventHandler(grid_main_SelectionChanged);
             grid_main.DataSource = null;
             btn_edit_system.Enabled = false;
+            btn_del_system.Enabled = false;
 
             string strTemp = "1=1";
             TreeNode node = tree_main.SelectedNode;
@@ -364,10 +365,10 @@ namespace cyraRo.Sys
             BoolFlags.IsSystemClassLoaded = false;
 
             App.WebSystemClassList = AxWeb.GetWebNameListEntityByUrl(StrRes.cs_api_system_fenlei);
-            BoolFlags.IsSystemClassLoaded = true;
+            BoolFlags.IsSystemClassLoaded = App.WebSystemClassList != null;
 
 
-            return true;
+            return BoolFlags.IsSystemClassLoaded;
         }
 
 
@@ -424,7 +425,7 @@ namespace cyraRo.Sys
             DataRow dr = (grid_main.CurrentRow.DataBoundItem as DataRowView).Row;
             var strId = dr[StrRes.csf_id].ToString();
             var existsSystemData = App.WebSystemList.data.FirstOrDefault(r => r._id == strId);
-            if (existsSystemData != null && existsSystemData.me != 1)
+            if (existsSystemData == null || existsSystemData.me != 1)
                 return;
 
             var selectedNode = tree_main.SelectedNode;

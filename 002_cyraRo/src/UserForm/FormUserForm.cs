@@ -385,9 +385,11 @@ namespace cyraRo.UserForm
             // Moving down stops at the last row.
             if (rowIndex == grid_field.Rows.Count - 1) return;
             DataRow addrow = FieldTable.NewRow();
-            // The values are copied into a new row, so the sequence value moves with the field
-            // unchanged.
+            // The values are copied into a new row; the two rows swap their sequence values, so
+            // field_seq follows the new order.
             addrow.ItemArray = FieldTable.Rows[rowIndex].ItemArray;
+            addrow["field_seq"] = FieldTable.Rows[rowIndex + 1]["field_seq"];
+            FieldTable.Rows[rowIndex + 1]["field_seq"] = FieldTable.Rows[rowIndex]["field_seq"];
             FieldTable.Rows.RemoveAt(rowIndex);
             FieldTable.Rows.InsertAt(addrow, rowIndex + 1);
             FieldTable.AcceptChanges();
@@ -410,6 +412,8 @@ namespace cyraRo.UserForm
 
             DataRow insertRow = FieldTable.NewRow();
             insertRow.ItemArray = FieldTable.Rows[rowIndex].ItemArray;
+            insertRow["field_seq"] = FieldTable.Rows[rowIndex - 1]["field_seq"];
+            FieldTable.Rows[rowIndex - 1]["field_seq"] = FieldTable.Rows[rowIndex]["field_seq"];
             FieldTable.Rows.RemoveAt(rowIndex);
             FieldTable.Rows.InsertAt(insertRow, rowIndex - 1);
             FieldTable.AcceptChanges();

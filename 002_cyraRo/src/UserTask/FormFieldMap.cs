@@ -128,7 +128,8 @@ namespace cyraRo.UserTask
             DataTable dt = new DataTable();
             dt.Columns.Add(StrRes.csf_field_desc,typeof(string));
             dt.Columns.Add(StrRes.csf_field_name,typeof(string));
-            if (formTmp.zds != null) {
+            // A form that was found nowhere has no fields.
+            if (formTmp?.zds != null) {
                 foreach (var fld in formTmp.zds) {
                     var row = dt.NewRow();
                     row[StrRes.csf_field_name] = fld.field_name;
@@ -143,12 +144,12 @@ namespace cyraRo.UserTask
 
         private void PackFieldMapList() {
             //相互核对字段数量
-            if (FromForm.zds == null && ToForm.zds == null) return;
+            if (FromForm?.zds == null && ToForm?.zds == null) return;
             // 核对是否开启的映射里有没在字段列表中的
             List<FieldEntity> fromList = new List<FieldEntity>();
-            if (FromForm.zds != null) fromList = FromForm.zds.ToList();
+            if (FromForm?.zds != null) fromList = FromForm.zds.ToList();
             List<FieldEntity> toList = new List<FieldEntity>();
-            if (ToForm.zds != null) toList = ToForm.zds.ToList();
+            if (ToForm?.zds != null) toList = ToForm.zds.ToList();
             List<FieldMapEntity> tmpFieldMapList = FieldMapList.ToList();
             foreach (var fieldMap in tmpFieldMapList) {
                 // A saved mapping is dropped only when neither of its names matches any field of

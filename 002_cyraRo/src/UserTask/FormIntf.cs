@@ -736,7 +736,6 @@ namespace cyraRo.UserTask
             cbb_time_unit.Items.Clear();
 
             BindingSource bsIgnoreTimeUnit = new BindingSource();
-            bsIgnoreTimeUnit.DataSource = dcIgnoreTimeUnitDef;
             // The skip value is matched by letter. Example: "hm" leaves only seconds, and an empty
             // value leaves all three units.
             if (!string.IsNullOrEmpty(strIgnoreTimeUnit))
@@ -748,13 +747,17 @@ namespace cyraRo.UserTask
                 if (strIgnoreTimeUnit.IndexOf("s") != -1)
                     dcIgnoreTimeUnitDef.Remove("s");
             }
-
+            // Set after the removals: the binding source copies the dictionary's entries.
+            bsIgnoreTimeUnit.DataSource = dcIgnoreTimeUnitDef;
 
             cbb_time_unit.DataSource = bsIgnoreTimeUnit;
             cbb_time_unit.DisplayMember = "Value";
             cbb_time_unit.ValueMember = "Key";
             // A task with no sjfl defaults to seconds.
             cbb_time_unit.SelectedValue = (this.curTask != null && this.curTask.sjfl != null)? this.curTask.sjfl.ToString():"s";
+            // A unit the form skips is not offered; the first one left is taken instead.
+            if (cbb_time_unit.SelectedIndex == -1 && cbb_time_unit.Items.Count > 0)
+                cbb_time_unit.SelectedIndex = 0;
         }
 
 

@@ -10,6 +10,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
 using System.Threading.Tasks;
+using System.Web;
 using System.Windows.Forms;
 
 
@@ -29,6 +30,10 @@ namespace cyraRo.UserTask
         /// Gates the polling loop in QueryTradeStatu; clearing it ends the loop at its next check.
         /// </summary>
         private bool CanPay = false;
+        /// <summary>
+        /// Counts the polling rounds; a round polls only while it is the latest one.
+        /// </summary>
+        private int payRound = 0;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.WebBrowser wbPay;
@@ -70,30 +75,32 @@ namespace cyraRo.UserTask
             dictPayCls.Add("notify_url", payData.data.notify_url);
             dictPayCls.Add("sign", payData.data.sign);
             // The pay page gets the order fields and the sign exactly as the server returned them
-            // with the order.
+            // with the order, each URL-encoded.
             string strUrl = StrRes.cs_user_base_url + StrRes.cs_pay_url
-                + "?appid=" + payData.data.appid
-                + "&out_trade_no=" + payData.data.out_trade_no
-                + "&total_money=" + payData.data.total_money
-                + "&body=" + payData.data.body
-                + "&notify_url=" + payData.data.notify_url
-                + "&sign=" + payData.data.sign;
+                + "?appid=" + HttpUtility.UrlEncode(payData.data.appid)
+                + "&out_trade_no=" + HttpUtility.UrlEncode(payData.data.out_trade_no)
+                + "&total_money=" + HttpUtility.UrlEncode(payData.data.total_money)
+                + "&body=" + HttpUtility.UrlEncode(payData.data.body)
+                + "&notify_url=" + HttpUtility.UrlEncode(payData.data.notify_url)
+                + "&sign=" + HttpUtility.UrlEncode(payData.data.sign);
             wbPay.Navigate(strUrl);
         }
 
         private void wbPay_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            // A finished page load turns polling on and starts a polling round.
+            // A finished page load turns polling on and starts a polling round, which ends the
+            // rounds before it.
             CanPay = true;
             QueryTradeStatu();
         }
 
         /// <summary>
-        /// Queries the order every 3 seconds until it is paid or CanPay is cleared, then asks
-        /// whether to keep paying.
+        /// Queries the order every 3 seconds until it is paid, CanPay is cleared or a newer round
+        /// starts; a round that ends unpaid on its own asks whether to keep paying.
         /// </summary>
         public async void QueryTradeStatu()
         {
+            int round = ++payRound;
             string tradeMsg = string.Empty;
             string tradeNo = payData.data.out_trade_no;
 
@@ -105,7 +112,7 @@ namespace cyraRo.UserTask
             bool bOk = await Task.Run(async () =>
             {
                 bool bTradeSuccess = false;
-                while (!bTradeSuccess && CanPay)
+                while (!bTradeSuccess && CanPay && round == payRound)
                 {
                     // With no order number the round ends at once and goes straight to the
                     // question.
@@ -138,7 +145,10 @@ namespace cyraRo.UserTask
             });
 
             // Runs after the await, back on the UI thread, so it may set DialogResult and close
-            // the form.
+            // the form. A round ended elsewhere (OK, refresh, a newer page load, No, the dialog
+            // closed) ends quietly.
+            if (!CanPay || round != payRound)
+                return;
             if (bOk)
             {
                 DialogResult = DialogResult.OK;
@@ -149,8 +159,7 @@ namespace cyraRo.UserTask
                 return;
             }
 
-            // Reached whenever polling stops without payment, including when CanPay was cleared
-            // elsewhere.
+            // Reached when polling stops without payment on its own, i.e. without an order number.
             DialogResult msgResult = MessageBox.Show("是否继续支付？", "支付失败", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (msgResult == DialogResult.Yes)
             {
@@ -219,6 +228,13 @@ namespace cyraRo.UserTask
             btnOK.DialogResult = DialogResult.OK;
             this.DialogResult = DialogResult.OK;
             this.Close();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // However the dialog closes (OK, Cancel, the close box), polling ends with it.
+            CanPay = false;
+            base.OnFormClosed(e);
         }
 
         /// <summary> 
