@@ -309,6 +309,12 @@ namespace cyraRo.Tests
                         Get<DataGridView>(map, "grid_main").Rows[1].Cells[0].Value = true;
                         Ok(map);
                     }
+                    // A target form found nowhere gives the map no target fields.
+                    using (var map = new FormFieldMap(new WebTaskDataEntity { c_bd_id = cform, x_bd_id = "no_such_form" }))
+                    {
+                        map.Show();
+                        Assert.Empty(Get<DataTable>(map, "dtToField").Rows);
+                    }
                     Ok(dlg);
                 });
                 WebTaskDataEntity task = AxWeb.GetApiInterfaceMyList().data.Single();
