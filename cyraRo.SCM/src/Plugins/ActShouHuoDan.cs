@@ -95,18 +95,18 @@ namespace cyraRo.Plugins
             // hid is the primary key, so a repeated hid makes Rows.Add throw.
             DataColumn[] uniquecolumns = { td.Columns["hid"] }; //设置主键
             td.PrimaryKey = uniquecolumns;// hid不允许重复
-            foreach (ShouHuoDanEntity mysah in orgResp.data.data)
+            foreach (ShouHuoDanEntity shouHuoDan in orgResp.data.data)
             {
-                foreach (ShouHuoDanDetailEntity mysahDetail in mysah.MxList) 
+                foreach (ShouHuoDanDetailEntity shouHuoDanDetail in shouHuoDan.MxList) 
                 {
                     DataRow dr = td.NewRow();
                     // hid is the receipt _id followed by the material number, e.g. "abc" + "M01" =
                     // "abcM01". A material repeated on one receipt adds its line number, e.g. "abcM01-3".
-                    string hid = mysah._id + mysahDetail.wl_bh;
-                    if (td.Rows.Find(hid) != null) hid += "-" + (mysah.MxList.IndexOf(mysahDetail) + 1);
+                    string hid = shouHuoDan._id + shouHuoDanDetail.wl_bh;
+                    if (td.Rows.Find(hid) != null) hid += "-" + (shouHuoDan.MxList.IndexOf(shouHuoDanDetail) + 1);
                     dr["hid"] = hid;
                     dr["FBillTypeID"] = "SLD01_SYS";
-                    dr["FDate"] = mysah.sh_rq;
+                    dr["FDate"] = shouHuoDan.sh_rq;
 
                     // Every organisation field gets the same fixed id.
                     var allOrgId = "100";
@@ -115,31 +115,31 @@ namespace cyraRo.Plugins
                     dr["FPurOrgId"] = allOrgId;
                     dr["FSettleOrgId"] = allOrgId;
 
-                    dr["FPreDeliveryDate"] = mysah.sh_rq;//预计到货日期
+                    dr["FPreDeliveryDate"] = shouHuoDan.sh_rq;//预计到货日期
                     // The supplier fills every party role: supplier, supply, settlement, payment
                     // and owner.
-                    var supNo = mysah.gys_bh;
+                    var supNo = shouHuoDan.gys_bh;
                     dr["FSupplierId"] = supNo;
                     dr["FSupplyId"] = supNo; //供货商
                     dr["FSettleId"] = supNo  ; //结算方
                     dr["FChargeId"] = supNo;//付款方
                     dr["FOwnerIdHead"] = supNo;//货主
-                    dr["FSendBillNo"] = mysah.gys_shd_bh;//供应商出货单
+                    dr["FSendBillNo"] = shouHuoDan.gys_shd_bh;//供应商出货单
                     // The bill number and send bill number both take the supplier's delivery note
                     // number, so every line of a receipt shares one bill number.
-                    dr["FBillNo"] = mysah.gys_shd_bh;//供应商出货单
-                    dr["FMaterialId"] = mysahDetail.wl_bh;
-                    dr["FMaterialName"] = mysahDetail.wl_mc;
-                    dr["FMaterialDesc"] = mysahDetail.wl_gg ;
+                    dr["FBillNo"] = shouHuoDan.gys_shd_bh;//供应商出货单
+                    dr["FMaterialId"] = shouHuoDanDetail.wl_bh;
+                    dr["FMaterialName"] = shouHuoDanDetail.wl_mc;
+                    dr["FMaterialDesc"] = shouHuoDanDetail.wl_gg ;
                     // A single unit code serves as the purchase, stock and price unit, so no unit
                     // conversion happens.
-                    var dw = mysahDetail.dw_bh;
+                    var dw = shouHuoDanDetail.dw_bh;
                     dr["FUnitId"] = dw;
                     dr["FStockUnitID"] = dw;
                     dr["FPriceUnitId"] = dw;
                     // The same received quantity goes into every quantity column, which is
                     // consistent only because all units are identical.
-                    var sl = mysahDetail.sl;
+                    var sl = shouHuoDanDetail.sl;
                     dr["FActReceiveQty"] = sl;
                     dr["FSUPDELQTY"] = sl;
                     dr["FActlandQty"] = sl;
