@@ -13,8 +13,7 @@ namespace cyraRo.SCM
         {
             // MemberwiseClone is shallow, but every member is a string, so the copy shares no
             // mutable state with the original.
-            SupEntity othis = (SupEntity)this.MemberwiseClone();
-            return othis;
+            return this.MemberwiseClone();
         }
         /// <summary>
         /// 供应商代码

@@ -13,8 +13,7 @@ namespace cyraRo.SCM.BO
         /// </summary>
         public object Clone()
         {
-            StdEntity othis = (StdEntity)this.MemberwiseClone();
-            return othis;
+            return this.MemberwiseClone();
         }
 
         /// <summary>
