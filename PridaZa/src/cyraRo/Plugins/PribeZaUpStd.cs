@@ -64,19 +64,19 @@ namespace cyraRo.Plugins
                 String resultdata =  helper.Post(  postdata);
                    
                     JJResult jjResult = Helper.JsonHelper.DeserializeJsonToObject<JJResult>(resultdata);
-                    String CodeNo = Res.StrRes.s_error;
+                    String codeNo = Res.StrRes.s_error;
                     // A reply that does not deserialize returns the error code with host, raw JSON
                     // and reply text in the message.
                     if (jjResult == null)
                     {
-                        return new LogEntity() { CodeNo = CodeNo, Msg = "提交出错。地址:" + strHostUrl + "\n数据:\n" + jsonData + "\n返回:" + resultdata };
+                        return new LogEntity() { CodeNo = codeNo, Msg = "提交出错。地址:" + strHostUrl + "\n数据:\n" + jsonData + "\n返回:" + resultdata };
                     }
                     // Only code "1" counts as success; any other code returns the error code with
                     // the reply as the message.
                     if (jjResult != null && jjResult.code == "1")
-                        CodeNo = Res.StrRes.s_ok;
+                        codeNo = Res.StrRes.s_ok;
 
-                    return new LogEntity() { CodeNo = CodeNo, Msg = resultdata };
+                    return new LogEntity() { CodeNo = codeNo, Msg = resultdata };
 
 
         }
