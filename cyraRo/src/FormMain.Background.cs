@@ -41,7 +41,6 @@ namespace cyraRo
                     int memLogCount = AppInst.MemLogCount;
                     int memDtCount = MemDbLog.MemLogTable.Rows.Count;
                     int allRowsCount = memLogCount + memDtCount;
-                    int rowInt = 0;
 
                     if (memLogCount > memLogMaxRowsCount)
                     {
@@ -61,8 +60,8 @@ namespace cyraRo
                     }
                     else if (allRowsCount > memLogMaxRowsCount)
                     {
-                        int rowsInt = allRowsCount - memLogMaxRowsCount;
-                        MemDbLog.RemoveRows(rowsInt);
+                        int rowsToRemove = allRowsCount - memLogMaxRowsCount;
+                        MemDbLog.RemoveRows(rowsToRemove);
 
                         while (AppInst.HasMemLog)
                         {

@@ -76,8 +76,8 @@ namespace cyraRo
                 string strId = Convert.ToString(gridTmp.SelectedRows[i].Cells[col_ds_id.Index].Value);
                 // A data source used as source or target by any task is skipped without a message
                 // and stays in place.
-                var intf = App.WebTaskList.data.Any(r => r.c_ds_id == strId || r.x_ds_id == strId);
-                if (intf)
+                var bUsed = App.WebTaskList.data.Any(r => r.c_ds_id == strId || r.x_ds_id == strId);
+                if (bUsed)
                 {
                     continue;
                 }
@@ -86,8 +86,8 @@ namespace cyraRo
                 // succeeded, so a failed remote delete leaves everything in place.
                 if (!webResult.IsSuccessful) continue;
                 pkValues.Add(strId);
-                var ri = gridTmp.SelectedRows[i].Index;
-                gridTmp.Rows.RemoveAt(ri);
+                var rowIndex = gridTmp.SelectedRows[i].Index;
+                gridTmp.Rows.RemoveAt(rowIndex);
                 var webRemove = App.WebDataSourceList.data.FirstOrDefault(r => r.ds_id == strId);
                 AppInst.Info(new LogEntity { Msg = "删除数据源：" + webResult.ReturnJson });
                 if (webRemove != null)
@@ -136,7 +136,6 @@ namespace cyraRo
                 CopyFormToDataRow(fSingle.FormDataEntity, drNew);
                 FormTable.Rows.Add(drNew);
 
-                int iRowCount = grid_form.Rows.Count;
                 // SelectionChanged is detached while the data source is reset so the rebinding
                 // does not run the handler.
                 grid_form.SelectionChanged -= grid_form_SelectionChanged;
@@ -362,9 +361,9 @@ namespace cyraRo
             sbtn_intf_stop_one.Enabled = bRun;
             // Run-all and stop-all depend on whether any task in the list is running, not just
             // this one.
-            var r = App.WebTaskList.data.Any(r1 => r1.RunTaskType == RunTaskTypeEnum.Run);
-            sbtn_intf_run_all.Enabled = !r;
-            sbtn_intf_stop_all.Enabled = r;
+            var bAnyRunning = App.WebTaskList.data.Any(r1 => r1.RunTaskType == RunTaskTypeEnum.Run);
+            sbtn_intf_run_all.Enabled = !bAnyRunning;
+            sbtn_intf_stop_all.Enabled = bAnyRunning;
             if (!userIntf.CanRun)
                 return;
 
@@ -614,7 +613,6 @@ namespace cyraRo
                 // earlier tick are not logged twice.
                 string strSql = "select * from t_run_result where intf_id='" + intfId + "' and " + StrRes.csf_is_used + "<>" + StrRes.s_ok + " order by crt_time desc";
                 DataTable dtTmp = dbCfg.GetTableData(strSql);
-                int iCount = dtTmp.Rows.Count;
                 ConcurrentQueue<string> logIdQue = new ConcurrentQueue<string>();
                 while (dtTmp.Rows.Count > 0)
                 {

@@ -214,11 +214,11 @@ namespace cyraRo
                 string url = StrRes.cs_cyraro_base_url + StrRes.cs_api_interface_mylist;
                 string strResult = AxWeb.DoWebPost(url, nc);
 
-                string strResultCode = JsonHelper.GetJsonItemValue(strResult, "code");
+                string strResultCode = JsonHelper.GetJsonItemValue(strResult, StrRes.csf_code);
                 // Any code other than "0" counts as a failure, and the task is left unchanged.
-                if (strResultCode != "0")
+                if (strResultCode != StrRes.s_ok)
                 {
-                    string strResultMsg = JsonHelper.GetJsonItemValue(strResult, "msg");
+                    string strResultMsg = JsonHelper.GetJsonItemValue(strResult, StrRes.csf_msg);
                     AppInst.Info(new LogEntity
                     {
                         Msg = $"修改接口失败。从 {userIntf.FromFullname } 写入到 { userIntf.ToFullname }。返回代码:{strResultCode} 返回信息:{strResultMsg}"
@@ -228,7 +228,7 @@ namespace cyraRo
                     return;
                 }
 
-                string strList = JsonHelper.GetJsonItemValue(strResult, "data");
+                string strList = JsonHelper.GetJsonItemValue(strResult, StrRes.csf_data);
 
                 ObservableCollection<WebTaskDataEntity> webTaskList = JsonHelper.DeserializeJsonToObject<ObservableCollection<WebTaskDataEntity>>(strList);
                 
@@ -381,7 +381,7 @@ namespace cyraRo
             // Counts jobs without a valid purchase code, since only these may be deleted. Paid
             // jobs in the selection are skipped.
             int invalidCount = 0;
-            List<WebTaskDataEntity> validList = new List<WebTaskDataEntity>();
+            List<WebTaskDataEntity> invalidList = new List<WebTaskDataEntity>();
             // 去除有价格接口
             //row可能会偏移，改为单个逐行删
             foreach (DataGridViewRow selRow in grid_task.SelectedRows)
@@ -395,7 +395,7 @@ namespace cyraRo
                 if (intfItem != null && !intfItem.IsValidZtCode)
                 {
                     ++invalidCount;
-                    validList.Add(intfItem);
+                    invalidList.Add(intfItem);
                 }
             }
 

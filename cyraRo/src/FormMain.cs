@@ -92,20 +92,20 @@ namespace cyraRo
         private bool CheckHttpRequest(string strRequest, out string strMsg)
         {
             strMsg = "成功";
-            string id = strRequest.Replace("/", "");
-            if (id == "" || id == "favicon.ico" || id.IndexOf("=") == -1)
+            string strPath = strRequest.Replace("/", "");
+            if (strPath == "" || strPath == "favicon.ico" || strPath.IndexOf("=") == -1)
             {
                 strMsg = "错误请求";
                 return false;
             }
-            string[] strTmp = id.Split(new char[] { '=' });
-            if (strTmp.Length != 2)
+            string[] arrKeyValue = strPath.Split(new char[] { '=' });
+            if (arrKeyValue.Length != 2)
             {
                 strMsg = "错误请求";
                 return false;
             }
-            string strKey = strTmp[0];
-            string strId = strTmp[1];
+            string strKey = arrKeyValue[0];
+            string strId = arrKeyValue[1];
             if (strKey.ToLower() != "_id")
             {
                 strMsg = "错误请求";
@@ -320,7 +320,7 @@ namespace cyraRo
         private DataTable LogRunTable;
 
         private bool isExitApp = false;
-        private string InstName = "cyraRo.InstW";
+        private string InstName = StrRes.s_bexe_name;
         private bool IsWinExe = false;
         private bool AlwaysRefresh = false;
         private HeartBeatManager hbManager;
