@@ -16,7 +16,7 @@ namespace cyraRo
         private string basePath;        // 程序基本路径
         private string mainProgExeName; // 主程序名称
         private string exePath;
-        private readonly string localVersionFile = "version.json";
+        private readonly string localVersionFile = StrRes.cs_version_file;
 
         private VersionEntity verWeb = null;    // 最新版本页面文件下载
         private VersionEntity verLocal = null;  // 本地版本文件读取
@@ -110,15 +110,15 @@ namespace cyraRo
                     foreach (DllVerEntity webDllItem in verWeb.data.dll)
                     {
                         string mulu = webDllItem.mulu;
-                        string localMd5FileName = StrRes.s_plugin_path + "/" + mulu + "/" + webDllItem.filename;
-                        if (!System.IO.File.Exists(localMd5FileName))
+                        string localDllFile = StrRes.s_plugin_path + "/" + mulu + "/" + webDllItem.filename;
+                        if (!System.IO.File.Exists(localDllFile))
                         {
                             isNeedUpdateTemp = true;
                         }
                         else
                         {
-                            var localDdlItem = verLocal.data.dll.FirstOrDefault(r => r.mulu.Equals(webDllItem.mulu) && r.url.Equals(webDllItem.url) && r.filename.Equals(webDllItem.filename));
-                            if (localDdlItem == null)
+                            var localDllItem = verLocal.data.dll.FirstOrDefault(r => r.mulu.Equals(webDllItem.mulu) && r.url.Equals(webDllItem.url) && r.filename.Equals(webDllItem.filename));
+                            if (localDllItem == null)
                             {
                                 isNeedUpdateTemp = true;
                             }

@@ -45,9 +45,8 @@ namespace cyraRo
         public static string GetByUrlAfter(string strUrlAfter)
         {
             MyWebClient wc = new  MyWebClient(10);
-            var dd = wc.DownloadData(SynUrl + strUrlAfter);
-            string str = Encoding.UTF8.GetString(dd);
-            return str;
+            var replyBytes = wc.DownloadData(SynUrl + strUrlAfter);
+            return Encoding.UTF8.GetString(replyBytes);
         }
 
         public static string Post(string strUrl,string strJsonData)
@@ -55,9 +54,8 @@ namespace cyraRo
             byte[] dataToSend = Encoding.UTF8.GetBytes (strJsonData);
             MyWebClient wc = new MyWebClient(10);
             wc.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-            var dd = wc.UploadData(strUrl, "POST", dataToSend);
-            string str = Encoding.UTF8.GetString(dd);
-            return str;
+            var replyBytes = wc.UploadData(strUrl, "POST", dataToSend);
+            return Encoding.UTF8.GetString(replyBytes);
         }
 
         public static string Post(string strJsonData)

@@ -182,27 +182,27 @@ namespace cyraRo.common
 
             // A file named "pridaza." plus a suffix (for example pridaza.db) in the base directory
             // is moved to the config path while that path holds no file yet (MoveTo would throw).
-            string fileDb0 = AppDomain.CurrentDomain.BaseDirectory;
-            string fileDb2 = Path.Combine(DirHelper.CurPath, Res.StrRes.cs_db_config);
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            string configDbFile = Path.Combine(DirHelper.CurPath, Res.StrRes.cs_db_config);
 
-            string[] arrFile = {"db","dat"};
-            foreach (string s in arrFile)
+            string[] legacyExts = {"db","dat"};
+            foreach (string s in legacyExts)
             {
-                var fileDb1 = @"pridaza." + s;
-                var sourceFileName = Path.Combine(fileDb0, fileDb1);
-                if (!File.Exists(sourceFileName) || File.Exists(fileDb2))
+                var legacyFileName = @"pridaza." + s;
+                var sourceFileName = Path.Combine(baseDir, legacyFileName);
+                if (!File.Exists(sourceFileName) || File.Exists(configDbFile))
                 {
                     continue;
                 }
 
                 var fileInfo = new FileInfo(sourceFileName);
-                fileInfo.MoveTo(fileDb2);
+                fileInfo.MoveTo(configDbFile);
             }
             // This is checked before the helper is built, so it reflects the file as found on
             // disk, including one just moved.
-            bool bIsExists = File.Exists(fileDb2);
+            bool bIsExists = File.Exists(configDbFile);
 
-            _dbCfg = new SQLiteHelper(fileDb2);
+            _dbCfg = new SQLiteHelper(configDbFile);
             // An existing file has these three table definitions passed to AddTable. A new file is
             // set up by InitConfigDb instead.
             if (bIsExists)

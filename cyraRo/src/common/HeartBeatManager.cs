@@ -128,12 +128,12 @@ namespace cyraRo.common
 
             // The working set is converted to whole MB, for example 314572800 bytes / 1024 / 1024
             // = 300.
-            var span1 = (taskProcess.WorkingSet64 / 1024) / 1024;
+            var memoryMb = (taskProcess.WorkingSet64 / 1024) / 1024;
 
             //超时
             // A process is killed when its heartbeat is older than TimeOut seconds or its working
             // set is above MaxMemory.
-            if (!(span.TotalSeconds > heartBeatEntity.TimeOut) && !(span1 > heartBeatEntity.MaxMemory)) return;
+            if (!(span.TotalSeconds > heartBeatEntity.TimeOut) && !(memoryMb > heartBeatEntity.MaxMemory)) return;
             taskProcess.Kill();
             Remove(heartBeatEntity);
         }

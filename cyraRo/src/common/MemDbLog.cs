@@ -74,7 +74,7 @@ namespace cyraRo.common
             var row = MemLogTable.NewRow();
 
             //用本机时间写入本机日志
-            row["log_time"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            row["log_time"] = DateTime.Now.ToString(StrRes.s_time_format);
 
             row[StrRes.csf_intf_id] = logEntity.IntfId;
             row["code_no"] = logEntity.CodeNo;

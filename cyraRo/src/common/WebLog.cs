@@ -27,7 +27,7 @@ namespace cyraRo.common
                 log_ipv4 = App.Instance.User.User_Ipv4,
                 log_ipv6 = App.Instance.User.User_Ipv6,
 
-                log_time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                log_time = DateTime.Now.ToString(StrRes.s_time_format),
                 access_token = App.Instance.Access_Token,
                 log_msg = logEntity.Msg,
                 rows_count = logEntity.RowsCount,
@@ -36,11 +36,11 @@ namespace cyraRo.common
                 jk_id = logEntity.IntfId
             };
 
-            var post_json = logItem.SerializeObject();
+            var postJson = logItem.SerializeObject();
             // The token is sent twice, inside the JSON and as its own form field.
             var postData = new NameValueCollection
             {
-                {"json", post_json},
+                {"json", postJson},
                 {StrRes.csf_access_token, App.Instance.Access_Token}
             };
 
@@ -51,10 +51,10 @@ namespace cyraRo.common
             var result = AxWeb.DoWebPost(apiUrl, postData);
 
             // The reply is read as JSON with a code field, where "0" means success.
-            var code = result.GetJsonItemValue("code");
-            if (code != "0")
+            var code = result.GetJsonItemValue(StrRes.csf_code);
+            if (code != StrRes.s_ok)
             {
-                var msg = result.GetJsonItemValue("msg");
+                var msg = result.GetJsonItemValue(StrRes.csf_msg);
                 // The failure is kept in the local log, so the lost entry is seen.
                 AppShare.Instance.Info(new LogEntity { CodeNo = code, Msg = "上传日志失败。" + msg + " " + logEntity.Msg, IsMemDbLog = true });
             }
