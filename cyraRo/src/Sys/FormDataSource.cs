@@ -215,7 +215,7 @@ namespace cyraRo.Sys
             DialogResult = DialogResult.None;
             if (IsValidInput() == false) return;
 
-            var dataSources = cyraRo.Intf.App.WebDataSourceList.data.Where(r => r.sys_id == curDataSource.sys_id
+            var sameDataSource = cyraRo.Intf.App.WebDataSourceList.data.Where(r => r.sys_id == curDataSource.sys_id
                                                                             && r.sys_host == txt_sys_host.Text
                                                                             && r.sys_port == txt_sys_port.Text
                                                                             && r.sys_user_no == txt_sys_user_no.Text
@@ -223,13 +223,13 @@ namespace cyraRo.Sys
                                                                             && r.sys_db_name == txt_sys_db_name.Text).FirstOrDefault();
 
 
-            if (dataSources != null)
+            if (sameDataSource != null)
             {
                 // A match with the same ds_id is the record being edited, so it is not a
                 // duplicate.
-                if (dataSources.ds_id != curDataSource.ds_id)
+                if (sameDataSource.ds_id != curDataSource.ds_id)
                 {
-                    MessageBox.Show("已存在配置相同的数据源 " + dataSources.ds_full_name);
+                    MessageBox.Show("已存在配置相同的数据源 " + sameDataSource.ds_full_name);
                     return;
                 }
             }
@@ -443,8 +443,8 @@ namespace cyraRo.Sys
                     try
                     {
                         var jjHelper = new cyraRo.Intf.Web.JJWebHelper(dsEntity.sys_host);
-                        var postD = jjHelper.GetPostData("<JJ_APP_ID>", "", "");
-                        var reData = jjHelper.Post(postD);
+                        var postData = jjHelper.GetPostData("<JJ_APP_ID>", "", "");
+                        var reply = jjHelper.Post(postData);
                         // Success here means only that the Post call did not throw.
                         logE = new cyraRo.Log.LogEntity { CodeNo = StrRes.s_ok, Msg = "连接成功" };
                     }

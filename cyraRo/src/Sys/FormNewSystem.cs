@@ -53,11 +53,11 @@ namespace cyraRo.Sys
             base.LoadUI();
             this.SetFormCenter();
 
-            string ActionDesc = EnumHelper.GetDataActionDesc(DataAction);
+            string actionDesc = EnumHelper.GetDataActionDesc(DataAction);
             if (DataAction == DataActionEnum.Add)
-                this.Text = ActionDesc + "系统";
+                this.Text = actionDesc + "系统";
             else if (DataAction == DataActionEnum.Edit)
-                this.Text = ActionDesc + "系统";
+                this.Text = actionDesc + "系统";
 
 
             LoadCorp();
@@ -97,8 +97,8 @@ namespace cyraRo.Sys
         /// </summary>
         private void LoadSystemClass()
         {
-            bool b = LoadWebSystemClass(false);
-            if (!b)
+            bool bLoaded = LoadWebSystemClass(false);
+            if (!bLoaded)
                 return;
 
             List<WebNameDataEntity> classList = App.WebSystemClassList.data.OrderBy(r => r.name).ToList();
@@ -117,8 +117,8 @@ namespace cyraRo.Sys
         /// </summary>
         private void LoadDataSourceClass()
         {
-            bool b = LoadWebDataSourceClass(false);
-            if (!b)
+            bool bLoaded = LoadWebDataSourceClass(false);
+            if (!bLoaded)
                 return;
             List<WebNameDataEntity> dsList = App.WebDsClassList.data.OrderBy(r => r.name).ToList();
             cbb_ds_class.Items.Clear();
@@ -211,10 +211,10 @@ namespace cyraRo.Sys
             if (!IsValidInput())
                 return;
 
-            string ds_class = cbb_ds_class.Text;
+            string dsClass = cbb_ds_class.Text;
             // Same mapping as in SetNewSystemData; keep the two in step.
-            if (ds_class == StrRes.s_other)
-                ds_class = "";
+            if (dsClass == StrRes.s_other)
+                dsClass = "";
 
             NameValueCollection dict = new NameValueCollection();
             dict.Add(StrRes.csf_access_token, App.Instance.Access_Token);
@@ -222,7 +222,7 @@ namespace cyraRo.Sys
             dict.Add("xtmc", txt_sys_name.Text);
             dict.Add("bb", txt_ver.Text);
             dict.Add("bz", txt_memo.Text);
-            dict.Add(StrRes.csf_ds_class, ds_class);
+            dict.Add(StrRes.csf_ds_class, dsClass);
 
             int i = 0;
             foreach (var item in clb_sys_class.CheckedItems)
@@ -286,10 +286,10 @@ namespace cyraRo.Sys
             }
             NewSystemData.sys_class = classList.ToArray();
 
-            string ds_class = cbb_ds_class.Text;
-            if (ds_class == StrRes.s_other)
-                ds_class = "";
-            NewSystemData.ds_class = ds_class;
+            string dsClass = cbb_ds_class.Text;
+            if (dsClass == StrRes.s_other)
+                dsClass = "";
+            NewSystemData.ds_class = dsClass;
         }
 
         /// <summary>

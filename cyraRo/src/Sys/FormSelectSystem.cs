@@ -257,13 +257,13 @@ namespace cyraRo.Sys
             btn_edit_system.Enabled = false;
             btn_del_system.Enabled = false;
 
-            string strTemp = "1=1";
+            string strFilter = "1=1";
             TreeNode node = tree_main.SelectedNode;
             string szSearch = txt_search.Text;
             if(node == null)
             {
                 if(!string.IsNullOrEmpty(szSearch))
-                    strTemp = StrRes.csf_sys_class + " like '%" + EscapeLikeValue(szSearch) + "%' or " + StrRes.csf_sys_full_name + " like '%" + EscapeLikeValue(szSearch) + "%'";
+                    strFilter = StrRes.csf_sys_class + " like '%" + EscapeLikeValue(szSearch) + "%' or " + StrRes.csf_sys_full_name + " like '%" + EscapeLikeValue(szSearch) + "%'";
             }
             else
             {
@@ -272,18 +272,18 @@ namespace cyraRo.Sys
                 if (string.IsNullOrEmpty(szSearch))
                 {
                     if(nodeText != "全部")
-                        strTemp = StrRes.csf_sys_class + " like '%" + EscapeLikeValue(nodeText) + "%'";
+                        strFilter = StrRes.csf_sys_class + " like '%" + EscapeLikeValue(nodeText) + "%'";
                 }
                 else
                 {
                     if (nodeText != "全部")
-                        strTemp = StrRes.csf_sys_class + " like '%" + EscapeLikeValue(nodeText) + "%' and " + StrRes.csf_sys_full_name + " like '%" + EscapeLikeValue(szSearch) + "%'";
+                        strFilter = StrRes.csf_sys_class + " like '%" + EscapeLikeValue(nodeText) + "%' and " + StrRes.csf_sys_full_name + " like '%" + EscapeLikeValue(szSearch) + "%'";
                     else
-                        strTemp = StrRes.csf_sys_class + " like '%" + EscapeLikeValue(szSearch) + "%' or " + StrRes.csf_sys_full_name + " like '%" + EscapeLikeValue(szSearch) + "%'";
+                        strFilter = StrRes.csf_sys_class + " like '%" + EscapeLikeValue(szSearch) + "%' or " + StrRes.csf_sys_full_name + " like '%" + EscapeLikeValue(szSearch) + "%'";
                 }
             }
 
-            SystemTable.DefaultView.RowFilter = strTemp;
+            SystemTable.DefaultView.RowFilter = strFilter;
 
             grid_main.DataSource = SystemTable;
 

@@ -166,40 +166,40 @@ namespace cyraRo.UserForm
                 {"update_field",txt_uptime_field.Text},
 			};
 
-			string 更改后或新创佃的Action = EnumHelper.GetDataActionDesc(DataAction);
-            string Url = string.Empty;
+			string strAction = EnumHelper.GetDataActionDesc(DataAction);
+            string strUrl = string.Empty;
             if (DataAction == DataActionEnum.Add)
             {
-                Url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_woadd;
+                strUrl = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_woadd;
             }
             else if (DataAction == DataActionEnum.Edit)
             {
-                Url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_woupdate;
+                strUrl = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_woupdate;
                 // Only an update sends the form id, so the service knows which form to change.
                 pNVC.Add(StrRes.csf_id, FormDataEntity._id);
             }
             #endregion
 
-            string r = AxWeb.DoWebPost(Url, pNVC);
+            string strResult = AxWeb.DoWebPost(strUrl, pNVC);
 
-            var wrr = JsonHelper.DeserializeJsonToObject<WebReturnResult>(r);
+            var returnResult = JsonHelper.DeserializeJsonToObject<WebReturnResult>(strResult);
 
 
-            if (!wrr.IsSuccessful)//出错处理
+            if (!returnResult.IsSuccessful)//出错处理
             {
-                AppLog.Info(new LogEntity { Msg = 更改后或新创佃的Action + "自定义表单失败。" + wrr.ReturnText });
-                MessageBox.Show(this, 更改后或新创佃的Action + "自定义表单失败。" + wrr.ReturnText,
+                AppLog.Info(new LogEntity { Msg = strAction + "自定义表单失败。" + returnResult.ReturnText });
+                MessageBox.Show(this, strAction + "自定义表单失败。" + returnResult.ReturnText,
                     "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
                 // The local field list is kept because the reload below replaces FormDataEntity.
                 var zds = FormDataEntity.FieldList;
-                if (wrr.data != null)
+                if (returnResult.data != null)
                 {
                     // Returned data means a new form. It is reloaded by the new id, marked me = 1,
                     // and given the edited fields.
-                    FormDataEntity = AxWeb.GetFormDataEntityById(wrr.data._id);
+                    FormDataEntity = AxWeb.GetFormDataEntityById(returnResult.data._id);
                     FormDataEntity.me = 1;
                     FormDataEntity.FieldList = zds;
                 }
@@ -208,8 +208,8 @@ namespace cyraRo.UserForm
                     // On update the old cached entry is removed before the reloaded one is added,
                     // so the cached list holds one entry per id.
                     FormDataEntity = AxWeb.GetFormDataEntityById(FormDataEntity._id);
-                    var o = App.WebFormList.data.FirstOrDefault(f => f._id == FormDataEntity._id);
-                    App.WebFormList.data.Remove(o);
+                    var oldForm = App.WebFormList.data.FirstOrDefault(f => f._id == FormDataEntity._id);
+                    App.WebFormList.data.Remove(oldForm);
                 }
                 App.WebFormList.data.Add(FormDataEntity);
 
@@ -334,19 +334,19 @@ namespace cyraRo.UserForm
         {
             DataRow newRow = FieldTable.NewRow();
             // The row is added before its sequence is set, so the row count already includes it
-            // and the previous row is at ln - 2. For example, rows at 10 and 30 give the new row
+            // and the previous row is at rowCount - 2. For example, rows at 10 and 30 give the new row
             // 50.
             FieldTable.Rows.Add(newRow);
             //新增一条记录，首行序号为10，其后在上一行基础上加20
-            int ln = FieldTable.Rows.Count;
-            if (1 == ln)
+            int rowCount = FieldTable.Rows.Count;
+            if (1 == rowCount)
             {
                 newRow["field_seq"] = 10;
             }
             else
             {
-                DataRow prdr = fieldTable.Rows[ln - 2];
-                int seq = Convert.ToInt32(prdr["field_seq"]) + 20;
+                DataRow prevRow = fieldTable.Rows[rowCount - 2];
+                int seq = Convert.ToInt32(prevRow["field_seq"]) + 20;
                 newRow["field_seq"] = seq;
             }
 

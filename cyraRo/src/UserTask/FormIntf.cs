@@ -171,13 +171,13 @@ namespace cyraRo.UserTask
 
                
                 {
-                    bool flag = true;
-                    this.cbb_from_sys_no.Enabled = flag;
-                    this.cbb_from_intf_no.Enabled = flag;
-                    this.cbb_to_sys_no.Enabled = flag;
-                    this.cbb_to_intf_no.Enabled = flag;
+                    bool bEnabled = true;
+                    this.cbb_from_sys_no.Enabled = bEnabled;
+                    this.cbb_from_intf_no.Enabled = bEnabled;
+                    this.cbb_to_sys_no.Enabled = bEnabled;
+                    this.cbb_to_intf_no.Enabled = bEnabled;
 
-                    this.btn_add_sys.Visible = flag;
+                    this.btn_add_sys.Visible = bEnabled;
 
 
                     // Order matters. Setting a source fires its handler, which rebinds the
@@ -244,8 +244,8 @@ namespace cyraRo.UserTask
             {
                 // Column names map to lower-case data fields. Example: "col_log_time" binds to
                 // "log_time".
-                string tmp1 = col.Name.Replace("col_", "");
-                col.DataPropertyName = tmp1.ToLower();
+                string name = col.Name.Replace("col_", "");
+                col.DataPropertyName = name.ToLower();
             }
             //行
             grid_intf_log.DataSource = MemDbLog.MemLogTable;
@@ -255,8 +255,8 @@ namespace cyraRo.UserTask
             grid_stat.AutoGenerateColumns = false;
             foreach (DataGridViewColumn col in grid_stat.Columns)
             {
-                string tmp1 = col.Name.Replace("col_", "");
-                col.DataPropertyName = tmp1.ToLower();
+                string name = col.Name.Replace("col_", "");
+                col.DataPropertyName = name.ToLower();
             }
 
 
@@ -584,7 +584,7 @@ namespace cyraRo.UserTask
                 }
                 else if (strCode == StrRes.num_1)
                 {
-                    string strData = JsonHelper.GetJsonItemValue(strRet, "data");
+                    string strData = JsonHelper.GetJsonItemValue(strRet, StrRes.csf_data);
                     string strId = JsonHelper.GetJsonItemValue(strData, StrRes.csf_id);
                     this.curTask = AxWeb.GetUserInterfaceById(strId);
                     return true;
@@ -692,18 +692,18 @@ namespace cyraRo.UserTask
                     { StrRes.csf_access_token, App.Instance.Access_Token }
                 };
 
-                string JkApiOpen = StrRes.cs_cyraro_base_url + StrRes.cs_Api_Form_Get;
-                string strRet = AxWeb.DoWebPost(JkApiOpen, nvTaskParam);
-                string resCode = JsonHelper.GetJsonItemValue(strRet, "code");
-                string resMsg = JsonHelper.GetJsonItemValue(strRet, "msg");
+                string strUrl = StrRes.cs_cyraro_base_url + StrRes.cs_Api_Form_Get;
+                string strRet = AxWeb.DoWebPost(strUrl, nvTaskParam);
+                string resCode = JsonHelper.GetJsonItemValue(strRet, StrRes.csf_code);
+                string resMsg = JsonHelper.GetJsonItemValue(strRet, StrRes.csf_msg);
                 // On a non-zero code the error is shown and "" is returned, so all three units
                 // stay available.
-                if (resCode != "0")
+                if (resCode != StrRes.s_ok)
                 {
                     MessageBox.Show(this, String.Format("{0},{1}", resCode, resMsg), "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return "";
                 }
-                string data = JsonHelper.GetJsonItemValue(strRet, "data");
+                string data = JsonHelper.GetJsonItemValue(strRet, StrRes.csf_data);
                 // The "buxianshiriqi" field of the form data is the text scanned by BindTimeUnit
                 // for h, m and s.
                 string strIgnoreTimeUnit = JsonHelper.GetJsonItemValue(data, "buxianshiriqi");
@@ -871,11 +871,11 @@ namespace cyraRo.UserTask
 
                         // The lock is evaluated again after a purchase: MODIFY with a valid status
                         // code disables changing sources and forms.
-                        bool blnFlag = this.CanSelectSysForm();
-                        this.cbb_from_sys_no.Enabled = blnFlag;
-                        this.cbb_from_intf_no.Enabled = blnFlag;
-                        this.cbb_to_sys_no.Enabled = blnFlag;
-                        this.cbb_to_intf_no.Enabled = blnFlag;
+                        bool bCanSelect = this.CanSelectSysForm();
+                        this.cbb_from_sys_no.Enabled = bCanSelect;
+                        this.cbb_from_intf_no.Enabled = bCanSelect;
+                        this.cbb_to_sys_no.Enabled = bCanSelect;
+                        this.cbb_to_intf_no.Enabled = bCanSelect;
                     }
                 }
 
@@ -916,7 +916,7 @@ namespace cyraRo.UserTask
 
             // The table name is tied to the task id. Example: task id "abc" gives
             // "cyraro_data_log_abc".
-            string strTable = "cyraro_data_log_" + this.curTask._id;
+            string strTable = StrRes.s_data_log + this.curTask._id;
 
             // The page tells users to create this table with exactly these names and types, so any
             // change here changes what they create.
@@ -1023,7 +1023,7 @@ namespace cyraRo.UserTask
             string strIp = this.txt_net_ip.Text.Trim();
             string strPort = this.txt_net_port.Text.Trim();
             if (string.IsNullOrEmpty(strPort))
-                strPort = "9100";
+                strPort = StrRes.s_net_port;
             this.txt_net_url.Text = "http://" + strIp + ":" + strPort + "/" + "_id=" + this.curTask._id;
         }
 
