@@ -154,8 +154,8 @@ namespace cyraRo
             foreach (DataGridViewColumn dc in grid_task.Columns)
             {
                 // A column named col_Name binds to the data property "name".
-                var temp = dc.Name.Replace("col_", "");
-                dc.DataPropertyName = temp.ToLower();
+                var name = dc.Name.Replace("col_", "");
+                dc.DataPropertyName = name.ToLower();
             }
 
             // 默认选中第一行
@@ -174,22 +174,22 @@ namespace cyraRo
             // 数据源
             foreach (DataGridViewColumn dc in grid_ds.Columns)
             {
-                var temp = dc.Name.Replace("col_", "");
-                dc.DataPropertyName = temp.ToLower();
+                var name = dc.Name.Replace("col_", "");
+                dc.DataPropertyName = name.ToLower();
             }
 
             // 用户窗体
             foreach (DataGridViewColumn dc in grid_form.Columns)
             {
-                var temp = dc.Name.Replace("col_", "");
-                dc.DataPropertyName = temp.ToLower();
+                var name = dc.Name.Replace("col_", "");
+                dc.DataPropertyName = name.ToLower();
             }
 
             // 日志
             foreach (DataGridViewColumn dc in grid_log.Columns)
             {
-                var temp = dc.Name.Replace("col_", "");
-                dc.DataPropertyName = temp.ToLower();
+                var name = dc.Name.Replace("col_", "");
+                dc.DataPropertyName = name.ToLower();
             }
 
             grid_task.BackgroundColor = System.Drawing.Color.White;
