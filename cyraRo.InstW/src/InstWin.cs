@@ -81,7 +81,7 @@ namespace cyraRo.InstW
         {
             InitializeComponent();
             Arguments = args;
-            dictHeartBeat.Add("process_id", Process.GetCurrentProcess().Id.ToString());
+            dictHeartBeat.Add(StrRes.csf_process_id, Process.GetCurrentProcess().Id.ToString());
             dbApp = new SQLiteHelper(StrRes.cs_db_config);
             this.Load += new EventHandler(InstWin_Load);
             this.FormClosing += InstWin_FormClosing;
@@ -242,7 +242,7 @@ namespace cyraRo.InstW
         {
             FieldMapEntity[] fieldMaps = new FieldMapEntity[] { };
             if (taskEntity.field_map != null)
-                fieldMaps = taskEntity.field_map.Where(r => r.is_enabled == "1").ToArray();
+                fieldMaps = taskEntity.field_map.Where(r => r.is_enabled == StrRes.s_is_enabled).ToArray();
             SaveDataEx(tranReadData, toIntf,fieldMaps);
         }
 
@@ -336,7 +336,7 @@ namespace cyraRo.InstW
         {
             FieldMapEntity[] fieldMaps = new FieldMapEntity[] { };
             if (taskEntity.field_map != null)
-                fieldMaps = taskEntity.field_map.Where(r => r.is_enabled == "1").ToArray();
+                fieldMaps = taskEntity.field_map.Where(r => r.is_enabled == StrRes.s_is_enabled).ToArray();
             int per_save = xdsEntity.per_save;
             if (per_save > 0)
             {
@@ -814,7 +814,7 @@ namespace cyraRo.InstW
             // The cloud target is detected by the plugin name containing "alletra", ignoring case.
             // This choice selects the per-key save path.
             if (!string.IsNullOrEmpty(xformEntity.dllming))
-                IsAlleTra = xformEntity.dllming.ToLower().Contains("alletra");
+                IsAlleTra = xformEntity.dllming.ToLower().Contains(StrRes.s_alletra);
 
             cformEntity.is_alletra = IsAlleTra;
 
@@ -1031,8 +1031,7 @@ namespace cyraRo.InstW
         {
             if (taskEntity == null)
                 return;
-            string strTimeformat = "yyyy-MM-dd HH:mm:ss";
-            logRun.TimeMsgList.Insert(0, logRun.StartTime.ToString(strTimeformat) + " " + taskEntity.FromToDesc);
+            logRun.TimeMsgList.Insert(0, logRun.StartTime.ToString(StrRes.s_time_format) + " " + taskEntity.FromToDesc);
             logRun.Add("任务结束",null);
             try
             {
@@ -1340,7 +1339,7 @@ namespace cyraRo.InstW
         {
             FieldMapEntity[] fieldMaps = new FieldMapEntity[] { };
             if (taskEntity.field_map != null)
-                fieldMaps = taskEntity.field_map.Where(r => r.is_enabled == "1").ToArray();
+                fieldMaps = taskEntity.field_map.Where(r => r.is_enabled == StrRes.s_is_enabled).ToArray();
 
             DataTable dtTmp = tranReadData.ResultTable;
 
