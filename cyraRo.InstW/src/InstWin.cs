@@ -29,7 +29,7 @@ namespace cyraRo.InstW
     public class InstWin : Form
     {
         private string TaskId;
-        private const int maxArgCount = 2;
+        private const int minArgCount = 2;
         private bool IsAlleTra = false;
         private LocalHisData _hisData;
         /// <summary>
@@ -148,7 +148,7 @@ namespace cyraRo.InstW
                 CheckMainProcessExistsAsync();
                 ShowArgs(Arguments);
                 // At least two arguments are required. The task id is the second one.
-                if (Arguments.Length < maxArgCount)
+                if (Arguments.Length < minArgCount)
                 {
                    logRun.Add("参数长度错误", null);
                     return; 
@@ -189,11 +189,11 @@ namespace cyraRo.InstW
             if (args.Length == 0)
                 return;
 
-            string strTmp = string.Join(" ", args);
-            if (listArgs.Any(r => r.Equals(strTmp)))
+            string strArgs = string.Join(" ", args);
+            if (listArgs.Any(r => r.Equals(strArgs)))
                 return;
-            listArgs.Add(strTmp);
-            cyraRo.Log.AppLog.Info(new LogEntity() { Msg = strTmp });
+            listArgs.Add(strArgs);
+            cyraRo.Log.AppLog.Info(new LogEntity() { Msg = strArgs });
         }
 
         private string[] Arguments;
@@ -358,29 +358,29 @@ namespace cyraRo.InstW
                         // Clone copies only the schema. ImportRow then copies each row with its
                         // values, so the source table is left intact for the later chunks.
                         DataTable dtPart = dtTmp.Clone();
-                        TranReadEntity tranData2 = (TranReadEntity)tranReadData.Clone();
+                        TranReadEntity tranDataPart = (TranReadEntity)tranReadData.Clone();
                         for (int k = 0; k < per_save; k++)
                         {
-                            int iTmp = j * per_save + k;
-                            dtPart.ImportRow(dtTmp.Rows[iTmp]);
+                            int iRow = j * per_save + k;
+                            dtPart.ImportRow(dtTmp.Rows[iRow]);
                         }
-                        tranData2.ResultTable = dtPart;
-                        SaveDataOnce(j,tranData2, toIntf, fieldMaps);
+                        tranDataPart.ResultTable = dtPart;
+                        SaveDataOnce(j,tranDataPart, toIntf, fieldMaps);
 
                     }
                     if (save_times_part > 0)
                     {
                         DataTable dtPart = dtTmp.Clone();
-                        TranReadEntity tranData2 = (TranReadEntity)tranReadData.Clone();
+                        TranReadEntity tranDataPart = (TranReadEntity)tranReadData.Clone();
                         for (int k = 0; k < save_times_part; k++)
                         {
                             // j equals save_times after the loop, so the remainder starts right
                             // after the last full chunk.
-                            int iTmp = j * per_save + k;
-                            dtPart.ImportRow(dtTmp.Rows[iTmp]);
+                            int iRow = j * per_save + k;
+                            dtPart.ImportRow(dtTmp.Rows[iRow]);
                         }
-                        tranData2.ResultTable = dtPart;
-                        SaveDataOnce(j,tranData2, toIntf, fieldMaps);
+                        tranDataPart.ResultTable = dtPart;
+                        SaveDataOnce(j,tranDataPart, toIntf, fieldMaps);
                     }
                 }
             }
@@ -469,8 +469,8 @@ namespace cyraRo.InstW
             // "remark10". Only the first three are filled below.
             for (int i = 1; i <= 10; i++)
             {
-                string half0 = i < 10 ? "0" : "";
-                string columnName = String.Format("{0}{1}{2}", StrRes.csf_remark, half0, i);
+                string zeroPad = i < 10 ? "0" : "";
+                string columnName = String.Format("{0}{1}{2}", StrRes.csf_remark, zeroPad, i);
                 dtTmp.Columns.Add(columnName, typeof(string));
             }
 
@@ -934,8 +934,8 @@ namespace cyraRo.InstW
                 }
             }
             // LoadFile needs an absolute path, so the relative one is resolved first.
-            Assembly _assembly = Assembly.LoadFile(Path.GetFullPath(strDllPath));
-            classType = _assembly.GetType(StrRes.s_cyraro_plugins + "." + strFormType);
+            Assembly assembly = Assembly.LoadFile(Path.GetFullPath(strDllPath));
+            classType = assembly.GetType(StrRes.s_cyraro_plugins + "." + strFormType);
             if (classType == null)
             {
                 logRun.Add("插件可能不在命名空间" + StrRes.s_cyraro_plugins + "." + strFormType + "里", null);
@@ -954,10 +954,10 @@ namespace cyraRo.InstW
         public static bool IsMainProcessExists()
         {
             bool blExists = false;
-            Process[] Ps = Process.GetProcesses();
-            foreach (Process PsItems in Ps)
+            Process[] processes = Process.GetProcesses();
+            foreach (Process process in processes)
             {
-                if (PsItems.ProcessName.ToLower() != "pridaza" && PsItems.ProcessName.ToLower() != "cyraro" && PsItems.ProcessName != "接口大师")
+                if (process.ProcessName.ToLower() != "pridaza" && process.ProcessName.ToLower() != "cyraro" && process.ProcessName != "接口大师")
                     continue;
                 blExists = true;
                 break;
@@ -992,7 +992,7 @@ namespace cyraRo.InstW
         /// </summary>
         public int SaveLogEntityToDb(LogEntity logEntity)
         {
-            string format = "select * from " + StrRes.cst_run_result + " where 1=0";
+            string strSql = "select * from " + StrRes.cst_run_result + " where 1=0";
             string strCode = logEntity.CodeNo;
             if (string.IsNullOrEmpty(strCode))
             {
@@ -1001,7 +1001,7 @@ namespace cyraRo.InstW
                 strCode = logEntity.Exception!=null || logEntity.LogLevel == "error" ? StrRes.s_error : StrRes.s_ok;
             }
             if (dtRunResult == null)
-                dtRunResult = dbApp.GetTableData(format);
+                dtRunResult = dbApp.GetTableData(strSql);
             DataRow dr = dtRunResult.NewRow();
 
             dr[StrRes.csf_result_id] = logEntity.LogId;
@@ -1036,10 +1036,10 @@ namespace cyraRo.InstW
             try
             {
 
-                string format = "select * from " + StrRes.cst_run_result + " where 1=0";
+                string strSql = "select * from " + StrRes.cst_run_result + " where 1=0";
                 string strCode = logRun.Code;
                 if (dtRunResult == null)
-                    dtRunResult = dbApp.GetTableData(format);
+                    dtRunResult = dbApp.GetTableData(strSql);
                 DataRow dr = dtRunResult.NewRow();
 
                 dr[StrRes.csf_result_id] = logRun.LogId;
@@ -1088,7 +1088,7 @@ namespace cyraRo.InstW
             if (strUpdTimeNew == strUpdTime)
                 return;
             strUpdTime = strUpdTimeNew;
-            bool BlNewRow = false;
+            bool blNewRow = false;
             string strSql = "select * from " + StrRes.cst_heart_beat + " where " + StrRes.csf_process_id + "=" + strProcessId;
             // The table is loaded once and then cached. Later beats update the same row in memory
             // and push it back.
@@ -1103,12 +1103,12 @@ namespace cyraRo.InstW
             {
                 dr = dtHeartBeat.NewRow();
                 dr[StrRes.csf_process_id] = Convert.ToInt32(strProcessId);
-                BlNewRow = true;
+                blNewRow = true;
             }
             dr[StrRes.csf_intf_id] = TaskId;
             dr[StrRes.csf_upd_time] = strUpdTime;
             dictHeartBeat[StrRes.csf_upd_time] = strUpdTime;
-            if (BlNewRow)
+            if (blNewRow)
                 dtHeartBeat.Rows.Add(dr);
             dbApp.Update(dtHeartBeat);
         }
@@ -1194,7 +1194,7 @@ namespace cyraRo.InstW
             _maxTime = HisData.last_upd_time;
             LocalHisData localHisData = new LocalHisData();
             
-            string strOldTime = _maxTime.ToString(StrRes.s_time_format);
+            string strMaxTime = _maxTime.ToString(StrRes.s_time_format);
             localHisData.is_same_time = HisData.is_same_time;
             string strNewTime = DateTime.Now.ToString(StrRes.s_time_format);
             // Without an update field every row gets the current time, which then drives the
@@ -1235,14 +1235,14 @@ namespace cyraRo.InstW
                         localHisData.listHisData.Add(new HisEntity() { pk_id = strPkId, upd_time = strUpdTime, crt_time = strNewTime, is_successed = strFlag, is_logged = StrRes.s_error, remark = strRemark, sql_action = sqlAction });
 
                 }
-                DateTime datetimeTmp = Convert.ToDateTime(strUpdTime);
+                DateTime updTime = Convert.ToDateTime(strUpdTime);
                 // The comparison uses ">=", so equal times still count. The mark is therefore the
                 // latest time in the batch. For example, rows stamped 10:00, 09:00 and 10:00 leave
                 // it at 10:00.
-                if (DateTime.Compare(datetimeTmp, Convert.ToDateTime(strOldTime)) >= 0)
+                if (DateTime.Compare(updTime, Convert.ToDateTime(strMaxTime)) >= 0)
                 {
-                    strOldTime = strUpdTime;
-                    _maxTime = datetimeTmp;
+                    strMaxTime = strUpdTime;
+                    _maxTime = updTime;
                 }
                 // The shared history is advanced row by row, a failed batch's rows too.
                 // UpdateLastUpdTime later persists the value from here, unless a batch of this run
@@ -1353,9 +1353,9 @@ namespace cyraRo.InstW
                 DataTable dtPart = dtTmp.Clone();
                 foreach (DataRow dr in drGrouped)
                     dtPart.ImportRow(dr);
-                TranReadEntity tranData2 = (TranReadEntity)tranReadData.Clone();
-                tranData2.ResultTable = dtPart;
-                K3SaveDataOnce(iIndex, tranData2, toIntf, fieldMaps);
+                TranReadEntity tranDataPart = (TranReadEntity)tranReadData.Clone();
+                tranDataPart.ResultTable = dtPart;
+                K3SaveDataOnce(iIndex, tranDataPart, toIntf, fieldMaps);
             }
 
 
