@@ -474,8 +474,7 @@ namespace cyraRo.InstW
                 dtTmp.Columns.Add(columnName, typeof(string));
             }
 
-            DataColumn[] PrimaryKeyColumns = new DataColumn[1] { dtTmp.Columns[StrRes.csf_pk_id] };
-            dtTmp.PrimaryKey = PrimaryKeyColumns;
+            dtTmp.PrimaryKey = new DataColumn[] { dtTmp.Columns[StrRes.csf_pk_id] };
 
             // An empty remark means the batch succeeded. Callers clear the remark on success and
             // keep the error text otherwise.
@@ -652,7 +651,7 @@ namespace cyraRo.InstW
             }
             if (classType.GetInterface("ILogCallback") != null)
             {
-                LogCallback logCallBack = new cyraRo.Intf.LogCallback(DoLogCallback);
+                LogCallback logCallBack = new LogCallback(DoLogCallback);
                 MethodInfo setlogCallbackhandle = classType.GetMethod("SetLogCallback");
                 setlogCallbackhandle.Invoke(fromObj, new Object[] { logCallBack });
             }
@@ -915,8 +914,7 @@ namespace cyraRo.InstW
                 logRun.Add(dsEntity.sys_full_name + "-" + form.FormName + "的插件名称" + strDllTypes + "格式不正确", null);
                 return null;
             }
-            string formDllFile = form.dllming;
-            string formDllPath = "./" + StrRes.s_plugin_path + "/" + formDllFile + "/";
+            string formDllPath = "./" + StrRes.s_plugin_path + "/" + strDllTypes + "/";
 
             string strDllFile = strAryDllTypes[0];
             string strFormType = strAryDllTypes[1];
@@ -942,9 +940,7 @@ namespace cyraRo.InstW
                 return null;
             }
 
-            object obj = Activator.CreateInstance(classType);
-
-            return obj;
+            return Activator.CreateInstance(classType);
         }
 
         /// <summary>
@@ -975,8 +971,7 @@ namespace cyraRo.InstW
             {
                 while (true)
                 {
-                    bool bExists = IsMainProcessExists();
-                    if (!bExists)
+                    if (!IsMainProcessExists())
                     {
                         BeginInvoke(new Action(Close));
                         break;
@@ -1014,12 +1009,11 @@ namespace cyraRo.InstW
             dr[StrRes.csf_is_weblog] = logEntity.IsWebLog;
             dr[StrRes.csf_is_posted] = 0;
             dr[StrRes.csf_crt_time] = DateTime.Now.ToString(StrRes.s_time_format);
-            dr[StrRes.csf_log_type] = logEntity.LogType == 0 ? 0 : 1; ;
-            dr[StrRes.csf_is_used] = StrRes.s_error; ;
+            dr[StrRes.csf_log_type] = logEntity.LogType == 0 ? 0 : 1;
+            dr[StrRes.csf_is_used] = StrRes.s_error;
             dtRunResult.Rows.Add(dr);
 
-            int number = dbApp.Update(dtRunResult);
-            return number;
+            return dbApp.Update(dtRunResult);
         }
 
         /// <summary>
@@ -1343,9 +1337,8 @@ namespace cyraRo.InstW
 
             DataTable dtTmp = tranReadData.ResultTable;
 
-            IEnumerable<IGrouping<string, DataRow>> result = dtTmp.Rows.Cast<DataRow>().GroupBy(dr => dr[PkField].ToString());
-            List<IGrouping<string, DataRow>> listGrouped = result.ToList();
-            logRun.Add(string.Format("按主键分成{0}组", listGrouped.Count()), null);
+            List<IGrouping<string, DataRow>> listGrouped = dtTmp.Rows.Cast<DataRow>().GroupBy(dr => dr[PkField].ToString()).ToList();
+            logRun.Add(string.Format("按主键分成{0}组", listGrouped.Count), null);
             int iIndex = 0;
             foreach (IGrouping<string, DataRow> drGrouped in listGrouped)
             {
