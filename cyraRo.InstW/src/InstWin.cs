@@ -554,8 +554,8 @@ namespace cyraRo.InstW
         {
             try
             {
-                Type tj = null;
-                fromObj = GetIntfObj(cdsEntity, cformEntity,out tj);
+                Type pluginType = null;
+                fromObj = GetIntfObj(cdsEntity, cformEntity,out pluginType);
 
                 if (fromObj == null)
                 {
@@ -565,12 +565,12 @@ namespace cyraRo.InstW
                 // A plugin implementing this interface drives the run itself. It calls back into
                 // this worker for logging, heartbeats and saving, and the normal read/filter/save
                 // path is skipped.
-                if (tj != null && tj.GetInterface("IDataXPluginCallBack") != null)
+                if (pluginType != null && pluginType.GetInterface("IDataXPluginCallBack") != null)
                 {
-                    DoKeepRunning(tj, fromObj);
+                    DoKeepRunning(pluginType, fromObj);
                     return;
                 }
-                toObj = GetIntfObj(xdsEntity, xformEntity,out tj);
+                toObj = GetIntfObj(xdsEntity, xformEntity,out pluginType);
                 if (toObj == null)
                 {
                     logRun.Add("目标对象实例化失败", null);
@@ -681,8 +681,8 @@ namespace cyraRo.InstW
         /// </summary>
         private  bool DoTranReadEntityCallBack(TranReadEntity tranReadEntity)
         {
-            Type tj = null;
-            object toIntf = GetIntfObj(xdsEntity, xformEntity, out tj);
+            Type pluginType = null;
+            object toIntf = GetIntfObj(xdsEntity, xformEntity, out pluginType);
             if (toIntf == null)
             {
                 logRun.Add("读取数据出错。目标对象(" + taskEntity.xbdmc + ")实例化失败",null);
