@@ -29,8 +29,8 @@ namespace cyraRo.Intf.Web
                     // UploadValues posts the collection form-urlencoded; the response bytes are
                     // decoded as UTF-8.
                     byte[] responsebytes = webClient.UploadValues(strUrl, parameters);
-                    string reqHtml = Encoding.UTF8.GetString(responsebytes);
-                    return reqHtml;
+                    string respJson = Encoding.UTF8.GetString(responsebytes);
+                    return respJson;
                 }
             }
             catch (Exception ex)
@@ -61,10 +61,10 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
                 var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_interface_mylist;
-                string reqHtml = DoWebPost(url, parameters);
+                string respJson = DoWebPost(url, parameters);
                 var webEntity = JsonHelper.
-                    DeserializeJsonToObject<WebTaskListEntity>(reqHtml);
-                webEntity.ReturnJson = reqHtml;
+                    DeserializeJsonToObject<WebTaskListEntity>(respJson);
+                webEntity.ReturnJson = respJson;
                 return webEntity;
             }
             catch (Exception ex)
@@ -83,11 +83,11 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_Api_Log_TongJi;
-            string reqHtml = DoWebPost(url, parameters);
+            string respJson = DoWebPost(url, parameters);
 
             // A "1" code, including the one DoWebPost builds on failure, yields an empty data
             // object instead of deserializing.
-            var code = JsonHelper.GetJsonItemValue(reqHtml, "code");
+            var code = JsonHelper.GetJsonItemValue(respJson, "code");
             TaskRunInfoResult runResult;
             if (code == "1")
             {
@@ -98,9 +98,9 @@ namespace cyraRo.Intf.Web
             }
             else
             {
-                runResult = JsonHelper.DeserializeJsonToObject<TaskRunInfoResult>(reqHtml);
+                runResult = JsonHelper.DeserializeJsonToObject<TaskRunInfoResult>(respJson);
             }
-            runResult.ReturnJson = reqHtml;
+            runResult.ReturnJson = respJson;
             return runResult;
         }
 
@@ -118,13 +118,13 @@ namespace cyraRo.Intf.Web
                 };
 
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_interface_del;
-            string reqHtml = DoWebPost(url, parameters);
+            string respJson = DoWebPost(url, parameters);
 
             // Not wrapped in try, so a response that does not deserialize surfaces to the caller
             // as an exception.
             var res = JsonHelper.
-                    DeserializeJsonToObject<WebReturnResult>(reqHtml);
-            res.ReturnJson = reqHtml;
+                    DeserializeJsonToObject<WebReturnResult>(respJson);
+            res.ReturnJson = respJson;
             return res;
         }
 
@@ -145,13 +145,13 @@ namespace cyraRo.Intf.Web
             //获取相应的响应数据
             try
             {
-                string reqHtml = DoWebPost(url, parameters);
+                string respJson = DoWebPost(url, parameters);
 
-                string code = JsonHelper.GetJsonItemValue(reqHtml, "code");
+                string code = JsonHelper.GetJsonItemValue(respJson, "code");
                 // Any code other than "0", including the "1" from DoWebPost, returns null.
                 if (code != "0")
                     return null;
-                string datas = JsonHelper.GetJsonItemValue(reqHtml, "data");
+                string datas = JsonHelper.GetJsonItemValue(respJson, "data");
                 var interfaceEntity = JsonHelper.
                     DeserializeJsonToObject<WebTaskDataEntity>(datas);
                 return interfaceEntity;
@@ -175,12 +175,12 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
                 var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_cslist;
-                string reqHtml = DoWebPost(url, parameters);
+                string respJson = DoWebPost(url, parameters);
                 //将公司列表信息转换为实体 
-                var workEntity = JsonHelper.
-                    DeserializeJsonToObject<WebCorpListEntity>(reqHtml);
-                workEntity.ReturnJson = reqHtml;
-                return workEntity;
+                var corpListEntity = JsonHelper.
+                    DeserializeJsonToObject<WebCorpListEntity>(respJson);
+                corpListEntity.ReturnJson = respJson;
+                return corpListEntity;
             }
             catch (Exception ex)
             {
@@ -204,10 +204,10 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
                 var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_xzlist;
-                string reqHtml = DoWebPost(url, parameters);
+                string respJson = DoWebPost(url, parameters);
                 var sysListEntity = JsonHelper.
-                    DeserializeJsonToObject<WebSystemListEntity>(reqHtml);
-                sysListEntity.ReturnJson = reqHtml;
+                    DeserializeJsonToObject<WebSystemListEntity>(respJson);
+                sysListEntity.ReturnJson = respJson;
                 return sysListEntity;
             }
             catch (Exception ex)
@@ -230,10 +230,10 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_xzlist;
-            string reqHtml = DoWebPost(url, parameters);
+            string respJson = DoWebPost(url, parameters);
             // The full response body is written to the log on every call.
-            AppLog.Info(new LogEntity() { Msg = reqHtml });
-            var data = JsonHelper.GetJsonItemValue(reqHtml, "data");
+            AppLog.Info(new LogEntity() { Msg = respJson });
+            var data = JsonHelper.GetJsonItemValue(respJson, "data");
             var sysEntityList = JsonHelper.
                 DeserializeJsonToList<WebSystemDataEntity>(data);
             return sysEntityList?.FindAll(r => Array.IndexOf(sysIds.Split(','), r._id) >= 0);
@@ -251,12 +251,12 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
                 var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_xzlist;
-                string reqHtml = DoWebPost(url, parameters);
+                string respJson = DoWebPost(url, parameters);
                 // Replaces the shared cache. If deserialization throws or gives null, the previous
                 // list stays in place and its code and msg are reported with the exception text.
                 var sysList = JsonHelper.
-                    DeserializeJsonToObject<WebSystemListEntity>(reqHtml);
-                sysList.ReturnJson = reqHtml;
+                    DeserializeJsonToObject<WebSystemListEntity>(respJson);
+                sysList.ReturnJson = respJson;
                 App.WebSystemList = sysList;
                 return new WebReturnResult
                 {
@@ -284,16 +284,16 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_xt;
-            string reqHtml = DoWebPost(url, parameters);
+            string respJson = DoWebPost(url, parameters);
             // A missing or empty "data" item is treated as "not found" and returns null.
-            var data = JsonHelper.GetJsonItemValue(reqHtml, "data");
+            var data = JsonHelper.GetJsonItemValue(respJson, "data");
             if (string.IsNullOrEmpty(data))
                 return null;
             else
             {
                 var sysEntity = JsonHelper.
                 DeserializeJsonToObject<WebSystemDataEntity>(data);
-                sysEntity.ReturnJson = reqHtml;
+                sysEntity.ReturnJson = respJson;
                 return sysEntity;
             }
         }
@@ -306,32 +306,32 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
             var url = StrRes.cs_cyraro_base_url + strUrl;
-            string reqHtml = DoWebPost(url, parameters);
+            string respJson = DoWebPost(url, parameters);
             // Only "data" is checked, but the whole response is deserialized into the entity.
-            var data = JsonHelper.GetJsonItemValue(reqHtml, "data");
+            var data = JsonHelper.GetJsonItemValue(respJson, "data");
             if (string.IsNullOrEmpty(data))
                 return null;
             else
             {
                 var nameEntity = JsonHelper.
-                DeserializeJsonToObject<WebNameListEntity>(reqHtml);
-                nameEntity.ReturnJson = reqHtml;
+                DeserializeJsonToObject<WebNameListEntity>(respJson);
+                nameEntity.ReturnJson = respJson;
                 return nameEntity;
             }
         }
 
-        public static WebReturnResult DelUserSystemById(string strFormId)
+        public static WebReturnResult DelUserSystemById(string strSystemId)
         {
             var parameters = new NameValueCollection()
                 {
-                    {StrRes.csf_id,strFormId },
+                    {StrRes.csf_id,strSystemId },
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_delwoxt;
-            string reqHtml = DoWebPost(url, parameters);
+            string respJson = DoWebPost(url, parameters);
             var res = JsonHelper.
-                    DeserializeJsonToObject<WebReturnResult>(reqHtml);
-            res.ReturnJson = reqHtml;
+                    DeserializeJsonToObject<WebReturnResult>(respJson);
+            res.ReturnJson = respJson;
             return res;
         }
 
@@ -348,12 +348,12 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
                 var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_xzlist;
-                string reqHtml = DoWebPost(url, parameters);
+                string respJson = DoWebPost(url, parameters);
                 // Replaces the shared form cache that GetFormById searches. If deserialization
                 // throws or gives null, the previous cache stays in place.
                 var formList = JsonHelper.
-                    DeserializeJsonToObject<WebFormListEntity>(reqHtml);
-                formList.ReturnJson = reqHtml;
+                    DeserializeJsonToObject<WebFormListEntity>(respJson);
+                formList.ReturnJson = respJson;
                 App.WebFormList = formList;
                 return new WebReturnResult
                 {
@@ -387,13 +387,13 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
                 var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_xzlist;
-                string reqHtml = DoWebPost(url, parameters);
+                string respJson = DoWebPost(url, parameters);
                 // formEntity is passed by ref, so the caller's variable is overwritten on success.
                 // The catch reads the caller's entity, which may be null (passed so, or a null
                 // result); a null one reports no code, that is a failure.
                 formEntity = JsonHelper.
-                    DeserializeJsonToObject<WebFormListEntity>(reqHtml);
-                formEntity.ReturnJson = reqHtml;
+                    DeserializeJsonToObject<WebFormListEntity>(respJson);
+                formEntity.ReturnJson = respJson;
                 return new WebReturnResult
                 {
                     code = formEntity.code,
@@ -419,38 +419,38 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_Api_Form_Get;
-            string reqHtml = DoWebPost(url, parameters);
-            var data = JsonHelper.GetJsonItemValue(reqHtml, "data");
+            string respJson = DoWebPost(url, parameters);
+            var data = JsonHelper.GetJsonItemValue(respJson, "data");
             // A failed request leaves data empty; like the sibling lookups this returns null.
             if (string.IsNullOrEmpty(data))
                 return null;
             var formEntity = JsonHelper.
                 DeserializeJsonToObject<WebFormDataEntity>(data);
-            formEntity.ReturnJson = reqHtml;
+            formEntity.ReturnJson = respJson;
             return formEntity;
         }
 
         /// <summary>
         /// 批量获取当前表单
         /// </summary>
-        public static List<WebFormDataEntity> GetFormListByIds(string sysIds)
+        public static List<WebFormDataEntity> GetFormListByIds(string formIds)
         {
             NameValueCollection parameters = new NameValueCollection()
                 {
-                    {"bd_ids",sysIds},
+                    {"bd_ids",formIds},
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_xzlist;
-            string reqHtml = DoWebPost(url, parameters);
-            var code = JsonHelper.GetJsonItemValue(reqHtml, "code");
+            string respJson = DoWebPost(url, parameters);
+            var code = JsonHelper.GetJsonItemValue(respJson, "code");
             // Any code other than StrRes.s_ok is logged with the raw response, and the method
             // returns null.
             if (StrRes.s_ok != code)
             {
-                AppLog.Info(new LogEntity() { CodeNo = code, Msg = reqHtml });
+                AppLog.Info(new LogEntity() { CodeNo = code, Msg = respJson });
                 return null;
             }
-            var data = JsonHelper.GetJsonItemValue(reqHtml, "data");
+            var data = JsonHelper.GetJsonItemValue(respJson, "data");
             var formEntityList = JsonHelper.
                 DeserializeJsonToList<WebFormDataEntity>(data);
             return formEntityList;
@@ -467,10 +467,10 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_wodel;
-            string reqHtml = DoWebPost(url, parameters);
+            string respJson = DoWebPost(url, parameters);
             var res = JsonHelper.
-                    DeserializeJsonToObject<WebReturnResult>(reqHtml);
-            res.ReturnJson = reqHtml;
+                    DeserializeJsonToObject<WebReturnResult>(respJson);
+            res.ReturnJson = respJson;
             return res;
         }
 
@@ -486,10 +486,10 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
                 var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_shujuyuan_list;
-                string reqHtml = DoWebPost(url, parameters);
+                string respJson = DoWebPost(url, parameters);
                 var dataSourceEntity = JsonHelper.
-                    DeserializeJsonToObject<WebDsListEntity>(reqHtml);
-                dataSourceEntity.ReturnJson = reqHtml;
+                    DeserializeJsonToObject<WebDsListEntity>(respJson);
+                dataSourceEntity.ReturnJson = respJson;
                 return dataSourceEntity;
             }
             catch (Exception ex)
@@ -513,10 +513,10 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
                 var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_shujuyuan_del;
-                string reqHtml = DoWebPost(url, parameters);
+                string respJson = DoWebPost(url, parameters);
                 var dataEntity = JsonHelper.
-                       DeserializeJsonToObject<WebReturnResult>(reqHtml);
-                dataEntity.ReturnJson = reqHtml;
+                       DeserializeJsonToObject<WebReturnResult>(respJson);
+                dataEntity.ReturnJson = respJson;
                 return dataEntity;
             }
             catch (Exception ex)
@@ -537,8 +537,8 @@ namespace cyraRo.Intf.Web
                     {StrRes.csf_access_token, App.Instance.Access_Token}
                 };
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_version_url;
-            string reqHtml = DoWebPost(url, parameters);
-            return reqHtml;
+            string respJson = DoWebPost(url, parameters);
+            return respJson;
         }
 
     }
