@@ -37,8 +37,8 @@ namespace cyraRo.Intf.Web
             {
                 AppLog.Info(new LogEntity() { LogLevel = "error", Msg = "提交出错。" + ex.Message });
                 var res = new Dictionary<string, string>() {
-                    { "code", "1" },
-                    { "msg" , ex.Message }
+                    { StrRes.csf_code, StrRes.s_error },
+                    { StrRes.csf_msg , ex.Message }
                 };
                 return JsonHelper.SerializeObject(res);
             }
@@ -71,7 +71,7 @@ namespace cyraRo.Intf.Web
             {
                 // Also catches deserialization failures, for example a null result when the
                 // response JSON is empty.
-                return new WebTaskListEntity() { code = "1", Exception = ex };
+                return new WebTaskListEntity() { code = StrRes.s_error, Exception = ex };
             }
         }
 
@@ -87,9 +87,9 @@ namespace cyraRo.Intf.Web
 
             // A "1" code, including the one DoWebPost builds on failure, yields an empty data
             // object instead of deserializing.
-            var code = JsonHelper.GetJsonItemValue(respJson, "code");
+            var code = JsonHelper.GetJsonItemValue(respJson, StrRes.csf_code);
             TaskRunInfoResult runResult;
-            if (code == "1")
+            if (code == StrRes.s_error)
             {
                 runResult = new TaskRunInfoResult()
                 {
@@ -147,11 +147,11 @@ namespace cyraRo.Intf.Web
             {
                 string respJson = DoWebPost(url, parameters);
 
-                string code = JsonHelper.GetJsonItemValue(respJson, "code");
+                string code = JsonHelper.GetJsonItemValue(respJson, StrRes.csf_code);
                 // Any code other than "0", including the "1" from DoWebPost, returns null.
-                if (code != "0")
+                if (code != StrRes.s_ok)
                     return null;
-                string datas = JsonHelper.GetJsonItemValue(respJson, "data");
+                string datas = JsonHelper.GetJsonItemValue(respJson, StrRes.csf_data);
                 var interfaceEntity = JsonHelper.
                     DeserializeJsonToObject<WebTaskDataEntity>(datas);
                 return interfaceEntity;
@@ -184,8 +184,6 @@ namespace cyraRo.Intf.Web
             }
             catch (Exception ex)
             {
-                // Uses StrRes.s_error here, while sibling methods use the literal "1" for their
-                // failure code.
                 return new WebCorpListEntity()
                 {
                     code = StrRes.s_error,
@@ -214,7 +212,7 @@ namespace cyraRo.Intf.Web
             {
                 return new WebSystemListEntity()
                 {
-                    code = "1",
+                    code = StrRes.s_error,
                     Exception = ex
                 };
             }
@@ -233,7 +231,7 @@ namespace cyraRo.Intf.Web
             string respJson = DoWebPost(url, parameters);
             // The full response body is written to the log on every call.
             AppLog.Info(new LogEntity() { Msg = respJson });
-            var data = JsonHelper.GetJsonItemValue(respJson, "data");
+            var data = JsonHelper.GetJsonItemValue(respJson, StrRes.csf_data);
             var sysEntityList = JsonHelper.
                 DeserializeJsonToList<WebSystemDataEntity>(data);
             return sysEntityList?.FindAll(r => Array.IndexOf(sysIds.Split(','), r._id) >= 0);
@@ -286,7 +284,7 @@ namespace cyraRo.Intf.Web
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_system_xt;
             string respJson = DoWebPost(url, parameters);
             // A missing or empty "data" item is treated as "not found" and returns null.
-            var data = JsonHelper.GetJsonItemValue(respJson, "data");
+            var data = JsonHelper.GetJsonItemValue(respJson, StrRes.csf_data);
             if (string.IsNullOrEmpty(data))
                 return null;
             else
@@ -308,7 +306,7 @@ namespace cyraRo.Intf.Web
             var url = StrRes.cs_cyraro_base_url + strUrl;
             string respJson = DoWebPost(url, parameters);
             // Only "data" is checked, but the whole response is deserialized into the entity.
-            var data = JsonHelper.GetJsonItemValue(respJson, "data");
+            var data = JsonHelper.GetJsonItemValue(respJson, StrRes.csf_data);
             if (string.IsNullOrEmpty(data))
                 return null;
             else
@@ -420,7 +418,7 @@ namespace cyraRo.Intf.Web
                 };
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_Api_Form_Get;
             string respJson = DoWebPost(url, parameters);
-            var data = JsonHelper.GetJsonItemValue(respJson, "data");
+            var data = JsonHelper.GetJsonItemValue(respJson, StrRes.csf_data);
             // A failed request leaves data empty; like the sibling lookups this returns null.
             if (string.IsNullOrEmpty(data))
                 return null;
@@ -442,7 +440,7 @@ namespace cyraRo.Intf.Web
                 };
             var url = StrRes.cs_cyraro_base_url + StrRes.cs_api_form_xzlist;
             string respJson = DoWebPost(url, parameters);
-            var code = JsonHelper.GetJsonItemValue(respJson, "code");
+            var code = JsonHelper.GetJsonItemValue(respJson, StrRes.csf_code);
             // Any code other than StrRes.s_ok is logged with the raw response, and the method
             // returns null.
             if (StrRes.s_ok != code)
@@ -450,7 +448,7 @@ namespace cyraRo.Intf.Web
                 AppLog.Info(new LogEntity() { CodeNo = code, Msg = respJson });
                 return null;
             }
-            var data = JsonHelper.GetJsonItemValue(respJson, "data");
+            var data = JsonHelper.GetJsonItemValue(respJson, StrRes.csf_data);
             var formEntityList = JsonHelper.
                 DeserializeJsonToList<WebFormDataEntity>(data);
             return formEntityList;
@@ -496,7 +494,7 @@ namespace cyraRo.Intf.Web
             {
                 return new WebDsListEntity()
                 {
-                    code = "1",
+                    code = StrRes.s_error,
                     Exception = ex
                 };
             }
@@ -523,7 +521,7 @@ namespace cyraRo.Intf.Web
             {
                 return new WebReturnResult()
                 {
-                    code = "1",
+                    code = StrRes.s_error,
                     Exception = ex
                 };
             }

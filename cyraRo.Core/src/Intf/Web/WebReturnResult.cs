@@ -25,7 +25,7 @@ namespace cyraRo.Intf.Web
         public bool IsSuccessful
         {
             // Only the exact string "0" counts as success, so a null code means failure.
-            get { return code == "0"; }
+            get { return code == Res.StrRes.s_ok; }
         }
         public WebReturnResultData data;
         public Exception Exception;
