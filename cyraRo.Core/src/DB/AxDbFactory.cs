@@ -66,7 +66,7 @@ namespace cyraRo.DB
                 case DBTypeEnum.MySQL:
                     return MySqlReadHelper.GetJsonData(webDsDataEntity, formEntity);
                 default:
-                    return new TranReadEntity("1", "针对此数据库类型(" + webDsDataEntity.ds_class + ")的处理方式尚未实现", null);
+                    return new TranReadEntity(StrRes.s_error, "针对此数据库类型(" + webDsDataEntity.ds_class + ")的处理方式尚未实现", null);
             }
         }
 

@@ -129,14 +129,14 @@ namespace cyraRo.DB
             //第二个分支不管是什么情况，pk_ids一定是有记录的
             //其他原因，这一天碰巧所有数据取完，切换到其他时间
             if (_fromBaseTime)
-              return new TranReadEntity("0", "1成功。来源没有数据。" + _strSql, dt) { IsSynced = false };//先不改_is_same_time，1天内用一个状态
+              return new TranReadEntity(StrRes.s_ok, "1成功。来源没有数据。" + _strSql, dt) { IsSynced = false };//先不改_is_same_time，1天内用一个状态
             _strSql = tmpSql + " " + _orderby + " ";
             if (!string.IsNullOrEmpty(_getTime))
               _strSql = tmpSql + " and datediff(second,convert(datetime,@synctime),convert(datetime," + _getTime + "))>0 " + _orderby + " ";
             dt = GetTableData(_strSql, dbConnection, _synctime);
             iReadCount = dt.Rows.Count;
             if (iReadCount == 0)
-              return new TranReadEntity("0", "2成功。来源没有数据。" + _strSql, dt) { IsSynced = false };//_is_same_time不改变,其他时间上查不到时，无论pk_ids有多少数据，相当于数据源没有数据
+              return new TranReadEntity(StrRes.s_ok, "2成功。来源没有数据。" + _strSql, dt) { IsSynced = false };//_is_same_time不改变,其他时间上查不到时，无论pk_ids有多少数据，相当于数据源没有数据
             #endregion
           }
           else
@@ -336,11 +336,11 @@ namespace cyraRo.DB
         {
           conn.Open();
           conn.Close();
-          return new LogEntity() { CodeNo = "0", Msg = "连接成功" };
+          return new LogEntity() { CodeNo = StrRes.s_ok, Msg = "连接成功" };
         }
         catch (Exception ex)
         {
-          return new LogEntity() { CodeNo = "1", Msg = "连接失败", Exception = ex };
+          return new LogEntity() { CodeNo = StrRes.s_error, Msg = "连接失败", Exception = ex };
         }
       }
     }

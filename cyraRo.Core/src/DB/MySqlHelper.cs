@@ -185,7 +185,7 @@ namespace cyraRo.DB
 					{
 						if (isTimeMin)
 						{
-							return new TranReadEntity("0", "1成功。来源没有数据。" + strSqlTmp, result) { IsSynced = false };
+							return new TranReadEntity(Res.StrRes.s_ok, "1成功。来源没有数据。" + strSqlTmp, result) { IsSynced = false };
 						}
 						// Without an update field, this reads the first perRead rows in key order
 						// on every call.
@@ -197,19 +197,19 @@ namespace cyraRo.DB
 						rowCount = result.Rows.Count;
 						if (rowCount == 0)
 						{
-							return new TranReadEntity("0", "2成功。来源没有数据。" + strSqlTmp, result) { IsSynced = false };
+							return new TranReadEntity(Res.StrRes.s_ok, "2成功。来源没有数据。" + strSqlTmp, result) { IsSynced = false };
 						}
 					}
 				}
 				rowCount = result.Rows.Count;
-				return new TranReadEntity("0", string.Format("从来源读取{0}条。", rowCount), result) { IsSynced = false };
+				return new TranReadEntity(Res.StrRes.s_ok, string.Format("从来源读取{0}条。", rowCount), result) { IsSynced = false };
 			}
 			catch (Exception ex)
 			{
 
 				// ResultTable is null on failure; IsSynced carries the same-time flag as it stood
 				// when the exception was thrown.
-				return new TranReadEntity("1", "4失败:" + strSqlTmp, null) { Exception = ex, IsSynced = isSameTime };
+				return new TranReadEntity(Res.StrRes.s_error, "4失败:" + strSqlTmp, null) { Exception = ex, IsSynced = isSameTime };
 
 			}
 			finally
@@ -428,11 +428,11 @@ namespace cyraRo.DB
 				{
 					conn.Open();
 					conn.Close();
-					return new LogEntity() { CodeNo = "0", Msg = "连接成功" };
+					return new LogEntity() { CodeNo = Res.StrRes.s_ok, Msg = "连接成功" };
 				}
 				catch (Exception e)
 				{
-					return new LogEntity() { CodeNo = "1", Msg = "连接失败", Exception = e };
+					return new LogEntity() { CodeNo = Res.StrRes.s_error, Msg = "连接失败", Exception = e };
 				}
 			}
 		}

@@ -175,7 +175,7 @@ namespace cyraRo.DB
 					{//之前有数据，之后没有数据，是不是要重新读取
 						if(is_min_time)
 						{
-							return new TranReadEntity("0", "1成功。来源没有数据。" + duqusql, dtSource) { IsSynced = false };
+							return new TranReadEntity(StrRes.s_ok, "1成功。来源没有数据。" + duqusql, dtSource) { IsSynced = false };
 						}
 						else
 						{
@@ -186,7 +186,7 @@ namespace cyraRo.DB
 							dtSource = GetTableData(duqusql, dbConnection);
 							row_count = dtSource.Rows.Count;
 							if(0 == row_count)
-								return new TranReadEntity("0", "2成功。来源没有数据。" + duqusql, dtSource) { IsSynced = false };
+								return new TranReadEntity(StrRes.s_ok, "2成功。来源没有数据。" + duqusql, dtSource) { IsSynced = false };
 						}
 					}
 					else
@@ -196,13 +196,13 @@ namespace cyraRo.DB
 					}
 				}
 				row_count = dtSource.Rows.Count;
-				return new TranReadEntity("0", $"从来源读取{row_count}条。", dtSource) { IsSynced = false };
+				return new TranReadEntity(StrRes.s_ok, $"从来源读取{row_count}条。", dtSource) { IsSynced = false };
 
 
 			}
 			catch(Exception exp)
 			{
-				return new TranReadEntity("1", "4失败:" + duqusql, null) { Exception = exp, IsSynced = is_same_time };
+				return new TranReadEntity(StrRes.s_error, "4失败:" + duqusql, null) { Exception = exp, IsSynced = is_same_time };
 			}
 			finally
 			{
@@ -394,11 +394,11 @@ namespace cyraRo.DB
 					dbConn.Open();
 					dbConn.Close();
 
-					return new LogEntity { CodeNo = "0", Msg = "连接成功" };
+					return new LogEntity { CodeNo = StrRes.s_ok, Msg = "连接成功" };
 				}
 				catch(Exception ex)
 				{
-					return new LogEntity { CodeNo = "1", Msg = "连接失败", Exception = ex };
+					return new LogEntity { CodeNo = StrRes.s_error, Msg = "连接失败", Exception = ex };
 				}
 			}
 		}

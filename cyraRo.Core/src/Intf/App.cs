@@ -95,7 +95,7 @@ namespace cyraRo.Intf
         /// <summary>
         /// 发件模块的服务端口
         /// </summary>
-        private string netPort = "9100";
+        private string netPort = StrRes.s_net_port;
         /// <summary>
         /// Assigning null or an empty string resets the port to 9100, so the getter never returns
         /// an empty value.
@@ -113,7 +113,7 @@ namespace cyraRo.Intf
                 // This check runs after the assignment and catches both null and "" from the
                 // caller.
                 if (string.IsNullOrEmpty(netPort))
-                    netPort = "9100";
+                    netPort = StrRes.s_net_port;
             }
         }
 

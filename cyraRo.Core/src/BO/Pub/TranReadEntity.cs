@@ -31,7 +31,7 @@ namespace cyraRo.BO.Pub
             Count = 0;
             // Only code "0" carries data; any other code leaves ResultTable and JsonData null and
             // Count at 0.
-            if (code != "0") return;
+            if (code != Res.StrRes.s_ok) return;
             // objData must be a DataTable when code is "0", otherwise the cast throws
             // InvalidCastException.
             this.ResultTable = ((DataTable) objData);
