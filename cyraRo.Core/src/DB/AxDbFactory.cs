@@ -113,8 +113,8 @@ namespace cyraRo.DB
                 dbConn.Open();
                 return new LogEntity() { CodeNo = StrRes.s_ok, Msg = "连接成功" };
             }
-            catch(Exception X1){
-                return new LogEntity() { CodeNo = StrRes.s_error, Msg = "连接失败",Exception=X1 };
+            catch(Exception ex){
+                return new LogEntity() { CodeNo = StrRes.s_error, Msg = "连接失败",Exception=ex };
             }
             finally
             {

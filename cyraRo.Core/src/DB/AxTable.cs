@@ -17,20 +17,20 @@ namespace cyraRo.DB
 
         public override string ToString()
         {
-            string s2 = _child_data == null ? "false" : "true";
-            string s1 = "\ntable:" + table_name + " sql:" + table_sql + " hasChild:" + s2;
-            StringBuilder sbd = new StringBuilder();
-            sbd.Append(s1);
+            string hasChild = _child_data == null ? "false" : "true";
+            string strInfo = "\ntable:" + table_name + " sql:" + table_sql + " hasChild:" + hasChild;
+            StringBuilder sbText = new StringBuilder();
+            sbText.Append(strInfo);
             foreach (IDictionary<string, string> map in master_data)
             {
                 foreach (KeyValuePair<string, string> item in map)
                 {
-                    sbd.Append("\n");
-                    sbd.Append(item.Value);
+                    sbText.Append("\n");
+                    sbText.Append(item.Value);
                 }
             }
-            if (_child_data != null) sbd.Append(_child_data);
-            return sbd.ToString();
+            if (_child_data != null) sbText.Append(_child_data);
+            return sbText.ToString();
         }
     }
 }

@@ -63,13 +63,13 @@ namespace cyraRo.DB
       // 有可能初始获得的startTime和endTIme全部是0，表示取数组里面最大一个时间
       string _synctime = formEntity.last_upd_time;
       bool _fromBaseTime = _synctime == DateTime.MinValue.ToString(StrRes.s_time_format);
-      List<string> ls1 = new List<string>();
+      List<string> sortFields = new List<string>();
       List<string> ls2 = new List<string>();
       if (!string.IsNullOrEmpty(_getTime))
-        ls1.Add(_getTime);
+        sortFields.Add(_getTime);
       if (!string.IsNullOrEmpty(_pkField))
-        ls1.Add(_pkField);
-      if (ls1.Any()) _orderby = " order by " + string.Join(",", ls1);
+        sortFields.Add(_pkField);
+      if (sortFields.Any()) _orderby = " order by " + string.Join(",", sortFields);
       #endregion
 
       try
@@ -151,9 +151,9 @@ namespace cyraRo.DB
         return new TranReadEntity(StrRes.s_ok, string.Format("从来源读取{0}条。", iReadCount), dt) { IsSynced = false };
         #endregion
       }
-      catch (Exception X1)
+      catch (Exception ex)
       {
-        return new TranReadEntity(StrRes.s_failure, "4失败:" + _strSql, null) { Exception = X1, IsSynced = _is_same_time };
+        return new TranReadEntity(StrRes.s_failure, "4失败:" + _strSql, null) { Exception = ex, IsSynced = _is_same_time };
       }
       finally
       {
@@ -197,9 +197,9 @@ namespace cyraRo.DB
       if (!string.IsNullOrEmpty(strAllIds) && !string.IsNullOrEmpty(strPkField))
       {
         List<string> ids = strAllIds.Split(',').ToList();
-        for (int idx_1 = dtTmp.Rows.Count - 1; idx_1 >= 0; idx_1--)
+        for (int i = dtTmp.Rows.Count - 1; i >= 0; i--)
         {
-          DataRow dr = dtTmp.Rows[idx_1];
+          DataRow dr = dtTmp.Rows[i];
           string rowId = dr[strPkField].ToString();
           if (ids.Any(r => r == rowId))
             dtTmp.Rows.Remove(dr);
@@ -374,7 +374,7 @@ namespace cyraRo.DB
         cmdBuilder.DataAdapter = dataAdapter;
 
 
-        string axis = formEntity.xietable;
+        string tableName = formEntity.xietable;
         string pk_field = formEntity.pk_field;
         string template = @"MERGE {0} AS t
     USING ({1}) AS s
@@ -421,7 +421,7 @@ namespace cyraRo.DB
           }
           selectStr = selectStr.Substring(0, selectStr.Length - 1);
 
-          string sql = string.Format(template, axis, selectStr, pk_field, updStr, insertKeys, insertVals);
+          string sql = string.Format(template, tableName, selectStr, pk_field, updStr, insertKeys, insertVals);
           sqls.Add(sql);
         }
         string SqlAll = string.Join("\n", sqls);

@@ -291,12 +291,12 @@ namespace cyraRo.DB
 					var fieldsTmp = AxDB.GetFieldMap(dtTmp, dt);
 					foreach(DataRow dr in dtTmp.Rows)
 					{
-						var _dr = dt.NewRow();
+						var newRow = dt.NewRow();
 						foreach(var strField in fieldsTmp)
 						{
-							_dr[strField] = dr[strField] is DBNull ? dr[strField] : Convert.ToString(dr[strField]);
+							newRow[strField] = dr[strField] is DBNull ? dr[strField] : Convert.ToString(dr[strField]);
 						}
-						dt.Rows.Add(_dr);
+						dt.Rows.Add(newRow);
 					}
 				}
 				else
@@ -304,10 +304,10 @@ namespace cyraRo.DB
 					//使用上级对应字段
 					foreach(DataRow dr in dtTmp.Rows)
 					{
-						var _dr = dt.NewRow();
+						var newRow = dt.NewRow();
 						foreach(var fieldMap in fieldMaps)
-							_dr[fieldMap.to_field_name] = dr[fieldMap.from_field_name];
-						dt.Rows.Add(_dr);
+							newRow[fieldMap.to_field_name] = dr[fieldMap.from_field_name];
+						dt.Rows.Add(newRow);
 					}
 				}
 
