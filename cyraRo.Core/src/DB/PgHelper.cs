@@ -115,8 +115,7 @@ namespace cyraRo.DB
 			bool is_same_time = webDsDataEntity.is_same_time;
 			//获取最后读取时间
 			var last_upd_time = EscapeSqlValue(formEntity.last_upd_time);
-			var last_upd_time_ori = last_upd_time;
-			var is_min_time = last_upd_time_ori == DateTime.MinValue.ToString(StrRes.s_time_format);
+			var is_min_time = last_upd_time == DateTime.MinValue.ToString(StrRes.s_time_format);
 			List<string> orderFields = new List<string> { };
 			List<string> fieldsList = new List<string> { };
 			if(!string.IsNullOrEmpty(update_field))

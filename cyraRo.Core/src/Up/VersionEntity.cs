@@ -79,11 +79,10 @@ namespace cyraRo.Up
         {
             // MemberwiseClone copies code and msg, then data is replaced, so the copy never shares
             // its payload with the original.
-            VersionEntity v = (VersionEntity)this.MemberwiseClone();
+            VersionEntity clone = (VersionEntity)this.MemberwiseClone();
             // The payload starts empty; nothing from this.data carries over.
-            VerDataEntity vv = new VerDataEntity();
-            v.data = vv;
-            return v;
+            clone.data = new VerDataEntity();
+            return clone;
         }
     }
 }

@@ -37,8 +37,7 @@ namespace cyraRo.BO.Local
             // is_logged starts as the error marker string, not as an empty string.
             this.is_logged = StrRes.s_error;
             this.crt_time = DateTime.Now.ToString(StrRes.s_time_format);
-            DateTime targetTime = DateTime.MinValue;
-            this.upd_time = targetTime.ToString(StrRes.s_time_format);
+            this.upd_time = DateTime.MinValue.ToString(StrRes.s_time_format);
             this.sql_action = SqlAction.None;
         }
     }

@@ -37,27 +37,26 @@ namespace cyraRo.BO.Pub
             this.ResultTable = ((DataTable) objData);
             Count = ResultTable.Rows.Count;
             // JsonData is a snapshot taken here; later edits to ResultTable do not update it.
-            string strData = JsonConvert.SerializeObject(ResultTable);
-            JsonData = strData;
+            JsonData = JsonConvert.SerializeObject(ResultTable);
         }
 
         public object Clone()
         {
             // Shallow copy first, then ResultTable and ExtraData are replaced by copies (the table
             // with its rows) so the clone does not share them with the original.
-            TranReadEntity obj = (TranReadEntity) this.MemberwiseClone();
+            TranReadEntity clone = (TranReadEntity) this.MemberwiseClone();
             DataTable dtResult = null;
             if (ResultTable != null)
                 dtResult = ResultTable.Copy();
 
-            obj.ResultTable = dtResult;
+            clone.ResultTable = dtResult;
             // A fresh list keeps additions on the clone from showing up in the original.
-            obj.ExtraData=new List<string>();
+            clone.ExtraData=new List<string>();
             foreach (string str in ExtraData)
             {
-                obj.ExtraData.Add(str);
+                clone.ExtraData.Add(str);
             }
-            return obj;
+            return clone;
         }
 
         /// <summary>
