@@ -265,8 +265,8 @@ namespace cyraRo.Intf
             }
             else if (enumObj is PayTypeEnum)
             {
-                var dataAction = (PayTypeEnum)enumObj;
-                switch (dataAction)
+                var payType = (PayTypeEnum)enumObj;
+                switch (payType)
                 {
                     case PayTypeEnum.AliPay: return "支付宝";
                     default: return "微信";
@@ -274,8 +274,8 @@ namespace cyraRo.Intf
             }
             else if (enumObj is RunTaskTypeEnum)
             {
-                var dataAction = (RunTaskTypeEnum)enumObj;
-                switch (dataAction)
+                var runTaskType = (RunTaskTypeEnum)enumObj;
+                switch (runTaskType)
                 {
                     case RunTaskTypeEnum.Run: return "运行";
                     case RunTaskTypeEnum.Pause: return "暂停";
@@ -284,8 +284,8 @@ namespace cyraRo.Intf
             }
             else if (enumObj is LogTypeEnum)
             {
-                var dataAction = (LogTypeEnum)enumObj;
-                switch (dataAction)
+                var logType = (LogTypeEnum)enumObj;
+                switch (logType)
                 {
                     case LogTypeEnum.LogResult: return "结果";
                     default: return "运行时";

@@ -62,21 +62,21 @@ namespace cyraRo.BO.Pub
         /// <summary>
         /// 取得数据类型
         /// </summary>
-        static public DbTypeItem GetDbTypeItemByNo(string dbTypeNo)
+        static public DbTypeItem GetDbTypeItemByName(string dbTypeName)
         {
             // The input is compared without regard to case against each item's DbTypeName. A null
             // argument throws when ToLower is called on it. When nothing matches, the result is
             // null.
-            DbTypeItem result = DbTypeItemList.FirstOrDefault(r => r.DbTypeName.ToLower() == dbTypeNo.ToLower());
+            DbTypeItem result = DbTypeItemList.FirstOrDefault(r => r.DbTypeName.ToLower() == dbTypeName.ToLower());
             return result;
         }
 
         /// <summary>
         /// Types that are not in the list map to Unknown instead of throwing.
         /// </summary>
-        static public DBTypeEnum GetDbType (string dbTypeNo)
+        static public DBTypeEnum GetDbType (string dbTypeName)
         {
-            DbTypeItem dbTypeItem = GetDbTypeItemByNo(dbTypeNo);
+            DbTypeItem dbTypeItem = GetDbTypeItemByName(dbTypeName);
             if (dbTypeItem != null)
                 return dbTypeItem.DbType;
             else
