@@ -29,11 +29,11 @@ namespace Kingdee.AlleTra
 
         public AlleTraHttpClient(){}
 
-        public AlleTraHttpClient(string strBaseUrl, string strDbName, string strUserName, string strUserPswd, int iPort)
+        public AlleTraHttpClient(string strBaseUrl, string strDbName, string strUserName, string strUserPswd, int iLCID)
         {
             this.BaseUrl = strBaseUrl;
-            // The value passed as iPort is stored as LCID and sent fourth in the login array.
-            this.LCID = iPort;
+            // Callers pass the data source's port field here; it is sent fourth in the login array.
+            this.LCID = iLCID;
             this.UserName = strUserName;
             this.UserPswd = strUserPswd;
             this.DbId = strDbName;
@@ -61,14 +61,14 @@ namespace Kingdee.AlleTra
         /// <returns></returns>
         private string AsyncRequest(string strActionUrl, string strContent)
         {
-            var rpcData = System.Net.WebRequest.Create(strActionUrl) as System.Net.HttpWebRequest;
-            rpcData.Method = "POST";
-            rpcData.ContentType = "application/json";
+            var httpRequest = System.Net.WebRequest.Create(strActionUrl) as System.Net.HttpWebRequest;
+            httpRequest.Method = "POST";
+            httpRequest.ContentType = "application/json";
             // The cookie container is static, so every instance shares it. The session cookie set
             // by ValidateUser is sent with later Execute calls, even from a different instance.
-            rpcData.CookieContainer = Cookie;
+            httpRequest.CookieContainer = Cookie;
             // 600000 ms is 10 minutes.
-            rpcData.Timeout = 600000;//10*60*1000 10 分钟超时 
+            httpRequest.Timeout = 600000;//10*60*1000 10 分钟超时 
 
             JObject jsonObj = new JObject();
             jsonObj.Add("format", 1);
@@ -84,14 +84,14 @@ namespace Kingdee.AlleTra
 
             var strData = jsonObj.ToString();
             byte [] requestBytes = Encoding.UTF8.GetBytes(strData); 
-            using (var stream = rpcData.GetRequestStream())
+            using (var stream = httpRequest.GetRequestStream())
             {
                 stream.Write(requestBytes, 0, requestBytes.Length);
                 stream.Flush();
             }
 
             // 返回 Json 响应 
-            var responseStream = rpcData.GetResponse().GetResponseStream();
+            var responseStream = httpRequest.GetResponse().GetResponseStream();
             // Stream ==》 String 
             using (var readerStream = new StreamReader(responseStream))
             {
