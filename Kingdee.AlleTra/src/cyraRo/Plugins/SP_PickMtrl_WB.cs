@@ -49,16 +49,16 @@ namespace cyraRo.Plugins
                 string FormID = "SP_PickMtrl";
                 string ipAddress = webDsDataEntity.sys_host;
                 string uid = webDsDataEntity.sys_user_no;
-                string dBhame = webDsDataEntity.sys_db_name;
+                string dbName = webDsDataEntity.sys_db_name;
                 string pswd = webDsDataEntity.sys_user_pswd;
                 string port = webDsDataEntity.sys_port;
                 // Convert.ToInt32 throws FormatException on a non-numeric port. The catch below
                 // turns that into a failure result before any connection is made.
                 int portNo = Convert.ToInt32(port);//端口号
                 string headName = string.Empty;
-                string otherNamespace0 = formEntity.xieruziduan;//写入的其他字段
+                string otherFields = formEntity.xieruziduan;//写入的其他字段
                 DataTable dt = saveReadEntity.ResultTable;
-                AlleTraHttpClient client = new AlleTraHttpClient(ipAddress, dBhame, uid, pswd, portNo);
+                AlleTraHttpClient client = new AlleTraHttpClient(ipAddress, dbName, uid, pswd, portNo);
                 // Login must succeed before Execute is called. On failure, the client's CheckMsg
                 // is appended so the reason reaches the log.
                 bool result = client.ValidateUser();
@@ -182,15 +182,15 @@ namespace cyraRo.Plugins
                 DataTable dt = saveReadEntity.ResultTable;//写入数据
                 string ipAddress = webDsDataEntity.sys_host;
                 string uid = webDsDataEntity.sys_user_no;
-                string dBhame = webDsDataEntity.sys_db_name;
+                string dbName = webDsDataEntity.sys_db_name;
                 string pswd = webDsDataEntity.sys_user_pswd;
                 string port = webDsDataEntity.sys_port;
                 int portNo = Convert.ToInt32(port);//端口号
                 string headName = string.Empty;
-                string otherNamespace0 = formEntity.xieruziduan;//写入的其他字段
-                string writeValue9 = string.Empty;
+                string otherFields = formEntity.xieruziduan;//写入的其他字段
+                string writeValue = string.Empty;
 
-                AlleTraHttpClient client = new AlleTraHttpClient(ipAddress, dBhame, uid, pswd, portNo);
+                AlleTraHttpClient client = new AlleTraHttpClient(ipAddress, dbName, uid, pswd, portNo);
                 bool result = client.ValidateUser();
                 if (!result)
                 {

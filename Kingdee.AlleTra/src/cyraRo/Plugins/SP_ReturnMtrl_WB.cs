@@ -46,16 +46,16 @@ namespace cyraRo.Plugins
                 string FormID = "SP_ReturnMtrl";
                 string ipAddress = webDsDataEntity.sys_host;
                 string uid = webDsDataEntity.sys_user_no;
-                string dBhame = webDsDataEntity.sys_db_name;
+                string dbName = webDsDataEntity.sys_db_name;
                 string pswd = webDsDataEntity.sys_user_pswd;
                 string port = webDsDataEntity.sys_port;
                 // A non-numeric port throws here, and the catch reports it as a failure before any
                 // request is made.
                 int portNo = Convert.ToInt32(port);//端口号
                 string headName = string.Empty;
-                string otherNamespace0 = formEntity.xieruziduan;//写入的其他字段
+                string otherFields = formEntity.xieruziduan;//写入的其他字段
                 
-                AlleTraHttpClient client = new AlleTraHttpClient(ipAddress, dBhame, uid, pswd, portNo);
+                AlleTraHttpClient client = new AlleTraHttpClient(ipAddress, dbName, uid, pswd, portNo);
                 // Login is checked before the table is read, so an unreachable server fails even
                 // when there are no rows to send.
                 bool result = client.ValidateUser();
@@ -172,15 +172,15 @@ namespace cyraRo.Plugins
                 DataTable dt = saveReadEntity.ResultTable;//写入数据
                 string ipAddress = webDsDataEntity.sys_host;
                 string uid = webDsDataEntity.sys_user_no;
-                string dBhame = webDsDataEntity.sys_db_name;
+                string dbName = webDsDataEntity.sys_db_name;
                 string pswd = webDsDataEntity.sys_user_pswd;
                 string port = webDsDataEntity.sys_port;
                 int portNo = Convert.ToInt32(port);//端口号
                 string headName = string.Empty;
-                string otherNamespace0 = formEntity.xieruziduan;//写入的其他字段
-                string writeValue9 = string.Empty;
+                string otherFields = formEntity.xieruziduan;//写入的其他字段
+                string writeValue = string.Empty;
 
-                AlleTraHttpClient client = new AlleTraHttpClient(ipAddress, dBhame, uid, pswd, portNo);
+                AlleTraHttpClient client = new AlleTraHttpClient(ipAddress, dbName, uid, pswd, portNo);
                 bool result = client.ValidateUser();
                 if (!result)
                 {
