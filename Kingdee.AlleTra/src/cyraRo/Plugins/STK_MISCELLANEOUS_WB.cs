@@ -76,16 +76,16 @@ namespace cyraRo.Plugins
                 {
                     // Each row produces its own header holding a single line; grouping by hid
                     // happens only after the loop.
-                    STK_MISCELLANEOUS_FBillHead contractModel = new STK_MISCELLANEOUS_FBillHead();
-                    contractModel.hid = row["hid"].ToString();
-                    contractModel.FBillTypeID.FNumber = row["FBillTypeID"].ToString();      //单据类型
-                    contractModel.FStockOrgId.FNumber = row["FStockOrgId"].ToString(); //库存组织
-                    contractModel.FStockDirect = row["FStockDirect"].ToString();
-                    contractModel.FDate = row["FDate"].ToString();               //日期
-                    contractModel.FDEPTID.FNumber = row["FDEPTID"].ToString();
-                    contractModel.FOwnerTypeIdHead = row["FOwnerTypeIdHead"].ToString();
-                    contractModel.FOwnerIdHead.FNumber = row["FOwnerIdHead"].ToString();
-                    contractModel.FBaseCurrId.FNumber = row["FBaseCurrId"].ToString();
+                    STK_MISCELLANEOUS_FBillHead headModel = new STK_MISCELLANEOUS_FBillHead();
+                    headModel.hid = row["hid"].ToString();
+                    headModel.FBillTypeID.FNumber = row["FBillTypeID"].ToString();      //单据类型
+                    headModel.FStockOrgId.FNumber = row["FStockOrgId"].ToString(); //库存组织
+                    headModel.FStockDirect = row["FStockDirect"].ToString();
+                    headModel.FDate = row["FDate"].ToString();               //日期
+                    headModel.FDEPTID.FNumber = row["FDEPTID"].ToString();
+                    headModel.FOwnerTypeIdHead = row["FOwnerTypeIdHead"].ToString();
+                    headModel.FOwnerIdHead.FNumber = row["FOwnerIdHead"].ToString();
+                    headModel.FBaseCurrId.FNumber = row["FBaseCurrId"].ToString();
 
                     STK_MISCELLANEOUS_FEntity entryModel = new STK_MISCELLANEOUS_FEntity();
                     //明细
@@ -97,13 +97,13 @@ namespace cyraRo.Plugins
                     string strfield = row["FStockLocIdFF"].ToString();
                     string FNumber = row["FStockLocId"].ToString();
 
-                    JObject aa1 = new JObject();
-                    JObject aa2 = new JObject(new JProperty("FNumber", FNumber));
+                    JObject stockLocId = new JObject();
+                    JObject locNumber = new JObject(new JProperty("FNumber", FNumber));
                     // The property name is built at run time, e.g. suffix "100001" with number
                     // "A01" gives {"FSTOCKLOCID__FF100001":{"FNumber":"A01"}}.
-                    JToken aa3 = new JProperty("FSTOCKLOCID__FF" + strfield, aa2);
-                    aa1.AddFirst(aa3);
-                    entryModel.FStockLocId = aa1;
+                    JToken locField = new JProperty("FSTOCKLOCID__FF" + strfield, locNumber);
+                    stockLocId.AddFirst(locField);
+                    entryModel.FStockLocId = stockLocId;
 
                     entryModel.FSTOCKSTATUSID.FNumber = row["FSTOCKSTATUSID"].ToString();
                     entryModel.FQty = Convert.ToDouble(row["FQty"]);
@@ -113,11 +113,11 @@ namespace cyraRo.Plugins
                     entryModel.FKEEPERTYPEID = row["FKEEPERTYPEID"].ToString();
                     entryModel.FKEEPERID.FNumber = row["FKEEPERID"].ToString();
 
-                    contractModel.FEntity.Add(entryModel);
-                    apijson.Model.Add(contractModel);
+                    headModel.FEntity.Add(entryModel);
+                    apijson.Model.Add(headModel);
                 }
 
-                STK_MISCELLANEOUS_BatchSave apijsonN = new STK_MISCELLANEOUS_BatchSave(); ;
+                STK_MISCELLANEOUS_BatchSave apijsonN = new STK_MISCELLANEOUS_BatchSave();
                 // With an empty table there is no header, so an empty Model list is serialized
                 // and sent.
                 STK_MISCELLANEOUS_FBillHead newModel = null;
@@ -200,7 +200,7 @@ namespace cyraRo.Plugins
                     STK_MISCELLANEOUS_BatchSave apijson = new STK_MISCELLANEOUS_BatchSave();
                     foreach (DataRow row in dtSrc.Rows)
                     {
-                        STK_MISCELLANEOUS_FBillHead contractModel = new STK_MISCELLANEOUS_FBillHead();
+                        STK_MISCELLANEOUS_FBillHead headModel = new STK_MISCELLANEOUS_FBillHead();
                         // Creator and the auto-audit flag are set on the shared request each pass,
                         // so the last row's values are the ones sent.
                         apijson.Creator = "RF";//设置单据创建人
@@ -208,8 +208,8 @@ namespace cyraRo.Plugins
 
                         // DateTime.Today has no time part, so the hour and minute always come out
                         // as 00:00.
-                        contractModel.FDate = DateTime.Today.ToString("yyyy-MM-dd HH:mm");               //日期
-                        contractModel.FStockOrgId.FNumber = "100";												//库存组织
+                        headModel.FDate = DateTime.Today.ToString("yyyy-MM-dd HH:mm");               //日期
+                        headModel.FStockOrgId.FNumber = "100";												//库存组织
 
                         STK_MISCELLANEOUS_FEntity entryModel = new STK_MISCELLANEOUS_FEntity();
                         //明细
@@ -217,16 +217,16 @@ namespace cyraRo.Plugins
                         string strfield = row["FStockLocIdFF"].ToString();
                         string FNumber = row["FStockLocId"].ToString();         //仓位
 
-                        JObject aa1 = new JObject();
-                        JObject aa2 = new JObject(new JProperty("FNumber", FNumber));
-                        JToken aa3 = new JProperty("FSTOCKLOCID__FF" + strfield, aa2);
-                        aa1.AddFirst(aa3);
-                        entryModel.FStockLocId = aa1;
+                        JObject stockLocId = new JObject();
+                        JObject locNumber = new JObject(new JProperty("FNumber", FNumber));
+                        JToken locField = new JProperty("FSTOCKLOCID__FF" + strfield, locNumber);
+                        stockLocId.AddFirst(locField);
+                        entryModel.FStockLocId = stockLocId;
                         entryModel.FUnitID.FNumber = row["part_unit"].ToString();    //单位
 
 
-                        contractModel.FEntity.Add(entryModel);
-                        apijson.Model.Add(contractModel);
+                        headModel.FEntity.Add(entryModel);
+                        apijson.Model.Add(headModel);
                     }
                     string json = Newtonsoft.Json.JsonConvert.SerializeObject(apijson);
                     // The full request body is logged before sending, so the logged text matches
