@@ -73,23 +73,23 @@ namespace cyraRo.Plugins
 
 
 
-			var queryResult = JsonConvert.SerializeObject(billQueryEntity);
+			var queryJson = JsonConvert.SerializeObject(billQueryEntity);
 
-			var resultData = client.Execute(wb_bd_id, queryResult, Kingdee.AlleTra.BO.pub.AlleTraActionEnum.ExecuteBillQuery);
+			var resultData = client.Execute(wb_bd_id, queryJson, Kingdee.AlleTra.BO.pub.AlleTraActionEnum.ExecuteBillQuery);
 			AppLog.Info(new LogEntity { CodeNo = "0", Msg = "查询:" + resultData });
 
-			var jsonData = new DataTable();
+			var resultTable = new DataTable();
 			for (int n = 0; n < columnNames.Count; n++)
-				jsonData.Columns.Add(columnNames[n], typeof(string));
+				resultTable.Columns.Add(columnNames[n], typeof(string));
 
 			// The response must be a JSON array of string arrays; a row with more values than
 			// columns makes Rows.Add throw.
 			var rowList = JsonHelper.DeserializeJsonToObject<List<List<string>>>(resultData);
 			foreach (List<string> rowData in rowList)
-				jsonData.Rows.Add(rowData.ToArray());
+				resultTable.Rows.Add(rowData.ToArray());
 
 			// ExtraData carries the request JSON so the caller can see what was sent.
-			return new TranReadEntity { Code = StrRes.s_ok, Message = "成功", JsonData = resultData, ResultTable = jsonData, ExtraData = new List<string> { queryResult } };
+			return new TranReadEntity { Code = StrRes.s_ok, Message = "成功", JsonData = resultData, ResultTable = resultTable, ExtraData = new List<string> { queryJson } };
 
 		}
 	}

@@ -146,13 +146,13 @@ namespace cyraRo.Plugins
 					s0_save.Model.Add(head);
 				}
 
-				var result = JsonConvert.SerializeObject(s0_save);
+				var json = JsonConvert.SerializeObject(s0_save);
 				// The full request body, including organisation and supplier numbers, is written
 				// to the log before sending.
-				AppLog.Info(new LogEntity { Msg = wb_bd_id + ":" + result });
+				AppLog.Info(new LogEntity { Msg = wb_bd_id + ":" + json });
 
 
-				RtnMsg = alleTraHttpClient.Execute(wb_bd_id, result, Kingdee.AlleTra.BO.pub.AlleTraActionEnum.BatchSave);
+				RtnMsg = alleTraHttpClient.Execute(wb_bd_id, json, Kingdee.AlleTra.BO.pub.AlleTraActionEnum.BatchSave);
 
 				// Success is judged by substring match on the raw response text, not by parsing
 				// it.

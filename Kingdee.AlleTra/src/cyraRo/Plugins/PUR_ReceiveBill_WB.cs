@@ -79,7 +79,7 @@ namespace cyraRo.Plugins
 					m.FBillNo = dr["FBillNo"].ToString();
 					m.FStockOrgId.FNumber = dr["FStockOrgId"].ToString();  //物料采购
 					m.FDemandOrgId.FNumber = dr["FDemandOrgId"].ToString(); //需求组织
-					m.FPurOrgId.FNumber = dr["FPurOrgId"].ToString(); ; //采购组织
+					m.FPurOrgId.FNumber = dr["FPurOrgId"].ToString(); //采购组织
 					m.FSupplierId.FNumber = dr["FSupplierId"].ToString(); //供应商
 					m.FSupplyId.FNumber = dr["FSupplyId"].ToString(); //收货方
 					m.FSettleId.FNumber = dr["FSettleId"].ToString(); //收款方
@@ -158,12 +158,12 @@ namespace cyraRo.Plugins
 				}
 
 				//=>2 序列化json
-				var result = JsonConvert.SerializeObject(s0_save);
+				var json = JsonConvert.SerializeObject(s0_save);
 				// The logged body includes all header and entry numbers sent to the service.
-				AppLog.Info(new LogEntity { Msg = "提交" + wb_bd_id + ":" + result });
+				AppLog.Info(new LogEntity { Msg = "提交" + wb_bd_id + ":" + json });
 
 
-				RtnMsg = alleTraHttpClient.Execute(wb_bd_id, result, Kingdee.AlleTra.BO.pub.AlleTraActionEnum.BatchSave);
+				RtnMsg = alleTraHttpClient.Execute(wb_bd_id, json, Kingdee.AlleTra.BO.pub.AlleTraActionEnum.BatchSave);
 
 				// Success is checked by substring match, so a response formatted with different
 				// spacing is treated as failure.

@@ -52,7 +52,7 @@ namespace cyraRo.Plugins
                 DataTable rs = saveReadEntity.ResultTable;
                 // The string "false" is sent as given, so saved bills are not submitted or audited
                 // automatically.
-                PUR_Requisition_BatchSave obj = new PUR_Requisition_BatchSave { IsAutoSubmitAndAudit = "false" };
+                PUR_Requisition_BatchSave saveObj = new PUR_Requisition_BatchSave { IsAutoSubmitAndAudit = "false" };
                 foreach (DataRow dr in rs.Rows)
                 {
                     PUR_Requisition_Save_FBillHead head = new PUR_Requisition_Save_FBillHead();
@@ -92,7 +92,7 @@ namespace cyraRo.Plugins
                     // Set to false on every line, whatever the source row holds.
                     entity.FIsVmiBusiness = false;
                     head.FEntity.Add(entity);
-                    obj.Model.Add(head);
+                    saveObj.Model.Add(head);
                 }
 
 
@@ -101,7 +101,7 @@ namespace cyraRo.Plugins
                 // For an empty table the loop does not run. The request then goes out with an
                 // empty Model.
                 PUR_Requisition_Save_FBillHead head1 = null;
-                foreach (var thead in obj.Model.GroupBy(r => r.hid).Select(g => g.First()))
+                foreach (var thead in saveObj.Model.GroupBy(r => r.hid).Select(g => g.First()))
                 {
                     // The clone of each hid's first head starts without lines, and every matching
                     // head's lines, including that first head's, are added to it once.
@@ -109,7 +109,7 @@ namespace cyraRo.Plugins
                     // Matching is an exact string compare on hid. For example, rows with hid
                     // "A","A","B" send one head with the lines of the two "A" rows and one with
                     // the "B" row.
-                    var ilist = obj.Model.Where(r => r.hid == head1.hid).ToList();
+                    var ilist = saveObj.Model.Where(r => r.hid == head1.hid).ToList();
                     foreach (var itembill in ilist)
                     {
                         foreach (var item in itembill.FEntity)

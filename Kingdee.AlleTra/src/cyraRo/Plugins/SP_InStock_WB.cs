@@ -68,7 +68,7 @@ namespace cyraRo.Plugins
                 }
 
 
-                SP_InStock_BatchSave obj = new SP_InStock_BatchSave();
+                SP_InStock_BatchSave saveObj = new SP_InStock_BatchSave();
 
 
 
@@ -110,7 +110,7 @@ namespace cyraRo.Plugins
                     entity1.FStockUnitId.FNumber = fuwei;
                     entity1.FBaseUnitId.FNumber = fuwei;
                     head.FEntity.Add(entity1);
-                    obj.Model.Add(head);
+                    saveObj.Model.Add(head);
                 }
 
 
@@ -118,7 +118,7 @@ namespace cyraRo.Plugins
                 SP_InStock_BatchSave tempSaveObj = new SP_InStock_BatchSave();
                 // If the table is empty, the Model sent is empty.
                 SP_InStock_Save_FBillHead head1 = null;
-                foreach (var thead in obj.Model.GroupBy(r => r.hid).Select(g => g.First()))
+                foreach (var thead in saveObj.Model.GroupBy(r => r.hid).Select(g => g.First()))
                 {
                     // The copy of each key's first head starts with no lines; the lines of every
                     // head with that key, the first one included, are added to it.
@@ -126,7 +126,7 @@ namespace cyraRo.Plugins
 
                     // For example, keys "1","1","2" send document "1" with two lines and document
                     // "2" with one.
-                    var ilist = obj.Model.Where(r => r.hid == head1.hid).ToList();
+                    var ilist = saveObj.Model.Where(r => r.hid == head1.hid).ToList();
                     foreach (var itembill in ilist)
                     {
                         foreach (var item in itembill.FEntity)
@@ -186,7 +186,7 @@ namespace cyraRo.Plugins
 
 
 
-                SP_InStock_BatchSave obj = new SP_InStock_BatchSave();
+                SP_InStock_BatchSave saveObj = new SP_InStock_BatchSave();
 
                 foreach (DataRow dr in rs.Rows)
                 {
@@ -218,11 +218,11 @@ namespace cyraRo.Plugins
                     // FProductId is sent only on this path, and FStockRealQty is left unset.
                     entity1.FProductId = dr["FProductId"].ToString();
                     head.FEntity.Add(entity1);
-                    obj.Model.Add(head);
+                    saveObj.Model.Add(head);
                 }
 
                 // The ungrouped model goes out as is, so n rows make n bills in one request.
-                string json = JsonConvert.SerializeObject(obj);
+                string json = JsonConvert.SerializeObject(saveObj);
                 msgcode = alleTraHttpClient.Execute(formId, json, AlleTraActionEnum.BatchSave);
                 if (msgcode.Contains("IsSuccess\":true"))
                     return new LogEntity { CodeNo = StrRes.s_ok, Msg = "成功" };

@@ -64,7 +64,7 @@ namespace cyraRo.Plugins
                     }
                 }
 
-                SP_OutStock_BatchSave obj = new SP_OutStock_BatchSave();
+                SP_OutStock_BatchSave saveObj = new SP_OutStock_BatchSave();
 
                 foreach (DataRow dr in rs.Rows)
                 {
@@ -102,7 +102,7 @@ namespace cyraRo.Plugins
                     entity1.FProductId = dr["FProductId"].ToString();
                     entity1.FProductNo = dr["FProductNo"].ToString();
                     head.FEntity.Add(entity1);
-                    obj.Model.Add(head);
+                    saveObj.Model.Add(head);
                 }
 
 
@@ -110,7 +110,7 @@ namespace cyraRo.Plugins
                 SP_OutStock_BatchSave tempSaveObj = new SP_OutStock_BatchSave();
                 // When there are no rows, a request with an empty Model is still sent.
                 SP_OutStock_Save_FBillHead head1 = null;
-                foreach (var thead in obj.Model.GroupBy(r => r.hid).Select(g => g.First()))
+                foreach (var thead in saveObj.Model.GroupBy(r => r.hid).Select(g => g.First()))
                 {
                     // The clone of each key's first head starts with no lines; every matching
                     // head's lines, the first one's included, are added to it.
@@ -118,7 +118,7 @@ namespace cyraRo.Plugins
 
                     // One document per key. Rows with "X","Y","X" send a document with the two
                     // "X" lines and one with the "Y" line.
-                    var ilist = obj.Model.Where(r => r.hid == head1.hid).ToList();
+                    var ilist = saveObj.Model.Where(r => r.hid == head1.hid).ToList();
                     foreach (var itembill in ilist)
                     {
                         foreach (var item in itembill.FEntity)

@@ -124,9 +124,9 @@ namespace cyraRo.Plugins
 				}
 
 
-				var result = JsonConvert.SerializeObject(s0_save);
+				var json = JsonConvert.SerializeObject(s0_save);
 
-				RtnMsg = alleTraHttpClient.Execute(FormId, result, Kingdee.AlleTra.BO.pub.AlleTraActionEnum.BatchSave);
+				RtnMsg = alleTraHttpClient.Execute(FormId, json, Kingdee.AlleTra.BO.pub.AlleTraActionEnum.BatchSave);
 
 
 				// Success is read by substring, so the check depends on the exact JSON spacing of
