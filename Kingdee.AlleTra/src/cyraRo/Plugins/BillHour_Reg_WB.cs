@@ -132,7 +132,7 @@ namespace cyraRo.Plugins
                 // If the table has no rows, r1.Model is empty and an empty batch is still
                 // submitted.
                 json = Newtonsoft.Json.JsonConvert.SerializeObject(r1);
-                AppLog.Info(new LogEntity() {CodeNo = "0", Msg = formEntity.FullFormName + ":" + json });
+                AppLog.Info(new LogEntity() {CodeNo = StrRes.s_ok, Msg = formEntity.FullFormName + ":" + json });
                 result = this.alleTraHttpClient.Execute(formId, json,AlleTraActionEnum.BatchSave);            //单据体 批量保存
                 // Success is judged by a plain substring match on the response text, not by
                 // parsing it. Any change in spacing or key casing in the reply makes a successful

@@ -76,7 +76,7 @@ namespace cyraRo.Plugins
 			var queryJson = JsonConvert.SerializeObject(billQueryEntity);
 
 			var resultData = client.Execute(wb_bd_id, queryJson, Kingdee.AlleTra.BO.pub.AlleTraActionEnum.ExecuteBillQuery);
-			AppLog.Info(new LogEntity { CodeNo = "0", Msg = "查询:" + resultData });
+			AppLog.Info(new LogEntity { CodeNo = StrRes.s_ok, Msg = "查询:" + resultData });
 
 			var resultTable = new DataTable();
 			for (int n = 0; n < columnNames.Count; n++)

@@ -160,7 +160,7 @@ namespace cyraRo.Plugins
                 }
                 string json = Newtonsoft.Json.JsonConvert.SerializeObject(body);
                 // The full request, including every row's values, is written to the info log.
-                AppLog.Info(new LogEntity() { CodeNo = "0", Msg = "委外在制材料明细单:" + json });
+                AppLog.Info(new LogEntity() { CodeNo = StrRes.s_ok, Msg = "委外在制材料明细单:" + json });
                 saveResult = alleTraHttpClient.Execute(formId, json, Kingdee.AlleTra.BO.pub.AlleTraActionEnum.BatchSave);
                 // Success is detected by a plain substring match on the raw reply, so any spacing
                 // between the colon and true makes a successful save read as failed.

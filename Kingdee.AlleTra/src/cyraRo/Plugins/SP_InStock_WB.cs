@@ -139,7 +139,7 @@ namespace cyraRo.Plugins
 
                 string json = JsonConvert.SerializeObject(tempSaveObj);
                 // The full request JSON is logged before it is sent.
-                AppLog.Info(new LogEntity() { CodeNo = "0", Msg = "简单生产入库单:" + json });
+                AppLog.Info(new LogEntity() { CodeNo = StrRes.s_ok, Msg = "简单生产入库单:" + json });
                 result = alleTraHttpClient.Execute(formId, json, AlleTraActionEnum.BatchSave);
                 // Success is judged by a substring in the raw reply text.
                 if (result.Contains("IsSuccess\":true"))

@@ -131,7 +131,7 @@ namespace cyraRo.Plugins
 
                 string json = JsonConvert.SerializeObject(tempSaveObj);
                 // The request is logged under the form's full name before the call.
-                AppLog.Info(new LogEntity() { CodeNo = "0", Msg = formEntity.FullFormName + ":" + json });
+                AppLog.Info(new LogEntity() { CodeNo = StrRes.s_ok, Msg = formEntity.FullFormName + ":" + json });
                 result = alleTraHttpClient.Execute(formId, json, AlleTraActionEnum.BatchSave);
                 // The reply text is checked for the success fragment and returned either way.
                 if (result.Contains("IsSuccess\":true"))

@@ -148,7 +148,7 @@ namespace cyraRo.Plugins
                 // The JSON is logged before the call, so the exact payload is on record even when
                 // Execute throws.
                 string JsonModel = JsonConvert.SerializeObject(param_bf);
-                AppLog.Info(new LogEntity() { CodeNo = "0", Msg = "简单生产领料单:提交前" + JsonModel });
+                AppLog.Info(new LogEntity() { CodeNo = StrRes.s_ok, Msg = "简单生产领料单:提交前" + JsonModel });
                 string ResultStr = client.Execute(FormID, JsonModel, AlleTraActionEnum.BatchSave);
                 // Success is detected by plain text match on the reply. Any spacing between the
                 // colon and true, or different casing, will not match and is reported as a

@@ -141,7 +141,7 @@ namespace cyraRo.Plugins
 
                 // The payload is logged before Execute, so it is kept even if the call fails.
                 string JsonModel = JsonConvert.SerializeObject(param_bf);
-                AppLog.Info(new LogEntity() { CodeNo = "0", Msg = "简单生产退料:" + JsonModel });
+                AppLog.Info(new LogEntity() { CodeNo = StrRes.s_ok, Msg = "简单生产退料:" + JsonModel });
                 string ResultStr = client.Execute(FormID, JsonModel, AlleTraActionEnum.BatchSave);
                 // Plain substring test on the raw reply. Any other spacing or casing of IsSuccess
                 // true is treated as failure.

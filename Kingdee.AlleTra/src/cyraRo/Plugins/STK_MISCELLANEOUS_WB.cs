@@ -231,7 +231,7 @@ namespace cyraRo.Plugins
                     string json = Newtonsoft.Json.JsonConvert.SerializeObject(apijson);
                     // The full request body is logged before sending, so the logged text matches
                     // what the server received.
-                    AppLog.Info(new LogEntity { CodeNo = "0", Msg = "json:" + json });
+                    AppLog.Info(new LogEntity { CodeNo = Res.StrRes.s_ok, Msg = "json:" + json });
                     result = client.Execute(formid, json, AlleTraActionEnum.BatchSave);
                     if (result.Contains("IsSuccess\":true"))
                         return new LogEntity { CodeNo = Res.StrRes.s_ok, Msg = "成功" };
