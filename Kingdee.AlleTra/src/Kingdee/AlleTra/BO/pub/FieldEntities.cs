@@ -18,8 +18,7 @@ namespace Kingdee.AlleTra.BO.pub
         /// </summary>
         public object Clone()
         {
-            NameField o = (NameField)this.MemberwiseClone();
-            return o;
+            return this.MemberwiseClone();
         }
     }
 
@@ -38,8 +37,7 @@ namespace Kingdee.AlleTra.BO.pub
         /// </summary>
         public object Clone()
         {
-            UserIdField o = (UserIdField)this.MemberwiseClone();
-            return o;
+            return this.MemberwiseClone();
         }
     }
 
@@ -67,8 +65,7 @@ namespace Kingdee.AlleTra.BO.pub
         /// </summary>
         public object Clone()
         {
-            NumberField o = (NumberField)this.MemberwiseClone();
-            return o;
+            return this.MemberwiseClone();
         }
     }
 
@@ -92,8 +89,7 @@ namespace Kingdee.AlleTra.BO.pub
 
         public object Clone()
         {
-            ContactNumberField o = (ContactNumberField)this.MemberwiseClone();
-            return o;
+            return this.MemberwiseClone();
         }
     }
 
@@ -117,8 +113,7 @@ namespace Kingdee.AlleTra.BO.pub
 
         public object Clone()
         {
-            StaffField o = (StaffField)this.MemberwiseClone();
-            return o;
+            return this.MemberwiseClone();
         }
     }
 }

@@ -11,8 +11,7 @@ namespace Kingdee.AlleTra.BO.Bas.Info
         public Object Clone()
         {
             // All fields are strings, so MemberwiseClone gives an independent copy.
-            BD_Department_Save_FBillHead cloneBO	=	(BD_Department_Save_FBillHead)this.MemberwiseClone();
-            return cloneBO;
+            return this.MemberwiseClone();
         }
         
         /// <summary>

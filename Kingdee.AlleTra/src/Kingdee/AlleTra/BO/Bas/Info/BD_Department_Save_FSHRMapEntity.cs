@@ -10,8 +10,7 @@ namespace Kingdee.AlleTra.BO.Bas.Info
         public Object Clone()
         {
             // With only string fields, the shallow copy shares nothing mutable.
-            BD_Department_Save_FSHRMapEntity cloneBO =	(BD_Department_Save_FSHRMapEntity)this.MemberwiseClone();
-            return cloneBO;
+            return this.MemberwiseClone();
         }
         
         /// <summary>

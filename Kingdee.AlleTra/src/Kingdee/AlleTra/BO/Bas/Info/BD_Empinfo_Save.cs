@@ -57,8 +57,7 @@ namespace Kingdee.AlleTra.BO.Bas.Info
         {
             // MemberwiseClone copies value fields and string references; strings are immutable, so
             // editing the copy cannot alter the original.
-            BD_Empinfo_Save_FBillHead oo = (BD_Empinfo_Save_FBillHead)this.MemberwiseClone();
-            return oo;
+            return this.MemberwiseClone();
         }
 
         /// <summary>
@@ -290,8 +289,7 @@ namespace Kingdee.AlleTra.BO.Bas.Info
         /// </summary>
         public object Clone()
         {
-            BD_Empinfo_Save_FPostEntity oo = (BD_Empinfo_Save_FPostEntity)this.MemberwiseClone();
-            return oo;
+            return this.MemberwiseClone();
         }
 
         /// <summary>
@@ -357,8 +355,7 @@ namespace Kingdee.AlleTra.BO.Bas.Info
         /// </summary>
         public object Clone()
         {
-            BD_Empinfo_Save_FSHRMapEntity oo = (BD_Empinfo_Save_FSHRMapEntity)this.MemberwiseClone();
-            return oo;
+            return this.MemberwiseClone();
         }
 
         /// <summary>
@@ -398,8 +395,7 @@ namespace Kingdee.AlleTra.BO.Bas.Info
         /// </summary>
         public object Clone()
         {
-            BD_Empinfo_Save_FBankInfo oo = (BD_Empinfo_Save_FBankInfo)this.MemberwiseClone();
-            return oo;
+            return this.MemberwiseClone();
         }
 
         /// <summary>

@@ -202,8 +202,7 @@ namespace Kingdee.AlleTra.BO.Bas.Info
         /// </summary>
         public object Clone()
         {
-            BD_Supplier_Save_FBaseInfo oo = (BD_Supplier_Save_FBaseInfo)this.MemberwiseClone();
-            return oo;
+            return this.MemberwiseClone();
         }
 
         /// <summary>
@@ -561,8 +560,7 @@ namespace Kingdee.AlleTra.BO.Bas.Info
         /// </summary>
         public object Clone()
         {
-            BD_Supplier_Save_FBankInfo oo = (BD_Supplier_Save_FBankInfo)this.MemberwiseClone();
-            return oo;
+            return this.MemberwiseClone();
         }
 
         /// <summary>
@@ -647,8 +645,7 @@ namespace Kingdee.AlleTra.BO.Bas.Info
         /// </summary>
         public object Clone()
         {
-            BD_Supplier_Save_FLocationInfo oo = (BD_Supplier_Save_FLocationInfo)this.MemberwiseClone();
-            return oo;
+            return this.MemberwiseClone();
         }
 
         /// <summary>
@@ -748,8 +745,7 @@ namespace Kingdee.AlleTra.BO.Bas.Info
         /// </summary>
         public object Clone()
         {
-            BD_Supplier_Save_FSupplierContact oo = (BD_Supplier_Save_FSupplierContact)this.MemberwiseClone();
-            return oo;
+            return this.MemberwiseClone();
         }
 
         /// <summary>

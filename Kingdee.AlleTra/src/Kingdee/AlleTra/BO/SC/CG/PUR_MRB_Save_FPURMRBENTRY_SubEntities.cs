@@ -11,8 +11,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         /// </summary>
         public System.Object Clone()
         {
-            PUR_MRB_Save_FEntryPruCost varCopy = (PUR_MRB_Save_FEntryPruCost)this.MemberwiseClone();
-            return varCopy;
+            return this.MemberwiseClone();
         }
         public int FDetailID { get; set; }
         public string FCostId { get; set; }
@@ -32,8 +31,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         /// </summary>
         public System.Object Clone()
         {
-            PUR_MRB_Save_FTaxDetailSubEntity varCopy = (PUR_MRB_Save_FTaxDetailSubEntity)this.MemberwiseClone();
-            return varCopy;
+            return this.MemberwiseClone();
         }
         public int FDetailID { get; set; }
         public string FTaxRateId { get; set; }
@@ -57,8 +55,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         /// </summary>
         public System.Object Clone()
         {
-            PUR_MRB_Save_FSerialSubEntity varCopy = (PUR_MRB_Save_FSerialSubEntity)this.MemberwiseClone();
-            return varCopy;
+            return this.MemberwiseClone();
         }
         public int FDetailID { get; set; }
         public string FSerialNo { get; set; }
@@ -85,8 +82,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         /// </summary>
         public System.Object Clone()
         {
-            PUR_MRB_Save_FPURMRBENTRY_Link varCopy = (PUR_MRB_Save_FPURMRBENTRY_Link)this.MemberwiseClone();
-            return varCopy;
+            return this.MemberwiseClone();
         }
         public string FLinkId { get; set; }
         public string FPURMRBENTRY_Link_FFlowId { get; set; }

@@ -418,8 +418,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         {
             // Delivery-plan rows hold only ints and strings, so the shallow copy already stands
             // alone.
-            PUR_POChange_Save_FDeliEntity r = ( PUR_POChange_Save_FDeliEntity)this.MemberwiseClone();
-            return r;
+            return this.MemberwiseClone();
         }
 		/// <summary>
         /// 构造函数
@@ -484,8 +483,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         {
             // The link columns are all strings, so MemberwiseClone gives a copy that shares
             // nothing mutable.
-            PUR_POChange_Save_FEntity_Link r = ( PUR_POChange_Save_FEntity_Link)this.MemberwiseClone();
-            return r;
+            return this.MemberwiseClone();
         }
 		/// <summary>
         /// 构造函数

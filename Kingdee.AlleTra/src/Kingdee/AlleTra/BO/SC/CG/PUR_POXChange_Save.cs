@@ -210,8 +210,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         /// </summary>
         public System.Object Clone()
         {
-            PUR_POXChange_Save_FPOOrderClause varCopy = (PUR_POXChange_Save_FPOOrderClause)this.MemberwiseClone();
-            return varCopy;
+            return this.MemberwiseClone();
         }
         
         public PUR_POXChange_Save_FPOOrderClause()
@@ -439,8 +438,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         /// </summary>
         public System.Object Clone()
         {
-            PUR_POXChange_Save_FEntryDeliveryPlan varCopy = (PUR_POXChange_Save_FEntryDeliveryPlan)this.MemberwiseClone();
-            return varCopy;
+            return this.MemberwiseClone();
         }
         
         public PUR_POXChange_Save_FEntryDeliveryPlan()
@@ -475,8 +473,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         /// </summary>
         public System.Object Clone()
         {
-            PUR_POXChange_Save_FTaxDetailSubEntity varCopy = (PUR_POXChange_Save_FTaxDetailSubEntity)this.MemberwiseClone();
-            return varCopy;
+            return this.MemberwiseClone();
         }
         
         public PUR_POXChange_Save_FTaxDetailSubEntity()
@@ -504,8 +501,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         /// </summary>
         public System.Object Clone()
         {
-            PUR_POXChange_Save_FIinstallment varCopy = (PUR_POXChange_Save_FIinstallment)this.MemberwiseClone();
-            return varCopy;
+            return this.MemberwiseClone();
         }
         
         public PUR_POXChange_Save_FIinstallment()

@@ -18,8 +18,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
                 // A shallow copy is enough here because the class holds no mutable reference-type
                 // members. If a collection or a field object is ever added, it must be copied here
                 // as well, or the copy will share it.
-                var obj = (PUR_POXChange_Save_FOrderActualPaySubEntity)this.MemberwiseClone();
-                return obj;
+                return this.MemberwiseClone();
             }
 
             /// <summary>

@@ -17,8 +17,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
                 // MemberwiseClone copies the ints by value and the string references as they are.
                 // Adding any mutable reference member later would require copying it explicitly
                 // here.
-                var obj = (PUR_POXChange_Save_FPOOrderEntry_Link)this.MemberwiseClone();
-                return obj;
+                return this.MemberwiseClone();
             }
 
             /// <summary>

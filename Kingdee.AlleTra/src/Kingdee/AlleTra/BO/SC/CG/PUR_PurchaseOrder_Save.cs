@@ -564,8 +564,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
 			/// </summary>
 			public object Clone()
 			{
-			   var obj = (PUR_PurchaseOrder_Save_FPOOrderClause)this.MemberwiseClone();
-			    return obj;
+			    return this.MemberwiseClone();
 			}
 
 			/// <summary>
@@ -1414,8 +1413,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
 			/// </summary>
 			public object Clone()
 			{
-			   var obj = (PUR_PurchaseOrder_Save_FEntryDeliveryPlan)this.MemberwiseClone();
-			    return obj;
+			    return this.MemberwiseClone();
 			}
 
 			/// <summary>
@@ -1527,8 +1525,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
 			/// </summary>
 			public object Clone()
 			{
-			   var obj = (PUR_PurchaseOrder_Save_FTaxDetailSubEntity)this.MemberwiseClone();
-			    return obj;
+			    return this.MemberwiseClone();
 			}
 
 			/// <summary>

@@ -137,8 +137,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
     {
         public Object Clone()
         {
-            PUR_PurchaseOrder_Save_FOrderActualPaySubEntity cloneBO =	(PUR_PurchaseOrder_Save_FOrderActualPaySubEntity)this.MemberwiseClone();
-            return cloneBO;
+            return this.MemberwiseClone();
         }
         
         public PUR_PurchaseOrder_Save_FOrderActualPaySubEntity()

@@ -12,8 +12,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         {
             // No nested reference fields exist here, so a shallow copy shares nothing but
             // immutable strings.
-            PUR_PurchaseOrder_Save_FPOOrderEntry_Link cloneBO =	(PUR_PurchaseOrder_Save_FPOOrderEntry_Link)this.MemberwiseClone();
-            return cloneBO;
+            return this.MemberwiseClone();
         }
         
         public PUR_PurchaseOrder_Save_FPOOrderEntry_Link()

@@ -11,8 +11,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         public Object Clone()
         {
             // No nested objects, so MemberwiseClone is a full copy.
-            PUR_ReceiveBill_Save_FDetailEntity_Link cloneBO =	(PUR_ReceiveBill_Save_FDetailEntity_Link)this.MemberwiseClone();
-            return cloneBO;
+            return this.MemberwiseClone();
         }
         
         public PUR_ReceiveBill_Save_FDetailEntity_Link()

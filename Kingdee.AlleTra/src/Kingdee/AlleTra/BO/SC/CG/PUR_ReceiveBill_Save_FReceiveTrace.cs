@@ -10,8 +10,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         public Object Clone()
         {
             // Shallow copy is complete because every field is a value type or a string.
-            PUR_ReceiveBill_Save_FReceiveTrace cloneBO =	(PUR_ReceiveBill_Save_FReceiveTrace)this.MemberwiseClone();
-            return cloneBO;
+            return this.MemberwiseClone();
         }
         
         public PUR_ReceiveBill_Save_FReceiveTrace()

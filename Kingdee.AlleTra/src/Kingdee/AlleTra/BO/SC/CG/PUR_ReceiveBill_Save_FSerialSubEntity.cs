@@ -11,8 +11,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         public Object Clone()
         {
             // Holds only strings and Int32 values, so MemberwiseClone yields an independent copy.
-            PUR_ReceiveBill_Save_FSerialSubEntity cloneBO =	(PUR_ReceiveBill_Save_FSerialSubEntity)this.MemberwiseClone();
-            return cloneBO;
+            return this.MemberwiseClone();
         }
         
         public PUR_ReceiveBill_Save_FSerialSubEntity()

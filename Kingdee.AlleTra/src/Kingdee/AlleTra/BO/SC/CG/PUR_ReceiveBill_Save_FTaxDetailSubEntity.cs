@@ -11,8 +11,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         public Object Clone()
         {
             // No reference fields besides strings, so the shallow copy is complete.
-            PUR_ReceiveBill_Save_FTaxDetailSubEntity cloneBO =	(PUR_ReceiveBill_Save_FTaxDetailSubEntity)this.MemberwiseClone();
-            return cloneBO;
+            return this.MemberwiseClone();
         }
         
         public PUR_ReceiveBill_Save_FTaxDetailSubEntity()

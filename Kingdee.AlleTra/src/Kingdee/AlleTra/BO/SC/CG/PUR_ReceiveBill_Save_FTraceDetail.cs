@@ -10,8 +10,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         public Object Clone()
         {
             // Only Int32 and string fields, so the shallow copy shares no mutable state.
-            PUR_ReceiveBill_Save_FTraceDetail cloneBO =	(PUR_ReceiveBill_Save_FTraceDetail)this.MemberwiseClone();
-            return cloneBO;
+            return this.MemberwiseClone();
         }
         
         public PUR_ReceiveBill_Save_FTraceDetail()

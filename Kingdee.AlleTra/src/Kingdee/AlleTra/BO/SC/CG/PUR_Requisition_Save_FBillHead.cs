@@ -293,8 +293,7 @@ namespace Kingdee.AlleTra.BO.SC.CG
         public Object Clone()
         {
             // Shallow copy is complete because this class has no mutable reference fields.
-            PUR_Requisition_Model_FMobBillHead cloneBO	=	(PUR_Requisition_Model_FMobBillHead)this.MemberwiseClone();
-            return cloneBO;
+            return this.MemberwiseClone();
         }
         
     }

@@ -407,8 +407,7 @@ namespace Kingdee.AlleTra.BO.SC.SAL
         /// </summary>
         public object Clone()
         {
-            var field = MemberwiseClone() as SAL_SaleOrder_Save_FSaleOrderClause;
-            return field;
+            return MemberwiseClone();
         }
 
         #endregion ICloneable 成员

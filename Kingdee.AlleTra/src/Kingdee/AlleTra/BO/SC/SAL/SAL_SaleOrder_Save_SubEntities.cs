@@ -199,8 +199,7 @@ namespace Kingdee.AlleTra.BO.SC.SAL
             // This row holds only value types and strings, so the shallow copy from
             // MemberwiseClone is already independent of the source; a reference-type field added
             // later would need its own copy here.
-            SAL_SaleOrder_Save_FTaxDetailSubEntity r = ( SAL_SaleOrder_Save_FTaxDetailSubEntity)this.MemberwiseClone();
-            return r;
+            return this.MemberwiseClone();
         }
 		/// <summary>
         /// 构造函数
@@ -261,8 +260,7 @@ namespace Kingdee.AlleTra.BO.SC.SAL
         {
             // Only ints, doubles and strings live here, so MemberwiseClone alone yields a copy
             // that shares nothing mutable with the original.
-            SAL_SaleOrder_Save_FSaleOrderPlan r = ( SAL_SaleOrder_Save_FSaleOrderPlan)this.MemberwiseClone();
-            return r;
+            return this.MemberwiseClone();
         }
 		/// <summary>
         /// 构造函数
@@ -359,8 +357,7 @@ namespace Kingdee.AlleTra.BO.SC.SAL
         {
             // All members are value types or strings, so the shallow copy is enough; editing the
             // clone leaves the source row untouched.
-            SAL_SaleOrder_Save_FSaleOrderPlanEntry r = ( SAL_SaleOrder_Save_FSaleOrderPlanEntry)this.MemberwiseClone();
-            return r;
+            return this.MemberwiseClone();
         }
 		/// <summary>
         /// 构造函数
@@ -420,8 +417,7 @@ namespace Kingdee.AlleTra.BO.SC.SAL
         public object Clone() 
         {
             // A shallow copy is enough because every member is an int or a string.
-            SAL_SaleOrder_Save_FSalOrderTrace r = ( SAL_SaleOrder_Save_FSalOrderTrace)this.MemberwiseClone();
-            return r;
+            return this.MemberwiseClone();
         }
 		/// <summary>
         /// 构造函数
@@ -470,8 +466,7 @@ namespace Kingdee.AlleTra.BO.SC.SAL
         {
             // There are no reference-type members besides strings, so MemberwiseClone gives a
             // fully separate row.
-            SAL_SaleOrder_Save_FSalOrderTraceDetail r = ( SAL_SaleOrder_Save_FSalOrderTraceDetail)this.MemberwiseClone();
-            return r;
+            return this.MemberwiseClone();
         }
 		/// <summary>
         /// 构造函数
@@ -508,8 +503,7 @@ namespace Kingdee.AlleTra.BO.SC.SAL
         {
             // Every link column is a string or a double, so the shallow copy cannot share state with
             // the source.
-            SAL_SaleOrder_Save_FSaleOrderEntry_Link r = ( SAL_SaleOrder_Save_FSaleOrderEntry_Link)this.MemberwiseClone();
-            return r;
+            return this.MemberwiseClone();
         }
 		/// <summary>
         /// 构造函数
