@@ -60,32 +60,32 @@ namespace Kingdee.AlleTra.BO.SC.CG
 			   // MemberwiseClone shares every reference with the source, including the field
 			   // objects and collections. The lines that follow replace those shared references so
 			   // that edits to the copy do not reach the original.
-			   var obj = (PUR_PurchaseOrder_Save_FBillHead)this.MemberwiseClone();
+			   var cloneBO = (PUR_PurchaseOrder_Save_FBillHead)this.MemberwiseClone();
                 // Each field object is cloned in turn. If it were left shared, setting the
                 // supplier on the copy would also change it on the source. Each line assumes the
                 // field is not null; the constructor sets them all, but a caller that assigns null
                 // will make Clone throw.
-                obj.FSupplierId= ( pub.NumberField)this.FSupplierId.Clone();
-                obj.FPurchaserId= ( pub.NumberField)this.FPurchaserId.Clone();
-                obj.FBillTypeID= ( pub.NumberField)this.FBillTypeID.Clone();
-                obj.FSettleId= ( pub.NumberField)this.FSettleId.Clone();
-                obj.FChargeId= ( pub.NumberField)this.FChargeId.Clone();
-                obj.FCorrespondOrgId= ( pub.NumberField)this.FCorrespondOrgId.Clone();
+                cloneBO.FSupplierId= ( pub.NumberField)this.FSupplierId.Clone();
+                cloneBO.FPurchaserId= ( pub.NumberField)this.FPurchaserId.Clone();
+                cloneBO.FBillTypeID= ( pub.NumberField)this.FBillTypeID.Clone();
+                cloneBO.FSettleId= ( pub.NumberField)this.FSettleId.Clone();
+                cloneBO.FChargeId= ( pub.NumberField)this.FChargeId.Clone();
+                cloneBO.FCorrespondOrgId= ( pub.NumberField)this.FCorrespondOrgId.Clone();
                 // The contact and the confirmer use their own field types, so the casts must match
                 // those types and not NumberField.
-                obj.FProviderContactId= ( pub.ContactNumberField)this.FProviderContactId.Clone();
-                obj.FConfirmerId= ( pub.UserIdField)this.FConfirmerId.Clone();
+                cloneBO.FProviderContactId= ( pub.ContactNumberField)this.FProviderContactId.Clone();
+                cloneBO.FConfirmerId= ( pub.UserIdField)this.FConfirmerId.Clone();
                 // The finance block is replaced with a new default instance, not a clone. Finance
                 // values such as the exchange rate, currency and totals are therefore not carried
                 // over to the copy.
-                obj.FPOOrderFinance= new PUR_PurchaseOrder_Save_FPOOrderFinance();
+                cloneBO.FPOOrderFinance= new PUR_PurchaseOrder_Save_FPOOrderFinance();
                 // The child collections start empty on the copy. An order cloned in order to
                 // produce several variants must have its clauses, entries and installments added
                 // back one by one.
-                obj.FPOOrderClause= new System.Collections.ObjectModel.ObservableCollection<PUR_PurchaseOrder_Save_FPOOrderClause>();
-                obj.FPOOrderEntry= new System.Collections.ObjectModel.ObservableCollection<PUR_PurchaseOrder_Save_FPOOrderEntry>();
-                obj.FIinstallment= new System.Collections.ObjectModel.ObservableCollection<PUR_PurchaseOrder_Save_FIinstallment>();
-			    return obj;
+                cloneBO.FPOOrderClause= new System.Collections.ObjectModel.ObservableCollection<PUR_PurchaseOrder_Save_FPOOrderClause>();
+                cloneBO.FPOOrderEntry= new System.Collections.ObjectModel.ObservableCollection<PUR_PurchaseOrder_Save_FPOOrderEntry>();
+                cloneBO.FIinstallment= new System.Collections.ObjectModel.ObservableCollection<PUR_PurchaseOrder_Save_FIinstallment>();
+			    return cloneBO;
 			}
             /// <summary>
             /// Every field object and every collection is created up front, so a new header never
@@ -374,17 +374,17 @@ namespace Kingdee.AlleTra.BO.SC.CG
 			{
 			   // Copies the scalar values. The amounts and flags are strings, which are immutable,
 			   // so sharing them is harmless.
-			   var obj = (PUR_PurchaseOrder_Save_FPOOrderFinance)this.MemberwiseClone();
+			   var cloneBO = (PUR_PurchaseOrder_Save_FPOOrderFinance)this.MemberwiseClone();
                 // Each reference field is cloned in turn. This assumes the field is non-null,
                 // which holds unless a caller has replaced it with null.
-                obj.FPriceListId= ( pub.NumberField)this.FPriceListId.Clone();
-                obj.FDiscountListId= ( pub.NumberField)this.FDiscountListId.Clone();
-                obj.FSettleCurrId= ( pub.NumberField)this.FSettleCurrId.Clone();
-                obj.FLocalCurrId= ( pub.NumberField)this.FLocalCurrId.Clone();
-                obj.FExchangeTypeId= ( pub.NumberField)this.FExchangeTypeId.Clone();
-                obj.FPayConditionId= ( pub.NumberField)this.FPayConditionId.Clone();
-                obj.FSettleModeId= ( pub.NumberField)this.FSettleModeId.Clone();
-			    return obj;
+                cloneBO.FPriceListId= ( pub.NumberField)this.FPriceListId.Clone();
+                cloneBO.FDiscountListId= ( pub.NumberField)this.FDiscountListId.Clone();
+                cloneBO.FSettleCurrId= ( pub.NumberField)this.FSettleCurrId.Clone();
+                cloneBO.FLocalCurrId= ( pub.NumberField)this.FLocalCurrId.Clone();
+                cloneBO.FExchangeTypeId= ( pub.NumberField)this.FExchangeTypeId.Clone();
+                cloneBO.FPayConditionId= ( pub.NumberField)this.FPayConditionId.Clone();
+                cloneBO.FSettleModeId= ( pub.NumberField)this.FSettleModeId.Clone();
+			    return cloneBO;
 			}
             /// <summary>
             /// Creates every reference field up front, so the properties of each field object can
@@ -614,24 +614,24 @@ namespace Kingdee.AlleTra.BO.SC.CG
 			{
 			   // MemberwiseClone copies the ints and doubles by value and shares everything else.
 			   // The following lines undo that sharing for the field objects and the child lists.
-			   var obj = (PUR_PurchaseOrder_Save_FPOOrderEntry)this.MemberwiseClone();
+			   var cloneBO = (PUR_PurchaseOrder_Save_FPOOrderEntry)this.MemberwiseClone();
                 // Cloning each field object lets a copied line point to a different material, unit
                 // or lot without changing the source line. A null field here makes Clone throw.
-                obj.FMaterialId= ( pub.NumberField)this.FMaterialId.Clone();
-                obj.FBomId= ( pub.NumberField)this.FBomId.Clone();
-                obj.FUnitId= ( pub.NumberField)this.FUnitId.Clone();
-                obj.FPriceUnitId= ( pub.NumberField)this.FPriceUnitId.Clone();
-                obj.FTaxCombination= ( pub.NumberField)this.FTaxCombination.Clone();
-                obj.FLot= ( pub.NumberField)this.FLot.Clone();
-                obj.FChargeProjectID= ( pub.NumberField)this.FChargeProjectID.Clone();
-                obj.FReceiveDeptId= ( pub.NumberField)this.FReceiveDeptId.Clone();
-                obj.FSetPriceUnitID= ( pub.NumberField)this.FSetPriceUnitID.Clone();
-                obj.FStockUnitID= ( pub.NumberField)this.FStockUnitID.Clone();
+                cloneBO.FMaterialId= ( pub.NumberField)this.FMaterialId.Clone();
+                cloneBO.FBomId= ( pub.NumberField)this.FBomId.Clone();
+                cloneBO.FUnitId= ( pub.NumberField)this.FUnitId.Clone();
+                cloneBO.FPriceUnitId= ( pub.NumberField)this.FPriceUnitId.Clone();
+                cloneBO.FTaxCombination= ( pub.NumberField)this.FTaxCombination.Clone();
+                cloneBO.FLot= ( pub.NumberField)this.FLot.Clone();
+                cloneBO.FChargeProjectID= ( pub.NumberField)this.FChargeProjectID.Clone();
+                cloneBO.FReceiveDeptId= ( pub.NumberField)this.FReceiveDeptId.Clone();
+                cloneBO.FSetPriceUnitID= ( pub.NumberField)this.FSetPriceUnitID.Clone();
+                cloneBO.FStockUnitID= ( pub.NumberField)this.FStockUnitID.Clone();
                 // New empty lists, not copies. If the source line's delivery plans and tax details
                 // are wanted on the copy, clone each row and add it.
-                obj.FEntryDeliveryPlan= new System.Collections.ObjectModel.ObservableCollection<PUR_PurchaseOrder_Save_FEntryDeliveryPlan>();
-                obj.FTaxDetailSubEntity= new System.Collections.ObjectModel.ObservableCollection<PUR_PurchaseOrder_Save_FTaxDetailSubEntity>();
-			    return obj;
+                cloneBO.FEntryDeliveryPlan= new System.Collections.ObjectModel.ObservableCollection<PUR_PurchaseOrder_Save_FEntryDeliveryPlan>();
+                cloneBO.FTaxDetailSubEntity= new System.Collections.ObjectModel.ObservableCollection<PUR_PurchaseOrder_Save_FTaxDetailSubEntity>();
+			    return cloneBO;
 			}
             /// <summary>
             /// The constructor creates every field object and both child lists. A new line can

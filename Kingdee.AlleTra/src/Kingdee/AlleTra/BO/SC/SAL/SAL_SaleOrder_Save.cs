@@ -51,12 +51,12 @@ namespace Kingdee.AlleTra.BO.SC.SAL
         {
             // MemberwiseClone first, then each NumberField is replaced with its own copy so edits
             // on the copy do not reach the source.
-            var field = MemberwiseClone() as SAL_SaleOrder_Save_FBillHead;
-            field.FSettleId = this.FSettleId.Clone() as NumberField;
-            field.FChargeId = this.FChargeId.Clone() as NumberField;
-            field.FBillTypeID = this.FBillTypeID.Clone() as NumberField;
-            field.FCorrespondOrgId = this.FCorrespondOrgId.Clone() as NumberField;
-            return field;
+            var cloneBO = MemberwiseClone() as SAL_SaleOrder_Save_FBillHead;
+            cloneBO.FSettleId = this.FSettleId.Clone() as NumberField;
+            cloneBO.FChargeId = this.FChargeId.Clone() as NumberField;
+            cloneBO.FBillTypeID = this.FBillTypeID.Clone() as NumberField;
+            cloneBO.FCorrespondOrgId = this.FCorrespondOrgId.Clone() as NumberField;
+            return cloneBO;
         }
 
         #endregion ICloneable 成员
@@ -459,17 +459,17 @@ namespace Kingdee.AlleTra.BO.SC.SAL
         {
             // The nine NumberField properties follow; a new NumberField property added to the line
             // must be added here too, or the copy and the source will share it.
-            var field = MemberwiseClone() as SAL_SaleOrder_Save_FSaleOrderEntry;
-            field.FMaterialId = this.FMaterialId.Clone() as NumberField;
-            field.FUnitID = this.FUnitID.Clone() as NumberField;
-            field.FBomId = this.FBomId.Clone() as NumberField;
-            field.FPriceUnitId = this.FPriceUnitId.Clone() as NumberField;
-            field.FStockOrgId = this.FStockOrgId.Clone() as NumberField;
-            field.FTaxCombination = this.FTaxCombination.Clone() as NumberField;
-            field.FLot = this.FLot.Clone() as NumberField;
-            field.FSetPriceUnitID = this.FSetPriceUnitID.Clone() as NumberField;
-            field.FStockUnitID = this.FStockUnitID.Clone() as NumberField;
-            return field;
+            var cloneBO = MemberwiseClone() as SAL_SaleOrder_Save_FSaleOrderEntry;
+            cloneBO.FMaterialId = this.FMaterialId.Clone() as NumberField;
+            cloneBO.FUnitID = this.FUnitID.Clone() as NumberField;
+            cloneBO.FBomId = this.FBomId.Clone() as NumberField;
+            cloneBO.FPriceUnitId = this.FPriceUnitId.Clone() as NumberField;
+            cloneBO.FStockOrgId = this.FStockOrgId.Clone() as NumberField;
+            cloneBO.FTaxCombination = this.FTaxCombination.Clone() as NumberField;
+            cloneBO.FLot = this.FLot.Clone() as NumberField;
+            cloneBO.FSetPriceUnitID = this.FSetPriceUnitID.Clone() as NumberField;
+            cloneBO.FStockUnitID = this.FStockUnitID.Clone() as NumberField;
+            return cloneBO;
         }
 
         #endregion ICloneable 成员
@@ -1340,9 +1340,9 @@ namespace Kingdee.AlleTra.BO.SC.SAL
         {
             // Ints and strings are copied by MemberwiseClone; strings are immutable, so sharing
             // them is harmless.
-            var field = MemberwiseClone() as SAL_SaleOrder_Save_FOrderEntryPlan;
-            field.FStockId = this.FStockId.Clone() as NumberField;
-            return field;
+            var cloneBO = MemberwiseClone() as SAL_SaleOrder_Save_FOrderEntryPlan;
+            cloneBO.FStockId = this.FStockId.Clone() as NumberField;
+            return cloneBO;
         }
 
         #endregion ICloneable 成员

@@ -47,22 +47,22 @@ namespace Kingdee.AlleTra.BO.SC.WMS
         {
             // MemberwiseClone copies every field shallowly first; the lines below replace the
             // shared NumberField references with their own copies.
-            var field = MemberwiseClone() as SP_PickMtrl_Save_FEntity;
+            var cloneBO = MemberwiseClone() as SP_PickMtrl_Save_FEntity;
             // All eleven NumberField properties are re-cloned here; a new NumberField property
             // added to the class must be added to this list too, or the copy will share it with
             // the source.
-            field.FBaseUnitId = this.FBaseUnitId.Clone() as NumberField;
-            field.FKeeperId = this.FKeeperId.Clone() as NumberField;
-            field.FMaterialId = this.FMaterialId.Clone() as NumberField;
-            field.FOwnerId = this.FOwnerId.Clone() as NumberField;
-            field.FParentOwnerId = this.FParentOwnerId.Clone() as NumberField;
-            field.FUnitID = this.FUnitID.Clone() as NumberField;
-            field.FStockId = this.FStockId.Clone() as NumberField;
-            field.FStockUnitId = this.FStockUnitId.Clone() as NumberField;
-            field.FStockStatusId = this.FStockStatusId.Clone() as NumberField;
-            field.FProductId = this.FProductId.Clone() as NumberField;
-            field.FLot = this.FLot.Clone() as NumberField;
-            return field;
+            cloneBO.FBaseUnitId = this.FBaseUnitId.Clone() as NumberField;
+            cloneBO.FKeeperId = this.FKeeperId.Clone() as NumberField;
+            cloneBO.FMaterialId = this.FMaterialId.Clone() as NumberField;
+            cloneBO.FOwnerId = this.FOwnerId.Clone() as NumberField;
+            cloneBO.FParentOwnerId = this.FParentOwnerId.Clone() as NumberField;
+            cloneBO.FUnitID = this.FUnitID.Clone() as NumberField;
+            cloneBO.FStockId = this.FStockId.Clone() as NumberField;
+            cloneBO.FStockUnitId = this.FStockUnitId.Clone() as NumberField;
+            cloneBO.FStockStatusId = this.FStockStatusId.Clone() as NumberField;
+            cloneBO.FProductId = this.FProductId.Clone() as NumberField;
+            cloneBO.FLot = this.FLot.Clone() as NumberField;
+            return cloneBO;
         }
 
         #endregion ICloneable 成员

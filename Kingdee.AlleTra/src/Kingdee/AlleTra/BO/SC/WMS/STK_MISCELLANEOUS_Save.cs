@@ -63,16 +63,16 @@ namespace Kingdee.AlleTra.BO.SC.WMS
         /// </summary>
         public object Clone()
         {
-            var field = MemberwiseClone() as STK_MISCELLANEOUS_FBillHead;
-            field.FBillTypeID = this.FBillTypeID.Clone() as NumberField;
-            field.FStockOrgId = this.FStockOrgId.Clone() as NumberField;
-            field.FDEPTID = this.FDEPTID.Clone() as NumberField;
-            field.FOwnerIdHead = this.FOwnerIdHead.Clone() as NumberField;
-            field.FBaseCurrId = this.FBaseCurrId.Clone() as NumberField;
+            var cloneBO = MemberwiseClone() as STK_MISCELLANEOUS_FBillHead;
+            cloneBO.FBillTypeID = this.FBillTypeID.Clone() as NumberField;
+            cloneBO.FStockOrgId = this.FStockOrgId.Clone() as NumberField;
+            cloneBO.FDEPTID = this.FDEPTID.Clone() as NumberField;
+            cloneBO.FOwnerIdHead = this.FOwnerIdHead.Clone() as NumberField;
+            cloneBO.FBaseCurrId = this.FBaseCurrId.Clone() as NumberField;
             // A fresh collection stops the copy and the source from sharing line objects; without
             // it, adding to one would also add to the other.
-            field.FEntity = new ObservableCollection<STK_MISCELLANEOUS_FEntity>();
-            return field;
+            cloneBO.FEntity = new ObservableCollection<STK_MISCELLANEOUS_FEntity>();
+            return cloneBO;
         }
 
         #endregion ICloneable 成员
@@ -162,13 +162,13 @@ namespace Kingdee.AlleTra.BO.SC.WMS
         /// </summary>
         public object Clone()
         {
-            var field = MemberwiseClone() as STK_MISCELLANEOUS_FEntity;
-            field.FMATERIALID = this.FMATERIALID.Clone() as NumberField;
-            field.FUnitID = this.FUnitID.Clone() as NumberField;
-            field.FSTOCKID = this.FSTOCKID.Clone() as NumberField;
-            field.FSTOCKSTATUSID = this.FSTOCKSTATUSID.Clone() as NumberField;
-            field.FOWNERID = this.FOWNERID.Clone() as NumberField;
-            field.FKEEPERID = this.FKEEPERID.Clone() as NumberField;
+            var cloneBO = MemberwiseClone() as STK_MISCELLANEOUS_FEntity;
+            cloneBO.FMATERIALID = this.FMATERIALID.Clone() as NumberField;
+            cloneBO.FUnitID = this.FUnitID.Clone() as NumberField;
+            cloneBO.FSTOCKID = this.FSTOCKID.Clone() as NumberField;
+            cloneBO.FSTOCKSTATUSID = this.FSTOCKSTATUSID.Clone() as NumberField;
+            cloneBO.FOWNERID = this.FOWNERID.Clone() as NumberField;
+            cloneBO.FKEEPERID = this.FKEEPERID.Clone() as NumberField;
             // FStockLocId is typed as object, so it has no Clone; a JSON round trip is used to
             // give the copy its own instance.
             string jsonStr = JsonConvert.SerializeObject(this.FStockLocId);
@@ -176,8 +176,8 @@ namespace Kingdee.AlleTra.BO.SC.WMS
             // comes back as a JObject, a number or string as a primitive, and null as null. For
             // example, the default empty object becomes an empty JObject that still serializes as
             // {}.
-            field.FStockLocId = JsonConvert.DeserializeObject(jsonStr);
-            return field;
+            cloneBO.FStockLocId = JsonConvert.DeserializeObject(jsonStr);
+            return cloneBO;
         }
 
         #endregion ICloneable 成员
